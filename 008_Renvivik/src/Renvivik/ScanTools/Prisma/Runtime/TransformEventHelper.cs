@@ -1,0 +1,53 @@
+using System;
+
+namespace Renvivik.ScanTools.Prisma.Runtime
+{
+    /// <summary>
+    /// Same scope pattern as the scanner helper, for TransformEventArgs: set EventId now, reset to
+    /// NotInEvent on Dispose.
+    /// </summary>
+    internal class TransformEventHelper : IDisposable
+    {
+        internal TransformEventArgs tea;
+
+        internal TransformEventId eventId;
+
+        internal TransformEventId nextEventId;
+
+        public TransformEventHelper(TransformEventArgs _tea, TransformEventId _eventId)
+        {
+            this.tea = _tea;
+            this.eventId = _eventId;
+            this.nextEventId = TransformEventId.NotInEvent;
+            string msg = this.eventId.ToString();
+            if (_tea == null)
+            {
+                throw new InternalException(msg, new ArgumentNullException("tEventArgs"));
+            }
+            // Written only after the null check, so a failed construction changes no state.
+            this.tea.EventId = this.eventId;
+            GC.KeepAlive(this);
+        }
+
+        private void RestoreEventId()
+        {
+            this.tea.EventId = this.nextEventId;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Resets to NotInEvent, not the previous id; nesting one scope inside another
+                // clears the outer event too.
+                this.tea.EventId = this.nextEventId;
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

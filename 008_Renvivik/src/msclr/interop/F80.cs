@@ -1,0 +1,106 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace msclr.interop
+{
+    internal class context_node_base
+    {
+        public context_node_base()
+        {
+        }
+
+        public static bool _Needs_Context = true;
+    }
+
+    internal class df : context_node_base, IDisposable
+    {
+        private unsafe sbyte* _ptr;
+
+        private unsafe void ReleaseBuffer()
+        {
+            Module1.blk((void*)_ptr);
+            // Keeps this object reachable until blk has been called with _ptr, so the finalizer
+            // cannot run during the call.
+            GC.KeepAlive(this);
+        }
+
+        private unsafe void ReleaseBufferOnFinalize()
+        {
+            Module1.blk((void*)_ptr);
+            GC.KeepAlive(this);
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                Module1.blk((void*)_ptr);
+                GC.KeepAlive(this);
+            }
+            else
+            {
+                ReleaseBufferOnFinalize();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // The native memory is already released, so the finalizer does not need to run.
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    internal class dg : context_node_base, IDisposable
+    {
+        private IntPtr _ip;
+
+        /// <summary>
+        /// Copies the string into native memory with Marshal.StringToHGlobalUni and writes its
+        /// address through _to_object. The caller's pointer stays valid only until this object is
+        /// disposed.
+        /// </summary>
+        public unsafe dg(char** _to_object, string _from_object)
+        {
+            IntPtr b = Marshal.StringToHGlobalUni(_from_object);
+            _ip = b;
+            *_to_object = (char*)_ip.ToPointer();
+        }
+
+        private void Release()
+        {
+            FreeString();
+        }
+
+        private void FreeString()
+        {
+            // Guards against a zero handle, but _ip is never reset after freeing, so the check
+            // alone does not make a second call harmless.
+            if (_ip != IntPtr.Zero)
+            {
+                Marshal.FreeHGlobal(_ip);
+            }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                FreeString();
+            }
+            else
+            {
+                FreeString();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
