@@ -9,7 +9,11 @@ namespace clsPRIRATORScannerDomainModel.Model
         Unchanged,
         Added,
         Modified,
-        Deleted
+        Deleted,
+        New,
+        Created,
+        Changed,
+        Updated
     }  // EntityState
 
     /// <summary>

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 namespace clsPRIRATORScannerDomainModel.Model
 {
-    public class tblAnswer : IEntity
+    public partial class tblAnswer : IEntity
     {
         public EntityState EntityState { get; set; }
 

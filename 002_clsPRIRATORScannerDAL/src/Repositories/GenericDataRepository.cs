@@ -170,8 +170,12 @@ namespace clsPRIRATORScannerDAL.Repositories
                 case clsPRIRATORScannerDomainModel.Model.EntityState.Unchanged:
                     return System.Data.Entity.EntityState.Unchanged;
                 case clsPRIRATORScannerDomainModel.Model.EntityState.Added:
+                case clsPRIRATORScannerDomainModel.Model.EntityState.New:
+                case clsPRIRATORScannerDomainModel.Model.EntityState.Created:
                     return System.Data.Entity.EntityState.Added;
                 case clsPRIRATORScannerDomainModel.Model.EntityState.Modified:
+                case clsPRIRATORScannerDomainModel.Model.EntityState.Changed:
+                case clsPRIRATORScannerDomainModel.Model.EntityState.Updated:
                     return System.Data.Entity.EntityState.Modified;
                 case clsPRIRATORScannerDomainModel.Model.EntityState.Deleted:
                     return System.Data.Entity.EntityState.Deleted;
