@@ -133,7 +133,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 			// File.Exists returns false instead of throwing for invalid, too-long or inaccessible
 			// paths, which is why one message covers both cases.
-			if (!File.Exists(value))
+			if (!System.IO.File.Exists(value))
 			{
 				throw new ApplicationDefinitionException("Application Definition file not found or path too long.");
 			}
@@ -1056,7 +1056,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// a line number and position showing where the parsing error occurred.
 		/// </exception>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal Application(string appFile) : base()
+		internal Application(string appFile) : base(null)
 		{
 			// The owner reference points to this instance before Init. Init runs before the loader
 			// so the collections the loader fills already exist.
@@ -1073,7 +1073,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		///<exception cref="Renvivik.ScanTools.Prisma.ApplicationDefinition.ApplicationDefinitionException">Runtime failed initialize correctly.
 		///</exception>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public Application() : base()
+		public Application() : base(null)
 		{
 			// Without a file, _File stays unset, so LoadProfiles cannot infer a directory until
 			// the application is saved.

@@ -357,7 +357,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 	/// </summary>
 	public abstract class FileBackedElement : ApplicationElement
 	{
-		protected string _File = string.Empty;
+		protected internal string _File = string.Empty;
 		internal FileBackedElement(Application application) : base(application)
 		{
 		}

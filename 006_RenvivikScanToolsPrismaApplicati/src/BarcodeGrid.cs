@@ -59,7 +59,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 			SkewDegree allowedSkew = _AllowedSkew;
 			BarcodeTypes barcodeTypes = _BarcodeTypes;
-			desc.AppendFormat("\t\t\tBar code Type: {0}  Max skew: {1} degrees", EnumHelper.GetDescriptionFlags(barcodeTypes, ApplicationEnums.BarcodeTypes), EnumHelper.GetDescription(allowedSkew));
+			desc.AppendFormat("\t\t\tBar code Type: {0}  Max skew: {1} degrees", EnumHelper.GetDescriptionFlags(barcodeTypes, GlobalHelpers.GetBarcodeTypes()), EnumHelper.GetDescription(allowedSkew));
 
 			// Keeps this instance reachable until the description has been fully built.
 			GC.KeepAlive(this);

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using Renvivik.ExceptionHandling;
 
 
 namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
@@ -32,7 +31,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         {
             string typeText, subject, replacement;
 
-            typeText = _CharReplacementType.GetDescription();
+            typeText = EnumHelper.GetDescription(_CharReplacementType);
             subject = _First.ToString();
             replacement = _Second.ToString();
 

@@ -69,7 +69,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
             }
             // File.Exists also returns false for paths that are too long or cannot be accessed,
             // which the message reflects.
-            if (!File.Exists(value))
+            if (!System.IO.File.Exists(value))
             {
                 throw new ApplicationDefinitionException("Conversion Profile file not found or path too long.");
             }

@@ -95,7 +95,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 			// File.Exists returns false rather than throwing for an over-long path or an
 			// unreadable location, hence the combined message.
-			if (!File.Exists(value))
+			if (!System.IO.File.Exists(value))
 				throw new ApplicationDefinitionException("Edit Profile file not found or path too long.");
 		}
 

@@ -777,11 +777,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			{
 				return this._ValueRangeFrom;
 			}
-			// The value must be a legal value for the current field, as checked by Globals.
+			// The value must be a legal value for the current field, as checked by GlobalHelpers.
 			set
 			{
 				this.CheckReadOnly();
-				Globals.ThrowIfOperatorIsNotLegalFieldValue(this._Field, value, "valueRangeFrom");
+				GlobalHelpers.ValidateFieldValue(this._Field, value, "valueRangeFrom");
 				this._ValueRangeFrom = value;
 				GC.KeepAlive(this);
 			}
@@ -797,7 +797,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			set
 			{
 				this.CheckReadOnly();
-				Globals.ThrowIfOperatorIsNotLegalFieldValue(this._Field, value, "valueRangeTo");
+				GlobalHelpers.ValidateFieldValue(this._Field, value, "valueRangeTo");
 				this._ValueRangeTo = value;
 				GC.KeepAlive(this);
 			}

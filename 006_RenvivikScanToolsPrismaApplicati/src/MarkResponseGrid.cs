@@ -305,6 +305,18 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			ComputeDataLength( true );
 		}
 
+		/// <summary>
+		/// Summation writes one sum per element, as wide as the largest sum its choices can give:
+		/// the choice values added up, or for a computed (binary-style) table every choice bit set.
+		/// </summary>
+		private int ComputeSummationLength( )
+		{
+			int choices = Math.Min( ChoiceCount, _TranslateTable.Choices.Count );
+			double maxSum = _TranslateTable.IsComputed( ) ? Math.Pow( 2, ChoiceCount ) - 1 : _TranslateTable.ComputeSumOfChoices( choices );
+			int digits = Math.Max( 1, ( ( long )Math.Max( 0, maxSum ) ).ToString( ).Length );
+			return digits * ElementCount;
+		}
+
 		internal int ComputeDataLength( [MarshalAs( UnmanagedType.U1 )] bool update )
 		{
 			int dataLength = 0;

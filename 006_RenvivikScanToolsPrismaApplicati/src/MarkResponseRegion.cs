@@ -482,7 +482,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				Position max = new Position( Math.Max( _Start.CellColumn, _End.CellColumn ), Math.Max( _Start.TimingLine, _End.TimingLine ) );
 				// Region receives min first when Position orders min below max. Otherwise the two
 				// corners are passed in the reverse order.
-				if ( min < max ) {
+				if ( min.op_LessThan( max ) ) {
 					p0 = max; p1 = min;
 				} else {
 					p0 = min; p1 = max;

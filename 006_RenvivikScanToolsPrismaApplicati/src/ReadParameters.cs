@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Text;
-using Renvivik.Service.ApplicationDefinition;
 
 namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 {

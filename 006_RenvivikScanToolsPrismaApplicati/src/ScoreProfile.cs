@@ -351,7 +351,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
                 throw new ArgumentException("scoreProfileFile cannot be null or empty string.");
             } // if
 
-            if (!File.Exists(value))
+            if (!System.IO.File.Exists(value))
             {
                 throw new ApplicationDefinitionException("Score Profile file not found or path too long.");
             } // if

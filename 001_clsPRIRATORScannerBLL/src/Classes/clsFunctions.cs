@@ -15,6 +15,8 @@ namespace clsPRIRATORScannerBLL.Classes
 {
     public partial class clsFunctions
     {
+        private static IBusinessLayer businessLayer = new clsPRIRATORScannerBLL.Repository.BuinessLayer();
+
         /// <summary>
         /// Null becomes an empty string. Anything else becomes its ToString() result.
         /// </summary>

@@ -1,6 +1,6 @@
 using System;
 
-using ScanTools.Prisma.ApplicationDefinition;
+using Renvivik.ScanTools.Prisma.ApplicationDefinition;
 
 namespace Renvivik.ScanTools.Prisma.Runtime
 {

@@ -1,4 +1,4 @@
-using ScanTools.Prisma.ApplicationDefinition;
+using Renvivik.ScanTools.Prisma.ApplicationDefinition;
 
 namespace Renvivik.ScanTools.Prisma.Runtime
 {

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using ScanTools.Prisma.ApplicationDefinition;
+using Renvivik.ScanTools.Prisma.ApplicationDefinition;
 
 namespace Renvivik.ScanTools.Prisma.Runtime
 {
