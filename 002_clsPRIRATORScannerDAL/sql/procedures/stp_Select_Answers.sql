@@ -1,0 +1,48 @@
+-- Objective answer sheets of one test (read as stp_Objectives_Answers_Result): one row per active student of an
+-- active team of the contest, with the testing room, seat, whether the student has answers for the test and the
+-- active answers pivoted by question number into Question1..Question50.
+DROP PROCEDURE IF EXISTS stp_Select_Answers;
+DELIMITER //
+CREATE PROCEDURE stp_Select_Answers(IN intTestID INT, IN intContestID INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_Select_Answers;
+  CREATE TEMPORARY TABLE tmp_Select_Answers (HasAnswers TINYINT(1) NOT NULL)
+  SELECT s.StudentID, t.TestID, s.TeamID, s.StudentNumber, CONCAT_WS(' ', s.FirstName, s.LastName) AS StudentName,
+    COALESCE(r.RoomNumber, '') AS TestingRoomNumber, s.SeatNumber, COUNT(a.AnswerID) > 0 AS HasAnswers,
+    MAX(IF(a.QuestionNumber = 1, a.Answer, NULL)) AS Question1, MAX(IF(a.QuestionNumber = 2, a.Answer, NULL)) AS Question2,
+    MAX(IF(a.QuestionNumber = 3, a.Answer, NULL)) AS Question3, MAX(IF(a.QuestionNumber = 4, a.Answer, NULL)) AS Question4,
+    MAX(IF(a.QuestionNumber = 5, a.Answer, NULL)) AS Question5, MAX(IF(a.QuestionNumber = 6, a.Answer, NULL)) AS Question6,
+    MAX(IF(a.QuestionNumber = 7, a.Answer, NULL)) AS Question7, MAX(IF(a.QuestionNumber = 8, a.Answer, NULL)) AS Question8,
+    MAX(IF(a.QuestionNumber = 9, a.Answer, NULL)) AS Question9, MAX(IF(a.QuestionNumber = 10, a.Answer, NULL)) AS Question10,
+    MAX(IF(a.QuestionNumber = 11, a.Answer, NULL)) AS Question11, MAX(IF(a.QuestionNumber = 12, a.Answer, NULL)) AS Question12,
+    MAX(IF(a.QuestionNumber = 13, a.Answer, NULL)) AS Question13, MAX(IF(a.QuestionNumber = 14, a.Answer, NULL)) AS Question14,
+    MAX(IF(a.QuestionNumber = 15, a.Answer, NULL)) AS Question15, MAX(IF(a.QuestionNumber = 16, a.Answer, NULL)) AS Question16,
+    MAX(IF(a.QuestionNumber = 17, a.Answer, NULL)) AS Question17, MAX(IF(a.QuestionNumber = 18, a.Answer, NULL)) AS Question18,
+    MAX(IF(a.QuestionNumber = 19, a.Answer, NULL)) AS Question19, MAX(IF(a.QuestionNumber = 20, a.Answer, NULL)) AS Question20,
+    MAX(IF(a.QuestionNumber = 21, a.Answer, NULL)) AS Question21, MAX(IF(a.QuestionNumber = 22, a.Answer, NULL)) AS Question22,
+    MAX(IF(a.QuestionNumber = 23, a.Answer, NULL)) AS Question23, MAX(IF(a.QuestionNumber = 24, a.Answer, NULL)) AS Question24,
+    MAX(IF(a.QuestionNumber = 25, a.Answer, NULL)) AS Question25, MAX(IF(a.QuestionNumber = 26, a.Answer, NULL)) AS Question26,
+    MAX(IF(a.QuestionNumber = 27, a.Answer, NULL)) AS Question27, MAX(IF(a.QuestionNumber = 28, a.Answer, NULL)) AS Question28,
+    MAX(IF(a.QuestionNumber = 29, a.Answer, NULL)) AS Question29, MAX(IF(a.QuestionNumber = 30, a.Answer, NULL)) AS Question30,
+    MAX(IF(a.QuestionNumber = 31, a.Answer, NULL)) AS Question31, MAX(IF(a.QuestionNumber = 32, a.Answer, NULL)) AS Question32,
+    MAX(IF(a.QuestionNumber = 33, a.Answer, NULL)) AS Question33, MAX(IF(a.QuestionNumber = 34, a.Answer, NULL)) AS Question34,
+    MAX(IF(a.QuestionNumber = 35, a.Answer, NULL)) AS Question35, MAX(IF(a.QuestionNumber = 36, a.Answer, NULL)) AS Question36,
+    MAX(IF(a.QuestionNumber = 37, a.Answer, NULL)) AS Question37, MAX(IF(a.QuestionNumber = 38, a.Answer, NULL)) AS Question38,
+    MAX(IF(a.QuestionNumber = 39, a.Answer, NULL)) AS Question39, MAX(IF(a.QuestionNumber = 40, a.Answer, NULL)) AS Question40,
+    MAX(IF(a.QuestionNumber = 41, a.Answer, NULL)) AS Question41, MAX(IF(a.QuestionNumber = 42, a.Answer, NULL)) AS Question42,
+    MAX(IF(a.QuestionNumber = 43, a.Answer, NULL)) AS Question43, MAX(IF(a.QuestionNumber = 44, a.Answer, NULL)) AS Question44,
+    MAX(IF(a.QuestionNumber = 45, a.Answer, NULL)) AS Question45, MAX(IF(a.QuestionNumber = 46, a.Answer, NULL)) AS Question46,
+    MAX(IF(a.QuestionNumber = 47, a.Answer, NULL)) AS Question47, MAX(IF(a.QuestionNumber = 48, a.Answer, NULL)) AS Question48,
+    MAX(IF(a.QuestionNumber = 49, a.Answer, NULL)) AS Question49, MAX(IF(a.QuestionNumber = 50, a.Answer, NULL)) AS Question50
+  FROM tblStudent s
+  JOIN tblTeam tm ON tm.TeamID = s.TeamID AND tm.Active = 1 AND tm.ContestID = intContestID
+  JOIN tblTest t ON t.TestID = intTestID
+  LEFT JOIN tblRoom r ON r.RoomID = s.TestingRoomID
+  LEFT JOIN tblAnswer a ON a.StudentID = s.StudentID AND a.TestID = t.TestID AND a.Active = 1
+  WHERE s.Active = 1
+  GROUP BY s.StudentID, t.TestID;
+
+  SELECT * FROM tmp_Select_Answers ORDER BY StudentNumber, StudentID;
+  DROP TEMPORARY TABLE tmp_Select_Answers;
+END //
+DELIMITER ;

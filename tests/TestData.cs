@@ -1,0 +1,56 @@
+using System;
+using clsPRIRATORScannerBLL.Interface;
+using clsPRIRATORScannerBLL.Repository;
+using clsPRIRATORScannerDomainModel.Model;
+
+namespace PRIRATORScanner.Tests
+{
+    /// <summary>Rows the tests make through the business layer, in a contest of their own.</summary>
+    static class TestData
+    {
+        public static readonly IBusinessLayer Bll = new BuinessLayer();
+        static int counter = Environment.TickCount & 0xFFFF;
+
+        public static string Unique(string prefix) { return prefix + (++counter); }
+
+        public static tblContest Contest()
+        {
+            var contest = new tblContest { Name = Unique("Contest "), StartDate = DateTime.Today, EndDate = DateTime.Today,
+                MasterID = 1, Active = true, CreatedDate = DateTime.Now, ModifiedDate = DateTime.Now, ModifiedBy = "test",
+                EntityState = EntityState.Added };
+            Bll.AddContest(contest);
+            return contest;
+        }
+
+        public static tblTeam Team(int contestID)
+        {
+            var division = new tblDivision { ContestID = contestID, Name = "Varsity", Active = true, CreatedDate = DateTime.Now,
+                ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
+            Bll.AddtblDivision(division);
+            var category = new tblCategory { ContestID = contestID, Name = "Large", Active = true, CreatedDate = DateTime.Now,
+                ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
+            Bll.AddtblCategory(category);
+            var team = new tblTeam { ContestID = contestID, DivisionID = division.DivisionID, CategoryID = category.CategoryID, Name = Unique("Team "), TeamNumber = Unique(""), Country = "US",
+                Active = true, CreatedDate = DateTime.Now, ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.New };
+            Bll.AddTeam(team);
+            return team;
+        }
+
+        public static tblClass Class(int contestID)
+        {
+            var cls = new tblClass { ContestID = contestID, Name = "H", Active = true, CreatedDate = DateTime.Now,
+                ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
+            Bll.AddtblClass(cls);
+            return cls;
+        }
+
+        public static tblStudent Student(int teamID, int classID, string number = null)
+        {
+            var student = new tblStudent { TeamID = teamID, ClassID = classID, FirstName = "Ann", LastName = Unique("Lee"),
+                StudentNumber = number ?? Unique(""), StatusID = 1, Active = true, IsActive = true, CreatedDate = DateTime.Now,
+                ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
+            Bll.AddStudent(student);
+            return student;
+        }
+    }
+}
