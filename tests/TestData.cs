@@ -52,5 +52,14 @@ namespace PRIRATORScanner.Tests
             Bll.AddStudent(student);
             return student;
         }
+
+        public static tblTest Test(int contestID, int testTypeID, int number)
+        {
+            var test = new tblTest { ContestID = contestID, TestTypeID = testTypeID, ScannerID = 1, Name = Unique("Test "), TestNumber = number,
+                NumberOfQuestions = 10, PointsPerQuestion = 1, TotalPoints = 10, Multiplier = 1, Active = true, CreatedDate = DateTime.Now,
+                ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
+            Bll.AddTest(test);
+            return test;
+        }
     }
 }

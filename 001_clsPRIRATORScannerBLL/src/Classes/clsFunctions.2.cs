@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using clsPRIRATORScannerDomainModel.Model;
@@ -919,6 +921,505 @@ namespace clsPRIRATORScannerBLL.Classes
             Classes.clsVariables.intUpload_Line++;
         }
 
+
+        /// <summary>
+        /// Sets the Add flag of the upload type whose flag the caller has just set: true when the
+        /// line's team (data[0]), coach (team data[0] and name), student (data[0]), test (number
+        /// data[1]) or answer key is not yet in the contest, so the upload that follows inserts it;
+        /// false, so it updates the existing row.
+        /// </summary>
+        public static void ImportExistsCheck(string[] data, int ContestID = 0)
+        {
+            try
+            {
+                int intContestID = 0;
+                if (ContestID == 0)
+                    intContestID = clsVariables.intContestID;
+                else
+                    intContestID = ContestID;
+
+                if (clsVariables.boolUpload_Teams)
+                    clsVariables.boolUpload_TeamAdd = businessLayer.GetTeamByNumber(data[0].Trim(), intContestID) == null;
+                if (clsVariables.boolUpload_Coaches)
+                    clsVariables.boolUpload_CoachAdd = businessLayer.GetByCoachNumberandNameandContestID(data[0].Trim(), (data[1].Trim() + " " + data[2].Trim()).Trim(), intContestID) == null;
+                if (clsVariables.boolUpload_Student)
+                    clsVariables.boolUpload_StudentAdd = businessLayer.GetStudentByNumberNoInclude(data[0].Trim(), intContestID) == null;
+                // A test number that is not numeric finds no test, so the line goes to the add path,
+                // whose own error prompt reports it.
+                int intTestNumber = 0;
+                if (clsVariables.boolUpload_Tests || clsVariables.boolUpload_AnswerKey)
+                    int.TryParse(data[1], out intTestNumber);
+                if (clsVariables.boolUpload_Tests)
+                    clsVariables.boolUpload_TestAdd = businessLayer.GetTestByNumberandContestID(intTestNumber, intContestID) == null;
+                if (clsVariables.boolUpload_AnswerKey)
+                {
+                    tblTest thisTest = businessLayer.GetTestByNumberandContestID(intTestNumber, intContestID);
+                    clsVariables.boolUpload_AnswerKeyAdd = thisTest == null || businessLayer.GetAnswerByTestID(thisTest.TestID) == null;
+                }
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "ImportExistsCheck error.  Error = " + ex.StackTrace);
+                throw new System.Exception("There was an error checking if the import data exists");
+            }
+        }
+
+        /// <summary>
+        /// Each line is one team: data[0] number, data[1] school name, data[2] address 1, data[3]
+        /// address 2, data[4] city, data[5] state, data[6] zip code, data[7] division, data[8]
+        /// category, data[9] region, data[10] can score and data[11] can bump medal winner (both
+        /// optional, True when left out). A division or category the contest lacks is added. The
+        /// Add/Update choice comes from clsVariables.boolUpload_TeamAdd.
+        /// </summary>
+        public static void Team_Upload(string[] data, int ContestID = 0)
+        {
+            try
+            {
+                int intContestID = 0;
+                if (ContestID == 0)
+                    intContestID = clsVariables.intContestID;
+                else
+                    intContestID = ContestID;
+
+                tblTeam thisTeam;
+                if (clsVariables.boolUpload_TeamAdd)
+                {
+                    thisTeam = new tblTeam();
+                    thisTeam.ContestID = intContestID;
+                    // New teams are not international: the team form's default country.
+                    thisTeam.Country = "US";
+                    thisTeam.Active = true;
+                    thisTeam.CreatedDate = DateTime.Now;
+                    thisTeam.EntityState = EntityState.New;
+                }
+                else
+                {
+                    thisTeam = businessLayer.GetTeamByNumber(data[0].Trim(), intContestID);
+                    thisTeam.EntityState = EntityState.Modified;
+                }
+
+                thisTeam.TeamNumber = data[0].Trim();
+                thisTeam.Name = data[1].Trim();
+                thisTeam.Address1 = data[2].Trim();
+                thisTeam.Address2 = data[3].Trim();
+                thisTeam.City = data[4].Trim();
+                thisTeam.Providence = data[5].Trim();
+                thisTeam.PostalCode = data[6].Trim();
+                thisTeam.DivisionID = intImport_DivisionID(data[7].Trim(), intContestID);
+                thisTeam.CategoryID = intImport_CategoryID(data[8].Trim(), intContestID);
+                thisTeam.Region = data[9].Trim();
+                thisTeam.CanMedal = data.Length <= 10 || data[10].Trim() == "" || Convert.ToBoolean(data[10].Trim());
+                thisTeam.CanBumpMedalWinner = data.Length <= 11 || data[11].Trim() == "" || Convert.ToBoolean(data[11].Trim());
+                thisTeam.ModifiedBy = Classes.clsVariables.strUsername;
+                thisTeam.ModifiedDate = DateTime.Now;
+
+                if (thisTeam.EntityState == EntityState.New)
+                    businessLayer.AddTeam(thisTeam);
+                else
+                    businessLayer.UpdateTeam(thisTeam);
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "Team_Upload  error.  Error = " + ex.StackTrace);
+                if (HttpContext.Current == null)
+                {
+                    if (MessageBox.Show("There was an error uploading team " + data[0].ToString() + ".  To continue adding teams, click on the Yes button.  To stop the import, press the No button.", "Error on Team Upload", MessageBoxButtons.YesNo) == DialogResult.No)
+                    {
+                        Classes.clsVariables.boolUpload_StopDownload = true;
+                    }
+                }
+                else
+                {
+                    Classes.clsVariables.boolUpload_StopDownload = true;
+                    throw new Exception("There was an error downloading team data. " + ex.Message);
+                }
+            }
+            Classes.clsVariables.intUpload_Line++;
+        }
+
+        /// <summary>
+        /// Each line is one coach: data[0] team number, data[1] first name, data[2] last name,
+        /// data[3] email, data[4] phone, data[5] extension, data[6] fax and data[7] website, which
+        /// has no column to go to. The name is stored as "first last", and the coach number is the
+        /// team's number, the number GetByCoachNumberandNameandContestID looks coaches up by. The
+        /// Add/Update choice comes from clsVariables.boolUpload_CoachAdd.
+        /// </summary>
+        public static void Coach_Upload(string[] data, int ContestID = 0)
+        {
+            try
+            {
+                int intContestID = 0;
+                if (ContestID == 0)
+                    intContestID = clsVariables.intContestID;
+                else
+                    intContestID = ContestID;
+
+                string strName = (data[1].Trim() + " " + data[2].Trim()).Trim();
+                tblCoach thisCoach;
+                if (clsVariables.boolUpload_CoachAdd)
+                {
+                    thisCoach = new tblCoach();
+                    thisCoach.TeamID = businessLayer.GetTeamByNumber(data[0].Trim(), intContestID).TeamID;
+                    thisCoach.Active = true;
+                    thisCoach.CreatedDate = DateTime.Now;
+                    thisCoach.EntityState = EntityState.New;
+                }
+                else
+                {
+                    thisCoach = businessLayer.GetByCoachNumberandNameandContestID(data[0].Trim(), strName, intContestID);
+                    thisCoach.EntityState = EntityState.Modified;
+                }
+
+                thisCoach.CoachNumber = data[0].Trim();
+                thisCoach.Name = strName;
+                thisCoach.Email = data[3].Trim();
+                thisCoach.PhoneNumber = data[4].Trim();
+                thisCoach.Ext = data[5].Trim();
+                thisCoach.Fax = data[6].Trim();
+                thisCoach.ModifiedBy = Classes.clsVariables.strUsername;
+                thisCoach.ModifiedDate = DateTime.Now;
+
+                if (thisCoach.EntityState == EntityState.New)
+                    businessLayer.AddtblCoach(thisCoach);
+                else
+                    businessLayer.UpdatetblCoach(thisCoach);
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "Coach_Upload  error.  Error = " + ex.StackTrace);
+                if (HttpContext.Current == null)
+                {
+                    if (MessageBox.Show("There was an error uploading coach " + data[1].ToString() + " " + data[2].ToString() + ".  To continue adding coaches, click on the Yes button.  To stop the import, press the No button.", "Error on Coach Upload", MessageBoxButtons.YesNo) == DialogResult.No)
+                    {
+                        Classes.clsVariables.boolUpload_StopDownload = true;
+                    }
+                }
+                else
+                {
+                    Classes.clsVariables.boolUpload_StopDownload = true;
+                    throw new Exception("There was an error downloading coach data. " + ex.Message);
+                }
+            }
+            Classes.clsVariables.intUpload_Line++;
+        }
+
+        /// <summary>
+        /// Each line is one student: data[0] student number, data[1] team number, data[2] first
+        /// name, data[3] last name, data[4] speech room, data[5] speech time, data[6] interview
+        /// room, data[7] interview time, data[8] testing room, data[9] test seat, data[10] essay
+        /// room, data[11] HSV (class), data[12] grade, data[13] transcript, data[14] permission,
+        /// data[15] code of conduct, data[16] activity form, which has no column to go to, and
+        /// data[17] pronunciation (optional). Rooms are found by room number and test type, the
+        /// class by name; missing ones are added, and an empty room or time is left unset. The
+        /// Add/Update choice comes from clsVariables.boolUpload_StudentAdd.
+        /// </summary>
+        public static void Student_Upload(string[] data, int ContestID = 0)
+        {
+            try
+            {
+                int intContestID = 0;
+                if (ContestID == 0)
+                    intContestID = clsVariables.intContestID;
+                else
+                    intContestID = ContestID;
+
+                tblStudent thisStudent;
+                if (clsVariables.boolUpload_StudentAdd)
+                {
+                    // New students start as the student form starts them: active, counted and able
+                    // to medal, status 1.
+                    thisStudent = new tblStudent();
+                    thisStudent.StatusID = 1;
+                    thisStudent.IsActive = true;
+                    thisStudent.CountScore = true;
+                    thisStudent.CanMedal = true;
+                    thisStudent.Active = true;
+                    thisStudent.CreatedDate = DateTime.Now;
+                    thisStudent.EntityState = EntityState.New;
+                }
+                else
+                {
+                    thisStudent = businessLayer.GetStudentByNumberNoInclude(data[0].Trim(), intContestID);
+                    thisStudent.EntityState = EntityState.Modified;
+                }
+
+                thisStudent.StudentNumber = data[0].Trim();
+                thisStudent.TeamID = businessLayer.GetTeamByNumber(data[1].Trim(), intContestID).TeamID;
+                thisStudent.FirstName = data[2].Trim();
+                thisStudent.LastName = data[3].Trim();
+                thisStudent.SpeechRoomID = intImport_RoomID(data[4].Trim(), "Speech", intContestID);
+                thisStudent.SpeechTime = data[5].Trim() == "" ? (DateTime?)null : Convert.ToDateTime(data[5].Trim());
+                thisStudent.InterviewRoomID = intImport_RoomID(data[6].Trim(), "Interview", intContestID);
+                thisStudent.InterviewTime = data[7].Trim() == "" ? (DateTime?)null : Convert.ToDateTime(data[7].Trim());
+                thisStudent.TestingRoomID = intImport_RoomID(data[8].Trim(), "Objective", intContestID);
+                thisStudent.SeatNumber = data[9].Trim() == "" ? 0 : Convert.ToInt32(data[9].Trim());
+                // Essay rooms are kept under the "Essay" type, as the student form lists them.
+                thisStudent.EssayRoomID = intImport_RoomID(data[10].Trim(), "Essay", intContestID);
+                thisStudent.ClassID = intImport_ClassID(data[11].Trim(), intContestID);
+                thisStudent.GradeLevel = data[12].Trim() == "" ? 0 : Convert.ToInt32(data[12].Trim());
+                thisStudent.Transcript = Convert.ToBoolean(data[13].Trim());
+                thisStudent.Permission = Convert.ToBoolean(data[14].Trim());
+                thisStudent.ConductCode = Convert.ToBoolean(data[15].Trim());
+                if (data.Length > 17)
+                    thisStudent.Pronunciation = data[17].Trim();
+                thisStudent.ModifiedBy = Classes.clsVariables.strUsername;
+                thisStudent.ModifiedDate = DateTime.Now;
+
+                if (thisStudent.EntityState == EntityState.New)
+                    businessLayer.AddStudent(thisStudent);
+                else
+                    businessLayer.UpdateStudent(thisStudent);
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "Student_Upload  error.  Error = " + ex.StackTrace);
+                if (HttpContext.Current == null)
+                {
+                    if (MessageBox.Show("There was an error uploading student " + data[0].ToString() + ".  To continue adding students, click on the Yes button.  To stop the import, press the No button.", "Error on Student Upload", MessageBoxButtons.YesNo) == DialogResult.No)
+                    {
+                        Classes.clsVariables.boolUpload_StopDownload = true;
+                    }
+                }
+                else
+                {
+                    Classes.clsVariables.boolUpload_StopDownload = true;
+                    throw new Exception("There was an error downloading student data. " + ex.Message);
+                }
+            }
+            Classes.clsVariables.intUpload_Line++;
+        }
+
+        // The lookups below find a division, category, class or room of the contest by name (a
+        // room by room number and test type) and add it when the contest has none.
+        private static int intImport_DivisionID(string strName, int intContestID)
+        {
+            tblDivision thisDivision = businessLayer.GetDivisionIDByName(strName, intContestID);
+            if (thisDivision == null)
+            {
+                thisDivision = new tblDivision { ContestID = intContestID, Name = strName, Active = true, CreatedDate = DateTime.Now,
+                    ModifiedBy = clsVariables.strUsername, ModifiedDate = DateTime.Now, EntityState = EntityState.New };
+                businessLayer.AddtblDivision(thisDivision);
+            }
+            return thisDivision.DivisionID;
+        }
+
+        private static int intImport_CategoryID(string strName, int intContestID)
+        {
+            tblCategory thisCategory = businessLayer.GetCategoryIDByName(strName, intContestID);
+            if (thisCategory == null)
+            {
+                thisCategory = new tblCategory { ContestID = intContestID, Name = strName, Active = true, CreatedDate = DateTime.Now,
+                    ModifiedBy = clsVariables.strUsername, ModifiedDate = DateTime.Now, EntityState = EntityState.New };
+                businessLayer.AddtblCategory(thisCategory);
+            }
+            return thisCategory.CategoryID;
+        }
+
+        private static int intImport_ClassID(string strName, int intContestID)
+        {
+            tblClass thisClass = businessLayer.GetClassIDByNameandContestID(strName, intContestID);
+            if (thisClass == null)
+            {
+                thisClass = new tblClass { ContestID = intContestID, Name = strName, Active = true, CreatedDate = DateTime.Now,
+                    ModifiedBy = clsVariables.strUsername, ModifiedDate = DateTime.Now, EntityState = EntityState.New };
+                businessLayer.AddtblClass(thisClass);
+            }
+            return thisClass.ClassID;
+        }
+
+        private static int? intImport_RoomID(string strRoomNumber, string strTestType, int intContestID)
+        {
+            if (strRoomNumber == "")
+                return null;
+            int intTestTypeID = businessLayer.GetTestTypeByName(strTestType).TestTypeID;
+            tblRoom thisRoom = businessLayer.GetRoomByContestAndNameAndTestType(intContestID, strRoomNumber, intTestTypeID);
+            if (thisRoom == null)
+            {
+                thisRoom = new tblRoom { ContestID = intContestID, TestTypeID = intTestTypeID, RoomNumber = strRoomNumber, Name = strRoomNumber,
+                    Active = true, CreatedDate = DateTime.Now, ModifiedBy = clsVariables.strUsername, ModifiedDate = DateTime.Now, EntityState = EntityState.New };
+                businessLayer.AddRoom(thisRoom);
+            }
+            return thisRoom.RoomID;
+        }
+
+        #endregion
+
+        #region Verify Import Methods
+
+        // Each check returns "" for a line the matching upload can take, otherwise the reason,
+        // prefixed with the line number, for the import screen to show before it stops.
+
+        public static string strVerifyTeamData(string[] data, int intLine)
+        {
+            if (data.Length < 10)
+                return "Line " + intLine + ": a team needs 10 columns, Number through Region; this line has " + data.Length;
+            if (!data[0].Trim().IsNumeric())
+                return "Line " + intLine + ": Team number must be numeric";
+            if (data[1].Trim() == "")
+                return "Line " + intLine + ": School name is required";
+            if (data[7].Trim() == "")
+                return "Line " + intLine + ": Division is required";
+            if (data[8].Trim() == "")
+                return "Line " + intLine + ": Category is required";
+            bool boolValue;
+            if (data.Length > 10 && data[10].Trim() != "" && !bool.TryParse(data[10].Trim(), out boolValue))
+                return "Line " + intLine + ": Can Score must be True or False";
+            if (data.Length > 11 && data[11].Trim() != "" && !bool.TryParse(data[11].Trim(), out boolValue))
+                return "Line " + intLine + ": Can Bump Medal Winner must be True or False";
+            return "";
+        }
+
+        public static string strVerifyCoachData(string[] data, int intLine)
+        {
+            if (data.Length < 7)
+                return "Line " + intLine + ": a coach needs 7 columns, Team # through Fax; this line has " + data.Length;
+            if (businessLayer.GetTeamByNumber(data[0].Trim(), clsVariables.intContestID) == null)
+                return "Line " + intLine + ": Team " + data[0].Trim() + " is not in this contest.  Import or add the team first";
+            if (data[1].Trim() == "")
+                return "Line " + intLine + ": Coach first name is required";
+            if (data[2].Trim() == "")
+                return "Line " + intLine + ": Coach last name is required";
+            return "";
+        }
+
+        public static string strVerifyStudentData(string[] data, int intLine)
+        {
+            if (data.Length < 17)
+                return "Line " + intLine + ": a student needs 17 columns, Student Number through Activity Form; this line has " + data.Length;
+            // The name and number rules are the student form's.
+            string strReturn = new clsFunctions().strVerifyStudent(new tblStudent { StudentNumber = data[0], FirstName = data[2], LastName = data[3] });
+            if (strReturn != "")
+                return "Line " + intLine + ": " + strReturn;
+            if (businessLayer.GetTeamByNumber(data[1].Trim(), clsVariables.intContestID) == null)
+                return "Line " + intLine + ": Team " + data[1].Trim() + " is not in this contest.  Import or add the team first";
+            if (data[11].Trim() == "")
+                return "Line " + intLine + ": HSV is required";
+            if (data[9].Trim() != "" && !data[9].Trim().IsNumeric())
+                return "Line " + intLine + ": Test seat must be numeric";
+            if (data[12].Trim() != "" && !data[12].Trim().IsNumeric())
+                return "Line " + intLine + ": Grade must be numeric";
+            DateTime dtValue;
+            if (data[5].Trim() != "" && !DateTime.TryParse(data[5].Trim(), out dtValue))
+                return "Line " + intLine + ": Speech time must be a time, as in 17:00:00";
+            if (data[7].Trim() != "" && !DateTime.TryParse(data[7].Trim(), out dtValue))
+                return "Line " + intLine + ": Interview time must be a time, as in 17:30:00";
+            bool boolValue;
+            if (!bool.TryParse(data[13].Trim(), out boolValue) || !bool.TryParse(data[14].Trim(), out boolValue) || !bool.TryParse(data[15].Trim(), out boolValue))
+                return "Line " + intLine + ": Transcript, Permission and Code of Conduct must be True or False";
+            return "";
+        }
+
+        /// <summary>
+        /// Checks the student/test field StudentAnswers_Upload cuts up: for "T" the student number,
+        /// a separator and a two-digit test number ("1001 06"); for "E", "I" and "S" a student
+        /// number of at least four characters; otherwise data[0] is the student and data[1] the
+        /// test number.
+        /// </summary>
+        public static string strVerifyStudentAnswerData(string[] data, int intLine)
+        {
+            if (data.Length < 3)
+                return "Line " + intLine + ": student answers need the type, the student and test, and the answers";
+            string strType = data[0].Trim();
+            string strStudentTest = data[1].Trim();
+            if (strType == "T" && (strStudentTest.Length < 4 || !strStudentTest.Substring(strStudentTest.Length - 2).Trim().IsNumeric()))
+                return "Line " + intLine + ": the second column must hold the student number and a two-digit test number, as in 1001 06";
+            if ((strType == "E" || strType == "I" || strType == "S") && data[1].Length < 4)
+                return "Line " + intLine + ": the student number must have at least four characters";
+            if (strType != "T" && strType != "E" && strType != "I" && strType != "S" && !strStudentTest.IsNumeric())
+                return "Line " + intLine + ": the test number must be numeric";
+            return "";
+        }
+
+        #endregion
+
+        #region Download Methods
+
+        /// <summary>
+        /// Writes the contest's teams, coaches, students, tests with answer keys and answers into
+        /// strFolder, one file for each import type, named and laid out as the Upload methods read
+        /// them, so Setup > Import can load them into another contest. Commas inside a value are
+        /// left out, because the import splits lines on every comma.
+        /// </summary>
+        public static void Contest_Download(string strFolder, int ContestID = 0)
+        {
+            try
+            {
+                int intContestID = 0;
+                if (ContestID == 0)
+                    intContestID = clsVariables.intContestID;
+                else
+                    intContestID = ContestID;
+
+                IList<tblTeam> teams = businessLayer.GetTeamByContestID(intContestID);
+                File.WriteAllLines(Path.Combine(strFolder, "TeamImportData.csv"), teams.Select(t => strCsvLine(t.TeamNumber, t.Name, t.Address1, t.Address2,
+                    t.City, t.Providence, t.PostalCode, t.DivisionName, t.tblCategory == null ? "" : t.tblCategory.Name, t.Region, t.CanMedal, t.CanBumpMedalWinner)));
+
+                List<string> lines = new List<string>();
+                foreach (tblTeam thisTeam in teams)
+                {
+                    foreach (tblCoach thisCoach in businessLayer.GetCoachByTeam(thisTeam.TeamID))
+                    {
+                        // The import joins first and last name with a space; the name is split at its
+                        // first space.
+                        string strName = thisCoach.Name ?? "";
+                        int intSpace = strName.IndexOf(' ');
+                        lines.Add(strCsvLine(thisTeam.TeamNumber, intSpace < 0 ? strName : strName.Substring(0, intSpace), intSpace < 0 ? "" : strName.Substring(intSpace + 1),
+                            thisCoach.Email, thisCoach.PhoneNumber, thisCoach.Ext, thisCoach.Fax, ""));
+                    }
+                }
+                File.WriteAllLines(Path.Combine(strFolder, "CoachImport.csv"), lines);
+
+                IList<tblStudent> students = businessLayer.GetAllStudentsByContest(intContestID);
+                File.WriteAllLines(Path.Combine(strFolder, "StudentRooms.csv"), students.Select(s => strCsvLine(s.StudentNumber, s.TeamNumber, s.FirstName, s.LastName,
+                    s.tblRoom1?.RoomNumber, s.SpeechTime?.ToString("HH:mm:ss"), s.tblRoom4?.RoomNumber, s.InterviewTime?.ToString("HH:mm:ss"), s.tblRoom?.RoomNumber,
+                    s.SeatNumber, s.tblRoom3?.RoomNumber, s.ClassName, s.GradeLevel, s.Transcript, s.Permission, s.ConductCode, "", s.Pronunciation)));
+
+                IList<tblTest> tests = businessLayer.GetTestByContestID(intContestID);
+                IList<stp_Select_AnswersKey_Download_Result> keys = businessLayer.GetAnswerKeyDownload(intContestID);
+                File.WriteAllLines(Path.Combine(strFolder, "AnswerKey.csv"), tests.OrderBy(t => t.TestNumber).Select(t => strCsvLine(
+                    new object[] { t.Name, t.TestNumber, t.NumberOfQuestions, t.PointsPerQuestion, t.TotalPoints }
+                    .Concat(keys.Where(k => k.TestID == t.TestID).Select(k => (object)k.Answer)).ToArray())));
+
+                // Answers of students or tests that are no longer active are left out.
+                Dictionary<int, string> studentNumbers = students.ToDictionary(s => s.StudentID, s => s.StudentNumber);
+                Dictionary<int, int> testNumbers = tests.ToDictionary(t => t.TestID, t => t.TestNumber);
+                File.WriteAllLines(Path.Combine(strFolder, "Objectiv.csv"), businessLayer.GetObjectiveDownload(intContestID)
+                    .Where(a => studentNumbers.ContainsKey(a.StudentID) && testNumbers.ContainsKey(a.TestID))
+                    .GroupBy(a => new { a.StudentID, a.TestID })
+                    .Select(g => strCsvLine(new object[] { "T", studentNumbers[g.Key.StudentID] + " " + testNumbers[g.Key.TestID].ToString("00") }
+                        .Concat(g.Select(a => (object)a.Answer)).ToArray())));
+
+                File.WriteAllLines(Path.Combine(strFolder, "Essay.csv"), strJudgedLines("E", businessLayer.GetEssayDownload(intContestID)
+                    .Select(a => Tuple.Create(a.StudentID, a.TestID, a.JudgeNumber, a.Answer)), studentNumbers));
+                File.WriteAllLines(Path.Combine(strFolder, "Intrview.csv"), strJudgedLines("I", businessLayer.GetInterviewDownload(intContestID)
+                    .Select(a => Tuple.Create(a.StudentID, a.TestID, a.JudgeNumber, a.Answer)), studentNumbers));
+                File.WriteAllLines(Path.Combine(strFolder, "Speech.csv"), strJudgedLines("S", businessLayer.GetSpeechDownload(intContestID)
+                    .Select(a => Tuple.Create(a.StudentID, a.TestID, a.JudgeNumber, a.Answer)), studentNumbers));
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "Contest_Download error.  Error = " + ex.StackTrace);
+                throw new System.Exception("There was an error exporting the contest data");
+            }
+        }
+
+        /// <summary>
+        /// One line for each student, test and judge (student, test, judge, answer rows in question
+        /// order): the type letter, the student number, an empty filler column, the judge and the
+        /// answers.
+        /// </summary>
+        private static IEnumerable<string> strJudgedLines(string strType, IEnumerable<Tuple<int, int, int, string>> answers, Dictionary<int, string> studentNumbers)
+        {
+            return answers.Where(a => studentNumbers.ContainsKey(a.Item1))
+                .GroupBy(a => new { Student = a.Item1, Test = a.Item2, Judge = a.Item3 })
+                .Select(g => strCsvLine(new object[] { strType, studentNumbers[g.Key.Student], "", g.Key.Judge }.Concat(g.Select(a => (object)a.Item4)).ToArray()))
+                .ToList();
+        }
+
+        private static string strCsvLine(params object[] values)
+        {
+            return string.Join(",", values.Select(v => v == null ? "" : v.ToString().Replace(",", "")));
+        }
         #endregion
 
     }

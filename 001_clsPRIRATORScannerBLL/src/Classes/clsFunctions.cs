@@ -470,6 +470,134 @@ namespace clsPRIRATORScannerBLL.Classes
             }
         }
 
+        /// <summary>
+        /// Checks one scanned objective sheet before clsScan stores it: the student number must name
+        /// an active student of the contest, the test number an active objective test of the contest,
+        /// and no answer from intAnswerStart on may hold multiple marks ("?"). On success
+        /// intStudent_StudentID and intTest_TestID name the sheet's student and test. On failure the
+        /// reason is added to strScannerErrors and false is returned.
+        /// </summary>
+        public static bool fnboolValidateObjectiveForm(string strStudentNumber, string strTestNumber, string[] strAnswers, int intAnswerStart)
+        {
+            try
+            {
+                tblStudent student = fnValidateScannedStudent(strStudentNumber);
+                if (student == null)
+                    return false;
+                tblTest test = null;
+                int intTestNumber;
+                if (Int32.TryParse(strTestNumber, out intTestNumber))
+                    test = businessLayer.GetTestByNumberandContestID(intTestNumber, clsVariables.intContestID);
+                if (test == null || businessLayer.GetTestTypeByID(test.TestTypeID).Name.ToLower() != "objective")
+                {
+                    clsVariables.strScannerErrors += "Student " + strStudentNumber + ": objective test " + strTestNumber + " was not found. ";
+                    return false;
+                }
+                if (!fnboolValidateScannedAnswers(strStudentNumber, strAnswers, intAnswerStart))
+                    return false;
+                clsVariables.intStudent_StudentID = student.StudentID;
+                clsVariables.intTest_TestID = test.TestID;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "fnboolValidateObjectiveForm error.  Error = " + ex.StackTrace);
+                throw new System.Exception("There was an error validating the objective form.");
+            }
+        }
+
+        /// <summary>
+        /// Essay, speech and interview sheets carry a judge number instead of a test number; see
+        /// fnboolValidateJudgedForm.
+        /// </summary>
+        public static bool fnboolValidateEssayForm(string strStudentNumber, string strJudgeNumber, string[] strAnswers, int intAnswerStart)
+        {
+            return fnboolValidateJudgedForm("essay", strStudentNumber, strJudgeNumber, strAnswers, intAnswerStart);
+        }
+
+        public static bool fnboolValidateSpeechForm(string strStudentNumber, string strJudgeNumber, string[] strAnswers, int intAnswerStart)
+        {
+            return fnboolValidateJudgedForm("speech", strStudentNumber, strJudgeNumber, strAnswers, intAnswerStart);
+        }
+
+        public static bool fnboolValidateInterviewForm(string strStudentNumber, string strJudgeNumber, string[] strAnswers, int intAnswerStart)
+        {
+            return fnboolValidateJudgedForm("interview", strStudentNumber, strJudgeNumber, strAnswers, intAnswerStart);
+        }
+
+        /// <summary>
+        /// The student must be an active student of the contest and the judge number a whole number
+        /// from 1 to the contest's number of judges for the form's type. The sheet carries no test
+        /// number, so the test is the contest's active test of the scanner's test type, as in
+        /// TestID_ErrCheckGet. On success intStudent_StudentID, intTest_TestID and
+        /// intScanner_JudgeNumber are set for the insert that follows.
+        /// </summary>
+        private static bool fnboolValidateJudgedForm(string strFormType, string strStudentNumber, string strJudgeNumber, string[] strAnswers, int intAnswerStart)
+        {
+            try
+            {
+                tblStudent student = fnValidateScannedStudent(strStudentNumber);
+                if (student == null)
+                    return false;
+                tblTest test = businessLayer.GetTestIDByTestTypeIDandContestID(clsVariables.intScanner_TestTypeID, clsVariables.intContestID);
+                if (test == null)
+                {
+                    clsVariables.strScannerErrors += "Student " + strStudentNumber + ": no " + strFormType + " test was found. ";
+                    return false;
+                }
+                tblContest contest = businessLayer.GetContestByIDNoInclude(clsVariables.intContestID);
+                int intNumberOfJudges = strFormType == "essay" ? contest.NumberOfJudgesEssay :
+                    strFormType == "speech" ? contest.NumberOfJudgesSpeech : contest.NumberOfJudgesInterview;
+                int intJudgeNumber;
+                if (!Int32.TryParse(strJudgeNumber, out intJudgeNumber) || intJudgeNumber < 1 || intJudgeNumber > intNumberOfJudges)
+                {
+                    clsVariables.strScannerErrors += "Student " + strStudentNumber + ": judge number " + strJudgeNumber + " is not allowed. ";
+                    return false;
+                }
+                if (!fnboolValidateScannedAnswers(strStudentNumber, strAnswers, intAnswerStart))
+                    return false;
+                clsVariables.intStudent_StudentID = student.StudentID;
+                clsVariables.intTest_TestID = test.TestID;
+                clsVariables.intScanner_JudgeNumber = intJudgeNumber;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "fnboolValidateJudgedForm error.  Error = " + ex.StackTrace);
+                throw new System.Exception("There was an error validating the " + strFormType + " form.");
+            }
+        }
+
+        /// <summary>
+        /// Returns the active student with this number in the contest, as StudentID_ErrCheckGet finds
+        /// it, or null after adding the reason to strScannerErrors.
+        /// </summary>
+        private static tblStudent fnValidateScannedStudent(string strStudentNumber)
+        {
+            tblStudent student = businessLayer.GetStudentByNumberNoInclude(strStudentNumber, clsVariables.intContestID);
+            if (student == null)
+                clsVariables.strScannerErrors += "Student " + strStudentNumber + " was not found. ";
+            else if (!student.IsActive)
+            {
+                clsVariables.strScannerErrors += "Student " + strStudentNumber + " is inactive. ";
+                return null;
+            }
+            return student;
+        }
+
+        /// <summary>
+        /// Like Mult_AnswersCheck: fails when an answer from intAnswerStart on holds "?", naming the
+        /// answers counted from 1.
+        /// </summary>
+        private static bool fnboolValidateScannedAnswers(string strStudentNumber, string[] strAnswers, int intAnswerStart)
+        {
+            var indexes = strAnswers.Skip(intAnswerStart).Select((b, i) => b.Contains("?") ? i + 1 : -1).Where(i => i != -1).ToArray();
+            if (indexes.Length == 0)
+                return true;
+            clsVariables.strScannerErrors += "Student " + strStudentNumber + ": answers " + string.Join(", ", indexes) + " contain multiple answers. ";
+            return false;
+        }
+
         public string strVerifyStudent(tblStudent student)
         {
             try
