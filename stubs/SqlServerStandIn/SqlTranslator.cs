@@ -1,5 +1,6 @@
 // Stand-in for SQL Server's T-SQL dialect, for this project's tests and start on MariaDB: rewrites the T-SQL that
 // EF6's SQL Server generator and the program's raw commands produce into MariaDB SQL when a command runs.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -44,8 +45,12 @@ namespace SqlServerStandIn
             return new KeyValuePair<Regex, string>(new Regex(pattern, Options), replacement);
         }
 
-        /// <summary>T-SQL text (a query, EF's DML batch, or an exec of a procedure) as MariaDB SQL.</summary>
-        public static string Translate(string sql)
+        /// <summary>
+        /// T-SQL text (a query, EF's DML batch, or an exec of a procedure) as MariaDB SQL. parameterCount, when given,
+        /// tells a procedure's number of parameters: T-SQL fills parameters left out at the end of an exec from their
+        /// defaults, MariaDB has no defaults, so those are sent as NULL for the procedure to apply its default.
+        /// </summary>
+        public static string Translate(string sql, Func<string, int> parameterCount = null)
         {
             List<string> literals = new List<string>();
             string text = Literal.Replace(sql ?? "", m => { literals.Add(m.Value); return "\x01" + (literals.Count - 1) + "\x02"; });
@@ -57,7 +62,10 @@ namespace SqlServerStandIn
             Match exec = Exec.Match(text);
             if (exec.Success)
             {
-                text = Call(exec.Groups[1].Value, SplitArguments(exec.Groups[2].Value).Select(a => NamedArgument.Replace(a, "")));
+                List<string> arguments = SplitArguments(exec.Groups[2].Value).Select(a => NamedArgument.Replace(a, "")).ToList();
+                int count = parameterCount == null ? 0 : parameterCount(exec.Groups[1].Value.Trim('`'));
+                arguments.AddRange(Enumerable.Repeat("NULL", Math.Max(0, count - arguments.Count)));
+                text = Call(exec.Groups[1].Value, arguments);
             }
             else if (DmlBatch.IsMatch(text))
             {

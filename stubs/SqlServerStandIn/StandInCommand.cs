@@ -3,6 +3,7 @@
 // when it runs, executes the translated SQL with the parameters copied into a MySqlConnector command.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
@@ -13,6 +14,7 @@ namespace SqlServerStandIn
 {
     public sealed class StandInCommand : DbCommand
     {
+        private static readonly ConcurrentDictionary<string, int> ParameterCounts = new ConcurrentDictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private readonly StandInParameterCollection parameters = new StandInParameterCollection();
 
         public override string CommandText { get; set; }
@@ -40,13 +42,28 @@ namespace SqlServerStandIn
             if (connection == null) throw new InvalidOperationException("The command has no open StandInConnection.");
             string sql = CommandType == CommandType.StoredProcedure
                 ? SqlTranslator.Call(CommandText, parameters.Items.Where(p => p.Direction != ParameterDirection.ReturnValue).Select(p => "@" + p.ParameterName.TrimStart('@')))
-                : SqlTranslator.Translate(CommandText);
+                : SqlTranslator.Translate(CommandText, name => ParameterCount(connection.Inner, name));
             MySqlCommand command = new MySqlCommand(sql, connection.Inner) { CommandTimeout = CommandTimeout };
             foreach (DbParameter parameter in parameters.Items)
             {
                 command.Parameters.Add(new MySqlParameter(parameter.ParameterName.TrimStart('@'), parameter.Value ?? DBNull.Value));
             }
             return command;
+        }
+
+        /// <summary>The number of parameters of a stored procedure of the connection's database (0 if there is none).</summary>
+        private static int ParameterCount(MySqlConnection connection, string procedure)
+        {
+            string key = connection.Database + "." + procedure;
+            int count;
+            if (ParameterCounts.TryGetValue(key, out count)) return count;
+            using (MySqlCommand command = new MySqlCommand("SELECT COUNT(*) FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE'", connection))
+            {
+                command.Parameters.AddWithValue("@name", procedure);
+                count = Convert.ToInt32(command.ExecuteScalar());
+            }
+            if (count > 0) ParameterCounts[key] = count;
+            return count;
         }
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)

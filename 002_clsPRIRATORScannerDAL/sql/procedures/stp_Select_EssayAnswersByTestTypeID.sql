@@ -1,17 +1,17 @@
--- Active essay answers of a contest, one row per student, test and judge that has answers, pivoted by question
--- number into Question1..Question11 (stp_Select_EssayAnswersByTestTypeID_Result).
+-- Active essay answers of a contest, one row per student, test and judge that has answers, pivoted by question number
+-- into Question1..Question11 (stp_Select_EssayAnswersByTestTypeID_Result).
 DROP PROCEDURE IF EXISTS stp_Select_EssayAnswersByTestTypeID;
 DELIMITER //
 CREATE PROCEDURE stp_Select_EssayAnswersByTestTypeID(IN intContestID INT)
 BEGIN
   SELECT a.TestID, t.Name AS TestName, a.StudentID, s.StudentNumber,
     CONCAT_WS(' ', s.FirstName, s.LastName) AS StudentName, a.JudgeNumber,
-    MAX(IF(a.QuestionNumber = 1, a.Answer, NULL)) AS Question1, MAX(IF(a.QuestionNumber = 2, a.Answer, NULL)) AS Question2,
-    MAX(IF(a.QuestionNumber = 3, a.Answer, NULL)) AS Question3, MAX(IF(a.QuestionNumber = 4, a.Answer, NULL)) AS Question4,
-    MAX(IF(a.QuestionNumber = 5, a.Answer, NULL)) AS Question5, MAX(IF(a.QuestionNumber = 6, a.Answer, NULL)) AS Question6,
-    MAX(IF(a.QuestionNumber = 7, a.Answer, NULL)) AS Question7, MAX(IF(a.QuestionNumber = 8, a.Answer, NULL)) AS Question8,
-    MAX(IF(a.QuestionNumber = 9, a.Answer, NULL)) AS Question9, MAX(IF(a.QuestionNumber = 10, a.Answer, NULL)) AS Question10,
-    MAX(IF(a.QuestionNumber = 11, a.Answer, NULL)) AS Question11
+    MAX(IF(a.QuestionNumber = 1, a.Answer, NULL)) Question1, MAX(IF(a.QuestionNumber = 2, a.Answer, NULL)) Question2,
+    MAX(IF(a.QuestionNumber = 3, a.Answer, NULL)) Question3, MAX(IF(a.QuestionNumber = 4, a.Answer, NULL)) Question4,
+    MAX(IF(a.QuestionNumber = 5, a.Answer, NULL)) Question5, MAX(IF(a.QuestionNumber = 6, a.Answer, NULL)) Question6,
+    MAX(IF(a.QuestionNumber = 7, a.Answer, NULL)) Question7, MAX(IF(a.QuestionNumber = 8, a.Answer, NULL)) Question8,
+    MAX(IF(a.QuestionNumber = 9, a.Answer, NULL)) Question9, MAX(IF(a.QuestionNumber = 10, a.Answer, NULL)) Question10,
+    MAX(IF(a.QuestionNumber = 11, a.Answer, NULL)) Question11
   FROM tblAnswerEssay a
   JOIN tblTest t ON t.TestID = a.TestID AND t.ContestID = intContestID
   JOIN tblStudent s ON s.StudentID = a.StudentID

@@ -1,6 +1,6 @@
 -- Stores one interview answer sheet of a judge: strAnswerKey holds the judge's marks in question order separated by
--- commas; mark n becomes the tblAnswerInterview row of the student, test, judge and question n, updated (and made active
--- again) when it exists, inserted otherwise. An empty string stores nothing. A stored sheet is not divergent.
+-- commas; mark n becomes the tblAnswerInterview row of the student, test, judge and question n, updated (and made
+-- active again) when it exists, inserted otherwise. An empty string stores nothing. A stored sheet is not divergent.
 DROP PROCEDURE IF EXISTS stp_Upsert_AnswersInterview;
 DELIMITER //
 CREATE PROCEDURE stp_Upsert_AnswersInterview(IN intStudentID INT, IN intTestID INT, IN intJudgeNumber INT,
@@ -15,13 +15,12 @@ BEGIN
   SET a.Answer = x.Answer, a.Active = 1, a.Divergent = 0, a.ModifiedBy = strModifiedBy, a.ModifiedDate = NOW(3)
   WHERE a.StudentID = intStudentID AND a.TestID = intTestID AND a.JudgeNumber = intJudgeNumber;
 
-  INSERT INTO tblAnswerInterview (TestID, StudentID, QuestionNumber, Answer, Active, CreatedDate, ModifiedBy, ModifiedDate,
-                              JudgeNumber, Divergent)
+  INSERT INTO tblAnswerInterview (TestID, StudentID, QuestionNumber, Answer, Active, CreatedDate, ModifiedBy,
+    ModifiedDate, JudgeNumber, Divergent)
   SELECT intTestID, intStudentID, x.QuestionNumber, x.Answer, 1, NOW(3), strModifiedBy, NOW(3), intJudgeNumber, 0
   FROM (SELECT seq AS QuestionNumber, TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(strAnswerKey, ',', seq), ',', -1)) AS Answer
         FROM seq_1_to_10000 WHERE seq <= n) x
   WHERE NOT EXISTS (SELECT 1 FROM tblAnswerInterview a WHERE a.StudentID = intStudentID AND a.TestID = intTestID
-                                                     AND a.JudgeNumber = intJudgeNumber
-                                                     AND a.QuestionNumber = x.QuestionNumber);
+                    AND a.JudgeNumber = intJudgeNumber AND a.QuestionNumber = x.QuestionNumber);
 END //
 DELIMITER ;

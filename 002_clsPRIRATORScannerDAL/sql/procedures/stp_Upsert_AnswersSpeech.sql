@@ -15,13 +15,12 @@ BEGIN
   SET a.Answer = x.Answer, a.Active = 1, a.Divergent = 0, a.ModifiedBy = strModifiedBy, a.ModifiedDate = NOW(3)
   WHERE a.StudentID = intStudentID AND a.TestID = intTestID AND a.JudgeNumber = intJudgeNumber;
 
-  INSERT INTO tblAnswerSpeech (TestID, StudentID, QuestionNumber, Answer, Active, CreatedDate, ModifiedBy, ModifiedDate,
-                              JudgeNumber, Divergent)
+  INSERT INTO tblAnswerSpeech (TestID, StudentID, QuestionNumber, Answer, Active, CreatedDate, ModifiedBy,
+    ModifiedDate, JudgeNumber, Divergent)
   SELECT intTestID, intStudentID, x.QuestionNumber, x.Answer, 1, NOW(3), strModifiedBy, NOW(3), intJudgeNumber, 0
   FROM (SELECT seq AS QuestionNumber, TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(strAnswerKey, ',', seq), ',', -1)) AS Answer
         FROM seq_1_to_10000 WHERE seq <= n) x
   WHERE NOT EXISTS (SELECT 1 FROM tblAnswerSpeech a WHERE a.StudentID = intStudentID AND a.TestID = intTestID
-                                                     AND a.JudgeNumber = intJudgeNumber
-                                                     AND a.QuestionNumber = x.QuestionNumber);
+                    AND a.JudgeNumber = intJudgeNumber AND a.QuestionNumber = x.QuestionNumber);
 END //
 DELIMITER ;
