@@ -1,7 +1,10 @@
 using System;
+using System.Linq;
 using clsPRIRATORScannerBLL.Interface;
 using clsPRIRATORScannerBLL.Repository;
 using clsPRIRATORScannerDomainModel.Model;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PRIRATORScanner.Tests
 {
@@ -47,19 +50,27 @@ namespace PRIRATORScanner.Tests
         public static tblStudent Student(int teamID, int classID, string number = null)
         {
             var student = new tblStudent { TeamID = teamID, ClassID = classID, FirstName = "Ann", LastName = Unique("Lee"),
-                StudentNumber = number ?? Unique(""), StatusID = 1, Active = true, IsActive = true, CreatedDate = DateTime.Now,
+                StudentNumber = number ?? Unique(""), StatusID = 1, CountScore = true, Active = true, IsActive = true, CreatedDate = DateTime.Now,
                 ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
             Bll.AddStudent(student);
             return student;
         }
 
-        public static tblTest Test(int contestID, int testTypeID, int number)
+        public static tblTest Test(int contestID, int testTypeID, int number, int multiplier = 1)
         {
             var test = new tblTest { ContestID = contestID, TestTypeID = testTypeID, ScannerID = 1, Name = Unique("Test "), TestNumber = number,
-                NumberOfQuestions = 10, PointsPerQuestion = 1, TotalPoints = 10, Multiplier = 1, Active = true, CreatedDate = DateTime.Now,
+                NumberOfQuestions = 10, PointsPerQuestion = 1, TotalPoints = 10, Multiplier = multiplier, Active = true, CreatedDate = DateTime.Now,
                 ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
             Bll.AddTest(test);
             return test;
+        }
+
+        /// <summary>The test's answer key, question 1 on, as frmTestAnswerKey saves it.</summary>
+        public static void AnswerKey(int testID, params string[] answers)
+        {
+            Bll.AddAnswerKey(answers.Select((a, i) => new tblAnswerKey { TestID = testID, QuestionNumber = i + 1, Answer = a,
+                Active = true, CreatedDate = DateTime.Now, ModifiedDate = DateTime.Now, ModifiedBy = "test",
+                EntityState = EntityState.Added }).ToArray());
         }
     }
 }

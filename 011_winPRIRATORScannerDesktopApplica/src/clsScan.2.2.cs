@@ -10,8 +10,6 @@ using System.Data.SqlClient;
 using clsPRIRATORScannerDomainModel;
 using clsPRIRATORScannerBLL.Classes;
 using winPRIRATORScannerDesktopApplication;
-using clsPRIRATORScannerDomainModel.Models;
-using clsPRIRATORScannerBLL.Services;
 using Microsoft.Win32;
 using static clsPRIRATORScannerBLL.Classes.clsVariables;
 

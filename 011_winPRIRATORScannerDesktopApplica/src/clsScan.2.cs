@@ -3,6 +3,8 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
+namespace winPRIRATORScannerDesktopApplication
+{
 partial class clsScan
 {
     // Preload for Renvivik scanner
@@ -860,4 +862,5 @@ partial class clsScan
                         MessageBoxButtons.OK);
         }
     }
+}
 }

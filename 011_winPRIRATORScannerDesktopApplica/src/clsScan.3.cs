@@ -4,6 +4,8 @@ using System.Threading;
 using System.Windows.Forms;
 using clsPRIRATORScannerBLL.Classes;
 
+namespace winPRIRATORScannerDesktopApplication
+{
 internal partial class clsScan
 {
     /// <summary>
@@ -1996,4 +1998,5 @@ internal partial class clsScan
             MessageBox.Show("Objective preload failed.", "Invalid Response", MessageBoxButtons.OK);
         }
     }
+}
 }

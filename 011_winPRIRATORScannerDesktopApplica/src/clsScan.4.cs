@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using clsPRIRATORScannerBLL.Classes;
 using System.Threading;
 
+namespace winPRIRATORScannerDesktopApplication
+{
 partial class clsScan
 {
     /// <summary>
@@ -603,4 +605,5 @@ partial class clsScan
             MessageBox.Show("Interview preload failed.", "Invalid Response", MessageBoxButtons.OK);
         }
     }
+}
 }

@@ -5,16 +5,11 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using winPRIRATORScannerDesktopApplication.Forms;
-using static clsPRIRATORScannerDomainModel.StaticEnums;
 
+namespace winPRIRATORScannerDesktopApplication
+{
 internal partial class clsScan 
 {
-    /// <summary>
-    /// This single static loading form is shared by every clsScan method. It is read here but never
-    /// assigned, so it must be set elsewhere before the preload runs.
-    /// </summary>
-    public static frmPageLoading frmpageloading;
-
     /// <summary>
     /// Sends the fixed essay-form setup sequence to the scanner, one command at a time. The
     /// commands go in the order written, and each waits for its reply before the next is sent.
@@ -431,4 +426,5 @@ internal partial class clsScan
         clsVariables.strScanner_studentNumber = "";
         clsVariables.strScanner_testNumber = "";
     }
+}
 }

@@ -1,8 +1,5 @@
 using clsPRIRATORScannerBLL.Classes;
 using clsPRIRATORScannerBLL.Interface;
-using clsPRIRATORScannerDomainModel.Entities;
-using clsPRIRATORScannerDomainModel.Interface;
-using clsPRIRATORScannerDomainModel.Models;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using System.Reflection.Emit;
@@ -15,18 +12,18 @@ namespace winPRIRATORScannerDesktopApplication
     partial class clsScan
     {
         /// <summary>
-        /// These static fields are shared by the whole process and start as zero, false or null
-        /// until code assigns them.
+        /// These static fields are shared by the whole process.
         /// </summary>
         public static int timer;
-        public static bool ExitLoop;
-        public static int formNumber;
+        public static bool ExitLoop = false;
+        public static int formNumber = 0;
+        public static IBusinessLayer businessLayer = new clsPRIRATORScannerBLL.Repository.BuinessLayer();
         /// <summary>
-        /// Stays null until assigned, so it must be set before any use.
+        /// This single static loading form is shared by every clsScan method. It is read here but never
+        /// assigned, so it must be set elsewhere before the preload runs.
         /// </summary>
-        public static IBusinessLayer businessLayer;
         public static frmPageLoading frmpageloading;
-        public static int SerialPortByteCount;
-        public static clsLogging cls;
+        public static int SerialPortByteCount = 0;
+        public static clsLogging cls = new clsLogging();
     }
 }

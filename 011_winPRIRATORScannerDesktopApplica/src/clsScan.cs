@@ -6,10 +6,10 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.Reflection;
 
+namespace winPRIRATORScannerDesktopApplication
+{
 partial class clsScan
 {
-    public static frmPageLoading frmpageloading;
-    
     public static void OpenComm()
     {
         clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "Inside public static void OpenComm()");
@@ -81,4 +81,5 @@ partial class clsScan
         System.Windows.Forms.Application.DoEvents();
         frmpageloading.Refresh();
     }
+}
 }

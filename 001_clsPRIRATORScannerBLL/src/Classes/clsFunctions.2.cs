@@ -1420,6 +1420,7 @@ namespace clsPRIRATORScannerBLL.Classes
         {
             return string.Join(",", values.Select(v => v == null ? "" : v.ToString().Replace(",", "")));
         }
+
         #endregion
 
     }

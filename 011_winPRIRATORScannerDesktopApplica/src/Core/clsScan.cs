@@ -4,16 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Sample_User_Extension;
 
-namespace winPRIRATORScannerDesktopApplication.Core
+namespace winPRIRATORScannerDesktopApplication
 {
     partial class clsScan
     {
-        public static int timer;
-        public static Boolean ExitLoop = false;
-        public static int formNumber = 0;
-        public static clsPRIRATORScannerBLL.Interface.IBusinessLayer businessLayer = new clsPRIRATORScannerBLL.Repository.BuinessLayer();
-        public static int SerialPortByteCount = 0;
-        public static clsPRIRATORScannerBLL.Classes.clsLogging cls = new clsPRIRATORScannerBLL.Classes.clsLogging();
         /// <summary>
         /// Parses one answer feed into clsVariables.strArrScanner_Answers. It expects
         /// strScanner_testNumber, intContestID and intScanner_TestTypeID to be set already, so it

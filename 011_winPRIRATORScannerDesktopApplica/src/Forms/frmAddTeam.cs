@@ -27,6 +27,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         IBusinessLayer businessLayer = new BuinessLayer();
         clsLogging cls = new clsLogging();
+        clsFunctions fnc;
 
         tblTeam team;
         public frmAddTeam()

@@ -15,6 +15,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
     {
         private IBusinessLayer businessLayer;
         private clsLogging cls;
+        private clsFunctions fnc;
         private tblTest test;
         #region FormStuff
 

@@ -1,19 +1,16 @@
 using System;
 using System.Windows.Forms;
 using clsPRIRATORScannerDomainModel.Model;
-using clsPRIRATORScannerEntityFramework;
 using winPRIRATORScannerDesktopApplication.Forms.Contest;
 using winPRIRATORScannerDesktopApplication.Global;
 using clsPRIRATORScannerBLL.Classes;
 using clsPRIRATORScannerBLL.Repository;
 using clsPRIRATORScannerBLL.Interface;
-using clsPRIRATORScannerBLL.Model;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Drawing.Imaging;
 using System.Collections.Generic;
-using clsPRIRATORScannerDomainModel.SP_Models;
 using System.Data;
 using System.IO;
 using System.Data.Entity.Validation;
@@ -30,6 +27,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         IBusinessLayer businessLayer;
         clsLogging cls;
+        clsFunctions fnc;
         clsComboBox cbx;
         tblContest contest;
 

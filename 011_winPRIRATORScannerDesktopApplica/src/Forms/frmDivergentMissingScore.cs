@@ -19,6 +19,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// Variable that controls access to the business layer.
         /// </summary>
         IBusinessLayer businessLayer = new BuinessLayer();
+        clsFunctions fnc;
 
         /// <summary>
         /// Defaults the FNC class for access to common functions.

@@ -20,6 +20,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         clsPRIRATORScannerBLL.Interface.IBusinessLayer businessLayer;
         clsPRIRATORScannerBLL.Classes.clsLogging cls;
+        clsPRIRATORScannerBLL.Classes.clsFunctions fnc;
         /// <summary>
         /// Creates its own business layer, logger and helper. The close handler drops these
         /// references.

@@ -18,6 +18,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         clsPRIRATORScannerBLL.Interface.IBusinessLayer businessLayer;
         clsPRIRATORScannerBLL.Classes.clsLogging cls;
+        clsPRIRATORScannerBLL.Classes.clsFunctions fnc;
         public frmDivisionEdit()
         {
             InitializeComponent();

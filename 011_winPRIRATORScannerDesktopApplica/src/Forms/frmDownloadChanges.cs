@@ -15,6 +15,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
     {
         private BusinessLayer.Interface.IBusinessLayer businessLayer;
         private BusinessLayer.Classes.clsLogging cls;
+        private BusinessLayer.Classes.clsFunctions fnc;
 
         public frmDownloadChanges()
         {

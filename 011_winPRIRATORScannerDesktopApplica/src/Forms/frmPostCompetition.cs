@@ -686,5 +686,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             MessageBox.Show("Update Complete","Update Complete",MessageBoxButtons.OK);
             Cursor.Current = Cursors.Default;
         }
+
+        private void bnBuildBanquet_Click(object sender, EventArgs e)
+        {
+
+        }
     }
 }

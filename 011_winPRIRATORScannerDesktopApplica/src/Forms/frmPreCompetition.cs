@@ -22,6 +22,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         IBusinessLayer businessLayer = null;
         clsLogging cls = null;
+        clsFunctions fnc = null;
 
         /// <summary>
         /// The business layer and helpers are created before InitializeComponent, so they already

@@ -21,6 +21,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
     {
         IBusinessLayer businessLayer;
         clsLogging cls;
+        clsFunctions fnc;
 
         public frmPreSlugPrintForms()
         {

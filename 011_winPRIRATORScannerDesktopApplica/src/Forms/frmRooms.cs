@@ -14,6 +14,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
     {
         clsPRIRATORScannerBLL.Interface.IBusinessLayer businessLayer;
         clsLogging cls;
+        clsFunctions fnc;
 
         public frmRooms()
         {

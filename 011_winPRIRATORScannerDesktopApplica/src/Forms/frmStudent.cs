@@ -23,6 +23,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private IBusinessLayer businessLayer;
         private clsLogging cls;
+        private clsFunctions fnc;
 
         public frmStudent()
         {

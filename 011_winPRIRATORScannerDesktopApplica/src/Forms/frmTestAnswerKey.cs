@@ -13,6 +13,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
         private IBusinessLayer businessLayer = new BuinessLayer();
         private clsLogging cls = new clsLogging();
+        private clsFunctions fnc = new clsFunctions();
         /// <summary>
         /// Set by the caller before saving. True makes Save insert every grid row as a new record;
         /// false makes it update each row by its AnswerKeyID.

@@ -17,6 +17,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
     {
         IBusinessLayer businessLayer;
         clsLogging cls;
+        clsFunctions fnc;
         /// <summary>
         /// Local TestIDs of the objective tests, in the order their checkboxes were filled. Index i
         /// belongs to cbObjective(i+1).

@@ -23,6 +23,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         #region "Datamembers"
         private IBusinessLayer businessLayer;
         clsLogging cls = new clsLogging();
+        clsFunctions fnc;
         #endregion
         #region "events"
         /// <summary>

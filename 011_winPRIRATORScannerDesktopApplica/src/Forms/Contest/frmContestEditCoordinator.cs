@@ -16,6 +16,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
     {
         private IBusinessLayer businessLayer;
         private clsLogging cls;
+        private clsFunctions fnc;
         private clsComboBox cbx;
         private tblCoordinator coordinator;
 

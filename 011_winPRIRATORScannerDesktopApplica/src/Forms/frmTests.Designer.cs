@@ -1,0 +1,90 @@
+namespace winPRIRATORScannerDesktopApplication.Forms
+{
+    partial class frmTests
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle rowsCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
+            this.lbTitle = new System.Windows.Forms.Label();
+            this.bnAdd = new System.Windows.Forms.Button();
+            this.dgvTests = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvTests)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lbTitle
+            // 
+            this.lbTitle.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.lbTitle.AutoSize = true;
+            this.lbTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbTitle.Location = new System.Drawing.Point(520, 20);
+            this.lbTitle.Name = "lbTitle";
+            this.lbTitle.Size = new System.Drawing.Size(108, 24);
+            this.lbTitle.TabIndex = 2;
+            this.lbTitle.Text = "Test Page";
+            this.lbTitle.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // 
+            // bnAdd
+            // 
+            this.bnAdd.Location = new System.Drawing.Point(12, 70);
+            this.bnAdd.Name = "bnAdd";
+            this.bnAdd.Size = new System.Drawing.Size(107, 30);
+            this.bnAdd.TabIndex = 0;
+            this.bnAdd.Text = "Add";
+            this.bnAdd.UseVisualStyleBackColor = true;
+            this.bnAdd.Click += new System.EventHandler(this.bnAdd_Click);
+            // 
+            // dgvTests
+            // 
+            this.dgvTests.AllowUserToAddRows = false;
+            this.dgvTests.AllowUserToDeleteRows = false;
+            this.dgvTests.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgvTests.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvTests.Location = new System.Drawing.Point(12, 106);
+            this.dgvTests.Name = "dgvTests";
+            rowsCellStyle.SelectionBackColor = System.Drawing.Color.Gray;
+            this.dgvTests.RowsDefaultCellStyle = rowsCellStyle;
+            this.dgvTests.Size = new System.Drawing.Size(1133, 343);
+            this.dgvTests.TabIndex = 1;
+            this.dgvTests.TabStop = false;
+            this.dgvTests.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTests_CellContentClick);
+            // 
+            // frmTests
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1157, 461);
+            this.Controls.Add(this.dgvTests);
+            this.Controls.Add(this.bnAdd);
+            this.Controls.Add(this.lbTitle);
+            this.Name = "frmTests";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Tests";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTests_FormClosing);
+            this.Load += new System.EventHandler(this.frmTests_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvTests)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lbTitle;
+        private System.Windows.Forms.Button bnAdd;
+        public System.Windows.Forms.DataGridView dgvTests;
+    }
+}
