@@ -350,7 +350,7 @@ namespace clsPRIRATORScannerBLL.Repository
         public IList<tblAnswer> GetAnswerByStudentNumber(int intStudentID)
         {
             return _tblAnswerRepository
-                .GetAll(d => d.StudentID.Equals(intStudentID) && d.Active.Equals(true), d => d.tblStudent);
+                .GetList(d => d.StudentID.Equals(intStudentID) && d.Active.Equals(true), d => d.tblStudent);
         }
 
         /// <summary>
@@ -492,7 +492,7 @@ namespace clsPRIRATORScannerBLL.Repository
         public IList<tblAnswerEssay> GetAnswerEssayByStudentNumber(int intStudentID)
         {
             return _tblAnswerEssayRepository
-                .GetAll(d => d.StudentID.Equals(intStudentID), d => d.tblStudent);
+                .GetList(d => d.StudentID.Equals(intStudentID), d => d.tblStudent);
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace clsPRIRATORScannerBLL.Repository
         public IList<tblAnswerSpeech> GetAnswerSpeechByStudentNumber(int intStudentID)
         {
             return _tblAnswerSpeechRepository
-                .GetAll(d => d.StudentID.Equals(intStudentID), d => d.tblStudent);
+                .GetList(d => d.StudentID.Equals(intStudentID), d => d.tblStudent);
         }
 
         public IList<stp_Select_SpeechScores_Result> GetSpeechScore(int intTestID, int intContestID)
@@ -764,7 +764,7 @@ namespace clsPRIRATORScannerBLL.Repository
         public IList<tblAnswerInterview> GetAnswerInterviewByStudentNumber(int intStudentID)
         {
             return _tblAnswerInterviewRepository
-                .GetAll(d => d.StudentID.Equals(intStudentID), d => d.tblStudent);
+                .GetList(d => d.StudentID.Equals(intStudentID), d => d.tblStudent);
         }
 
         public IList<stp_Select_InterviewScores_Result> GetInterviewScore(int intTestID, int intContestID)
@@ -815,7 +815,7 @@ namespace clsPRIRATORScannerBLL.Repository
         /// </summary>
         public IList<tblAnswerOverride> GetAlltblAnswerOverridesByContest(int intContestID)
         {
-            return _tblAnswerOverrideRepository.GetAll(d => d.tblAnswer.ContestID.Equals(intContestID), t => t.tblAnswer);
+            return _tblAnswerOverrideRepository.GetList(d => d.tblAnswer.ContestID.Equals(intContestID), t => t.tblAnswer.tblTest);
         }
 
         public void AddtblAnswerOverride(params tblAnswerOverride[] tblAnswerOverrides)
