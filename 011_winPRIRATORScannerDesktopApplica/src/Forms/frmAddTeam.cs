@@ -238,7 +238,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 IList<tblDivision> divisions = businessLayer.GetDivisionByContestID(clsVariables.intContestID);
                 BindingSource bindingSource = new BindingSource();
 
-                bindingSource.DataSource = divisions.OrderBy(x => x.Name);
+                bindingSource.DataSource = divisions.OrderBy(x => x.Name).ToList();
 
                 cmbDivision.ValueMember = "DivisionID";
                 cmbDivision.DisplayMember = "Name";
@@ -266,7 +266,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 IList<tblCountry> countries = businessLayer.GetAllCountrys();
                 BindingSource bindingSource = new BindingSource();
 
-                bindingSource.DataSource = countries.OrderBy(x => x.FullName);
+                bindingSource.DataSource = countries.OrderBy(x => x.FullName).ToList();
 
                 cmbCountry.ValueMember = "Country";
                 cmbCountry.DisplayMember = "FullName";
@@ -290,7 +290,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 IList<tblCategory> categories = businessLayer.GetCategoryByContestID(clsVariables.intContestID);
                 BindingSource bindingSource = new BindingSource();
 
-                bindingSource.DataSource = categories.OrderBy(x => x.Name);
+                bindingSource.DataSource = categories.OrderBy(x => x.Name).ToList();
 
                 cmbCategory.ValueMember = "CategoryID";
                 cmbCategory.DisplayMember = "Name";

@@ -273,7 +273,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 BindingSource bs = new BindingSource();
                 // Test types are listed by name. ValueMember and DisplayMember are set before
                 // DataSource so the binding uses them from the start.
-                bs.DataSource = from x in sts orderby x.Name select x;
+                bs.DataSource = (from x in sts orderby x.Name select x).ToList();
                 cmbTestType.ValueMember = "TestTypeID";
                 cmbTestType.DisplayMember = "Name";
                 cmbTestType.DataSource = bs;
@@ -291,9 +291,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             {
                 IList<tblScanner> sc = businessLayer.GetAllScanners();
                 BindingSource bs = new BindingSource();
-                bs.DataSource = from x in sc
+                bs.DataSource = (from x in sc
                                 orderby x.ScannerModel
-                                select x;
+                                select x).ToList();
                 cmbScanner.ValueMember = "ScannerID";
                 cmbScanner.DisplayMember = "ScannerModel";
                 cmbScanner.DataSource = bs;

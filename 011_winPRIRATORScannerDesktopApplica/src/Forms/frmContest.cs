@@ -304,7 +304,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                 // The list is sorted by Country and bound by that same property for both display
                 // and value.
-                bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country); 
+                bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country).ToList(); 
                 frmContestEditLocation.cbCountry.DataSource = bsCountry;
                 frmContestEditLocation.cbCountry.DisplayMember = "Country";
                 frmContestEditLocation.cbCountry.ValueMember = "Country";
@@ -410,7 +410,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
 
                 BindingSource bsCountry = new BindingSource();
-               bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country);
+               bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country).ToList();
                 frmContestEditLocation.cbCountry.DataSource = bsCountry;
                 frmContestEditLocation.cbCountry.DisplayMember = "Country";
                 frmContestEditLocation.cbCountry.ValueMember = "Country";
@@ -467,7 +467,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 frmContestEditCoordinator.tbJobDescription.Text = fnc.strConvertNullToString(row.Cells["JobDescription"].Value);
 
                 BindingSource bsCountry = new BindingSource();
-                bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country);
+                bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country).ToList();
 
                 frmContestEditCoordinator.cbCountry.DataSource = bsCountry;
                 frmContestEditCoordinator.cbCountry.DisplayMember = "Country";
@@ -551,7 +551,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 frmContestEditCoordinator.Text = "New Coordinator for Contest";
                 frmContestEditCoordinator.lbHeader.Text = "Enter a New Coordinator";
                 BindingSource bsCountry = new BindingSource();
-                bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country);
+                bsCountry.DataSource = businessLayer.GetAllCountrys().OrderBy(x => x.Country).ToList();
 
                 frmContestEditCoordinator.cbCountry.DataSource = bsCountry;
                 frmContestEditCoordinator.cbCountry.DisplayMember = "Country";

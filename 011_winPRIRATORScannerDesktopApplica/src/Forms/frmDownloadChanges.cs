@@ -1554,7 +1554,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                     // Sorted by name for display. ValueMember idps makes
                                     // SelectedValue the online contest id, which the import sends
                                     // to the service and matches against MainContestID.
-                                    list.DataSource = contestList.OrderBy(x => x.contestNameps);
+                                    list.DataSource = contestList.OrderBy(x => x.contestNameps).ToList();
 
                                     cbxContest.DataSource = list;
                                     cbxContest.DisplayMember = "contestNameps";
@@ -1571,7 +1571,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                 // contests.
                                 BindingSource list = new BindingSource();
 
-                                list.DataSource = contestList.OrderBy(x => x.contestNameps);
+                                list.DataSource = contestList.OrderBy(x => x.contestNameps).ToList();
 
                                 cbxContest.DataSource = list;
                                 cbxContest.DisplayMember = "contestNameps";

@@ -135,7 +135,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 BindingSource bindSource = new BindingSource();
                 // The list is sorted by full name but shows only FirstName. Two students with the
                 // same first name look alike: "Ann Abel" then "Ann Zell" both appear as "Ann".
-                bindSource.DataSource = students.OrderBy(x => x.FirstName + " " + x.LastName);
+                bindSource.DataSource = students.OrderBy(x => x.FirstName + " " + x.LastName).ToList();
 
                 cmbStudent.ValueMember = "StudentID";
                 cmbStudent.DisplayMember = "FirstName";
@@ -160,7 +160,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             {
                 var tests = businessLayer.GetTestByContestID(clsVariables.intContestID);
                 BindingSource bindSource = new BindingSource();
-                bindSource.DataSource = tests.OrderBy(x => x.TestNumber);
+                bindSource.DataSource = tests.OrderBy(x => x.TestNumber).ToList();
 
                 cmbTests.ValueMember = "TestID";
                 cmbTests.DisplayMember = "Name";

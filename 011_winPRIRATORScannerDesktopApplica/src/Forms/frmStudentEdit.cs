@@ -412,7 +412,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 {
                     IList<tblTeam> source2 = businessLayer.GetAllTeams();
                     var bindSource = new BindingSource();
-                    bindSource.DataSource = source2.Where(x => x.ContestID==clsVariables.intContestID && x.Active.Equals(true)).OrderBy(x => x.TeamNumber);
+                    bindSource.DataSource = source2.Where(x => x.ContestID==clsVariables.intContestID && x.Active.Equals(true)).OrderBy(x => x.TeamNumber).ToList();
 
                     cmbTeamNumber.ValueMember = "TeamID";
                     // DisplayMember is TeamNumber, so cmbTeamNumber.Text is the team number that
@@ -496,7 +496,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intObjective)).Count() != 0)
                 {
                     var source = new BindingSource();
-                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intObjective)).OrderBy(r => r.RoomNumber);
+                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intObjective)).OrderBy(r => r.RoomNumber).ToList();
                     cbTestingRoom.ValueMember = "RoomID";
                     cbTestingRoom.DisplayMember = "RoomNumber";
                     cbTestingRoom.DataSource = source;
@@ -505,7 +505,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intInterview)).Count() != 0)
                 {
                     var source = new BindingSource();
-                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intInterview)).OrderBy(r => r.RoomNumber);
+                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intInterview)).OrderBy(r => r.RoomNumber).ToList();
                     cbInterviewRoom.ValueMember = "RoomID";
                     cbInterviewRoom.DisplayMember = "RoomNumber";
                     cbInterviewRoom.DataSource = source;
@@ -514,7 +514,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intSpeech)).Count() != 0)
                 {
                     var source = new BindingSource();
-                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intSpeech)).OrderBy(r => r.RoomNumber);
+                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intSpeech)).OrderBy(r => r.RoomNumber).ToList();
                     cbSpeechRoom.ValueMember = "RoomID";
                     cbSpeechRoom.DisplayMember = "RoomNumber";
                     cbSpeechRoom.DataSource = source;
@@ -523,7 +523,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intEssay)).Count() != 0)
                 {
                     var source = new BindingSource();
-                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intEssay)).OrderBy(r => r.RoomNumber);
+                    source.DataSource = businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Where(x => x.TestTypeID.Equals(intEssay)).OrderBy(r => r.RoomNumber).ToList();
                     cbEssay.ValueMember = "RoomID";
                     cbEssay.DisplayMember = "RoomNumber";
                     cbEssay.DataSource = source;

@@ -127,7 +127,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             }
             else
             {
-                bs.DataSource = businessLayer.GetAllAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                bs.DataSource = businessLayer.GetAllAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
 
                 dgvObjectiveView.AutoGenerateColumns = false;
                 dgvObjectiveView.DataSource = bs;
@@ -836,7 +836,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }
                 else
                 {
-                    bs.DataSource = businessLayer.GetAllAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                    bs.DataSource = businessLayer.GetAllAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
 
                 DataGridViewTextBoxColumn colStudent = new DataGridViewTextBoxColumn();

@@ -74,7 +74,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                 //Update Contact Type
                 BindingSource bsContactType = new BindingSource();
                 // Contact types are sorted by Name so the combo box lists them alphabetically.
-                bsContactType.DataSource = businessLayer.GetAlltblContactTypes().OrderBy(x => x.Name);
+                bsContactType.DataSource = businessLayer.GetAlltblContactTypes().OrderBy(x => x.Name).ToList();
                 frmEditContact.cbContactType.DataSource = bsContactType;
                 frmEditContact.cbContactType.DisplayMember = "Name";
                 frmEditContact.cbContactType.ValueMember = "ContactTypeID";
@@ -241,7 +241,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                 frmNewContact.lbHeader.Text = "Enter a New Contact";
 
                 BindingSource bsContactType = new BindingSource();
-                bsContactType.DataSource = businessLayer.GetAlltblContactTypes().OrderBy(x => x.Name);
+                bsContactType.DataSource = businessLayer.GetAlltblContactTypes().OrderBy(x => x.Name).ToList();
 
                 //Add in the Coordinator ID
                 frmNewContact.tbCoordinatorID.Text = tbCoordinatorID.Text;

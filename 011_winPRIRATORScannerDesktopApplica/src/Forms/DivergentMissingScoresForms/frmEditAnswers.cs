@@ -114,7 +114,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
                         }
                         // Only active rows for this student and test are shown, in question order.
                         // Objective answers are not split by judge.
-                        bindingSource1.DataSource = businessLayer.GetAllAnswers().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber);
+                        bindingSource1.DataSource = businessLayer.GetAllAnswers().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber).ToList();
 
                         break;
 
@@ -144,7 +144,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
                         }
                         // Essay, speech and interview answers are also filtered by judge, so each
                         // judge sees and edits only their own set.
-                        bindingSource1.DataSource = businessLayer.GetAllAnswersEssay().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.JudgeNumber.Equals(intJudgeNumber) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber);
+                        bindingSource1.DataSource = businessLayer.GetAllAnswersEssay().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.JudgeNumber.Equals(intJudgeNumber) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber).ToList();
                         break;
                         
                     case "speech":
@@ -170,7 +170,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
                                 businessLayer.AddAnswerSpeech(record);
                             }
                         }
-                        bindingSource1.DataSource = businessLayer.GetAllAnswersSpeech().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.JudgeNumber.Equals(intJudgeNumber) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber);
+                        bindingSource1.DataSource = businessLayer.GetAllAnswersSpeech().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.JudgeNumber.Equals(intJudgeNumber) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber).ToList();
                         break;
 
                     case "interview":
@@ -196,7 +196,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
                                 businessLayer.AddAnswerInterview(record);
                             }
                         }
-                        bindingSource1.DataSource = businessLayer.GetAllAnswersInterview().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.JudgeNumber.Equals(intJudgeNumber) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber);
+                        bindingSource1.DataSource = businessLayer.GetAllAnswersInterview().Where(x => x.StudentID.Equals(intStudentID) && x.TestID.Equals(intTestID) && x.JudgeNumber.Equals(intJudgeNumber) && x.Active.Equals(true)).OrderBy(x => x.QuestionNumber).ToList();
                         break;
 
                     default:

@@ -49,7 +49,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.StudentForms
                 var allRooms = businessLayer.GetAllRoomsByContest(clsVariables.intContestID);
                 var TestType = businessLayer.GetTestTypeByName("Objective").TestTypeID;
                 var bsRooms = new BindingSource();
-                bsRooms.DataSource = allRooms.Where(x => x.TestTypeID.Equals(TestType)).OrderBy(x => x.Name);
+                bsRooms.DataSource = allRooms.Where(x => x.TestTypeID.Equals(TestType)).OrderBy(x => x.Name).ToList();
 
 
                 cbRoom.ValueMember = "RoomID";
