@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts the program: installs what is missing, starts MariaDB, creates the database "prirator" (schema, seed) on
-# the first start and (re)loads its stored procedures, builds, then runs the exe (under Xvfb when there is no DISPLAY).
+# the first start and (re)loads its stored procedures, builds, starts the sync service stand-in, then runs the exe
+# (under Xvfb when there is no DISPLAY).
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all DOTNET_NOLOGO=1 DOTNET_CLI_TELEMETRY_OPTOUT=1
@@ -13,4 +14,7 @@ else
 fi
 dotnet build PRIRATORScanner.sln -nologo -v q >/dev/null
 exe=011_winPRIRATORScannerDesktopApplica/bin/Debug/net48/winPRIRATORScannerDesktopApplication.exe
+# The cloud sync service stand-in (stubs/SyncDataServer) on 127.0.0.1:8733, unless it is already running.
+pgrep -f stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe >/dev/null ||
+  nohup mono stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe >/tmp/SyncDataServer.log 2>&1 &
 if [ -n "${DISPLAY:-}" ]; then exec mono "$exe"; else exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe"; fi

@@ -269,27 +269,23 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             String strID = client.sendTeam(result);
 
-                            // The service's reply decides what happens next, and it has two
-                            // shapes. Splitting on '~' yields one part when the reply is plain
-                            // text: it is shown as is and nothing is saved locally. It yields two
-                            // or more parts when the reply is "id~text": part 0 is the server ID,
-                            // part 1 is the text shown, and any further '~' pieces are dropped. A
+                            // The service's reply decides what happens next (intReplyMainID). A
                             // reply "412~text" gives the local team MainTeamID 412.
-                            // Convert.ToInt32 below throws if part 0 is not an integer.
-                            String[] strMessage = strID.Split(Convert.ToChar("~"));
+                            String strText;
+                            int? intMainID = intReplyMainID(strID, out strText);
 
-                            if (strMessage.Count() == 1)
+                            if (intMainID == null)
                             {
                                 tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
                             }
                             else
                             {
-                                tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
 
                                 // update the main team ID if this is the first time it is being imported
-                                team.MainTeamID = Convert.ToInt32(strMessage[0]);
+                                team.MainTeamID = intMainID;
                                 // The Main ID is saved at once because Coach checks MainTeamID
                                 // before sending, and Student sends tblTeam.MainTeamID, in this
                                 // same click. A team without it is skipped by Coach and sent as
@@ -360,20 +356,21 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                                 String strID = client.sendCoach(result);
 
-                                String[] strMessage = strID.Split(Convert.ToChar("~"));
+                                String strText;
+                                int? intMainID = intReplyMainID(strID, out strText);
 
-                                if (strMessage.Count() == 1)
+                                if (intMainID == null)
                                 {
                                     tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                     this.Refresh();
                                 }
                                 else
                                 {
-                                    tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                    tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                     this.Refresh();
 
                                     // update the main Coach ID if this is the first time it is being imported
-                                    coach.MainCoachID = Convert.ToInt32(strMessage[0]);
+                                    coach.MainCoachID = intMainID;
                                     coach.EntityState = clsPRIRATORScannerDomainModel.Model.EntityState.Modified;
                                     // Saved so that a rerun sends this coach with its server ID
                                     // instead of 0.
@@ -424,20 +421,21 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             String strID = client.sendRoom(result);
 
-                            String[] strMessage = strID.Split(Convert.ToChar("~"));
+                            String strText;
+                            int? intMainID = intReplyMainID(strID, out strText);
 
-                            if (strMessage.Count() == 1)
+                            if (intMainID == null)
                             {
                                 tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
                             }
                             else
                             {
-                                tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
 
                                 // update the main Room ID if this is the first time it is being imported
-                                room.MainRoomID = Convert.ToInt32(strMessage[0]);
+                                room.MainRoomID = intMainID;
                                 // Saved before Student runs, because each student's testing, SQ,
                                 // speech, interview and essay rooms are sent as their MainRoomID.
                                 room.EntityState = clsPRIRATORScannerDomainModel.Model.EntityState.Modified;
@@ -479,20 +477,21 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             String strID = client.sendClass(result);
 
-                            String[] strMessage = strID.Split(Convert.ToChar("~"));
+                            String strText;
+                            int? intMainID = intReplyMainID(strID, out strText);
 
-                            if (strMessage.Count() == 1)
+                            if (intMainID == null)
                             {
                                 tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
                             }
                             else
                             {
-                                tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
 
                                 // update the main class ID if this is the first time it is being imported
-                                gl.MainClassID = Convert.ToInt32(strMessage[0]);
+                                gl.MainClassID = intMainID;
                                 gl.EntityState = clsPRIRATORScannerDomainModel.Model.EntityState.Modified;
                                 // Saved before the student block reads tblClass.MainClassID. If
                                 // saving fails, students of this class are sent with ClassID 0.
@@ -581,21 +580,22 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             String strID = client.sendStudent(result);
 
-                            String[] strMessage = strID.Split(Convert.ToChar("~"));
+                            String strText;
+                            int? intMainID = intReplyMainID(strID, out strText);
 
-                            if (strMessage.Count() == 1)
+                            if (intMainID == null)
                             {
                                 tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
                             }
                             else
                             {
-                                tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
 
                                 // update the main Student ID if this is the first time it is being imported
                                 tblStudent upstudent = businessLayer.GetStudentByIDNoInclude(student.StudentID);
-                                upstudent.MainStudentID = Convert.ToInt32(strMessage[0]);
+                                upstudent.MainStudentID = intMainID;
                                 upstudent.EntityState = clsPRIRATORScannerDomainModel.Model.EntityState.Modified;
                                 businessLayer.UpdateStudent(upstudent);
                             }
@@ -643,20 +643,21 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             String strID = client.sendTest(result);
 
-                            String[] strMessage = strID.Split(Convert.ToChar("~"));
+                            String strText;
+                            int? intMainID = intReplyMainID(strID, out strText);
 
-                            if (strMessage.Count() == 1)
+                            if (intMainID == null)
                             {
                                 tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
                             }
                             else
                             {
-                                tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
 
                                 // update the main test ID if this is the first time it is being imported
-                                gl.MainTestID = Convert.ToInt32(strMessage[0]);
+                                gl.MainTestID = intMainID;
                                 gl.EntityState = clsPRIRATORScannerDomainModel.Model.EntityState.Modified;
                                 // Answer keys and every score section read MainTestID, so a first
                                 // upload must save it before those sections run.
@@ -701,20 +702,21 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             String strID = client.sendAnswerKey(result);
 
-                            String[] strMessage = strID.Split(Convert.ToChar("~"));
+                            String strText;
+                            int? intMainID = intReplyMainID(strID, out strText);
 
-                            if (strMessage.Count() == 1)
+                            if (intMainID == null)
                             {
                                 tbCompletedList.Text = strID + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
                             }
                             else
                             {
-                                tbCompletedList.Text = strMessage[1] + Environment.NewLine + tbCompletedList.Text;
+                                tbCompletedList.Text = strText + Environment.NewLine + tbCompletedList.Text;
                                 this.Refresh();
 
                                 // update the main answer key ID if this is the first time it is being imported
-                                gl.MainAnswerKeyID = Convert.ToInt32(strMessage[0]);
+                                gl.MainAnswerKeyID = intMainID;
                                 gl.EntityState = clsPRIRATORScannerDomainModel.Model.EntityState.Modified;
                                 businessLayer.UpdateAnswerKey(gl);
                             }
@@ -2232,6 +2234,23 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// only clears. Ticking cbObjective here raises cbSingleCheck, which clears the per-subject
         /// boxes, so after Select All only the combined objective upload is chosen.
         /// </summary>
+        /// <summary>
+        /// The service answers each record sent (team, coach, room, class, student, test, answer key)
+        /// in one of two shapes. Splitting on '~' yields one part when the reply is plain text: it is
+        /// shown as is and nothing is saved locally (null). It yields two or more parts when the reply
+        /// is "id~text": part 0 is the server ID, saved as the record's Main ID, part 1 is the text
+        /// shown, and any further '~' pieces are dropped. Convert.ToInt32 throws if part 0 is not an
+        /// integer.
+        /// </summary>
+        public static int? intReplyMainID(String strReply, out String strText)
+        {
+            String[] strMessage = strReply.Split(Convert.ToChar("~"));
+            strText = strMessage.Count() == 1 ? strReply : strMessage[1];
+            if (strMessage.Count() == 1)
+                return null;
+            return Convert.ToInt32(strMessage[0]);
+        }
+
         private void selectDeselect(object sender, EventArgs e)
         {
             if (cbSelectAll.Checked)
