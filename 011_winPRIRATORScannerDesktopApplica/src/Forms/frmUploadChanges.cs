@@ -760,6 +760,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         // A key change means the previous group is complete. It is sent with the
@@ -879,6 +882,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             // it. The note on the form asks staff to run Find Divergents before
                             // uploading changed essay scores, so these stored flags are current.
                             boolPrevDivergent = answer.Divergent;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         // Any change of student, test or judge closes the previous group.
@@ -981,6 +987,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
                             intPrevJudgeNumber = answer.JudgeNumber;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         // Any change of student, test or judge closes the previous group, which is
@@ -1078,6 +1087,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
                             intPrevJudgeNumber = answer.JudgeNumber;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         // Any change of student, test or judge closes the previous group, which is
@@ -1180,6 +1192,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         // With one test, a change of student is what closes a group. The test
@@ -1294,6 +1309,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -1401,6 +1419,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -1507,6 +1528,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -1613,6 +1637,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -1719,6 +1746,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -1825,6 +1855,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -1931,6 +1964,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -2037,6 +2073,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
@@ -2143,6 +2182,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         {
                             intPreviousStudentID = answer.StudentID;
                             intPreviousTestID = answer.TestID;
+                            // Its answer starts the group's string, with no comma before it.
+                            strAnswers = answer.Answer.ToString();
+                            continue;
                         }
 
                         if (intPreviousStudentID != answer.StudentID || intPreviousTestID != answer.TestID)
