@@ -80,8 +80,8 @@ namespace winPRIRATORScannerDesktopApplication
                     {
                         clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "PASS TO SCANNER FRM=LS: ");
                         // The ESC byte and trailing CR frame the command. WriteLine also appends
-                        // the port's NewLine after the CR.
-                        clsVariables._serialPort.WriteLine("\x1BFRM=LS\r");
+                        // the port's NewLine after the CR. ("\x1BF" would be one character, U+01BF.)
+                        clsVariables._serialPort.WriteLine("\x1B" + "FRM=LS\r");
 
                         while (clsVariables._serialPort.BytesToRead == 0)
                         {
@@ -246,6 +246,8 @@ namespace winPRIRATORScannerDesktopApplication
                                                     businessLayer.stp_Insert_Answers_Objective(clsVariables.intStudent_StudentID, clsVariables.intTest_TestID, clsVariables.strUsername, newresponse);
                                                     fnShowOnForm(strStudentNumber, strTestNumber, "", newresponse);
                                                 }
+                                                else if (clsVariables.strScannerErrors.Length != 0)
+                                                    frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                             }
                                         }
                                         catch (Exception exp)
@@ -258,6 +260,7 @@ namespace winPRIRATORScannerDesktopApplication
                                         }
                                         break;
                                     case "essay":
+                                    case "essay new":
                                         try
                                         {
                                             // All USB records are split on commas. A field
@@ -293,6 +296,8 @@ namespace winPRIRATORScannerDesktopApplication
                                                     // followed by a colon in place of a test number.
                                                     fnShowOnForm(strStudentNumber, "", strNumber + ":", newresponse);
                                                 }
+                                                else if (clsVariables.strScannerErrors.Length != 0)
+                                                    frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                             }
                                         }
                                         catch (Exception exp)
@@ -341,6 +346,8 @@ namespace winPRIRATORScannerDesktopApplication
                                                     businessLayer.stp_Insert_Answers_Speech(clsVariables.intStudent_StudentID, clsVariables.intTest_TestID, clsVariables.intScanner_JudgeNumber, clsVariables.strUsername, newresponse);
                                                     fnShowOnForm(strStudentNumber, "", strNumber + ":", newresponse);
                                                 }
+                                                else if (clsVariables.strScannerErrors.Length != 0)
+                                                    frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                             }
                                         }
                                         catch (Exception exp)
@@ -380,6 +387,8 @@ namespace winPRIRATORScannerDesktopApplication
                                                     // number used by essay and speech.
                                                     fnShowOnForm(strStudentNumber, strTestNumber, "", newresponse);
                                                 }
+                                                else if (clsVariables.strScannerErrors.Length != 0)
+                                                    frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                             }
                                         }
                                         catch (Exception exp)
@@ -896,6 +905,8 @@ namespace winPRIRATORScannerDesktopApplication
                                         // not set it.
                                         fnShowOnForm(strStudentNumber, strTestNumber, "", newresponse);
                                     }
+                                    else if (clsVariables.strScannerErrors.Length != 0)
+                                        frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                     break;
                                 case "speech":
                                     strStudentNumber = Convert.ToChar(Convert.ToInt32(strResults[0])).ToString() + Convert.ToChar(Convert.ToInt32(strResults[1])).ToString() + Convert.ToChar(Convert.ToInt32(strResults[2])).ToString() + Convert.ToChar(Convert.ToInt32(strResults[3])).ToString();
@@ -941,6 +952,8 @@ namespace winPRIRATORScannerDesktopApplication
                                         businessLayer.stp_Insert_Answers_Speech(clsVariables.intStudent_StudentID, clsVariables.intTest_TestID, clsVariables.intScanner_JudgeNumber, clsVariables.strUsername, newresponse);
                                         fnShowOnForm(strStudentNumber, strTestNumber, "", newresponse);
                                     }
+                                    else if (clsVariables.strScannerErrors.Length != 0)
+                                        frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                     break;
                                 case "interview":
                                     strStudentNumber = Convert.ToChar(Convert.ToInt32(strResults[0])).ToString() + Convert.ToChar(Convert.ToInt32(strResults[1])).ToString() + Convert.ToChar(Convert.ToInt32(strResults[2])).ToString() + Convert.ToChar(Convert.ToInt32(strResults[3])).ToString();
@@ -962,6 +975,8 @@ namespace winPRIRATORScannerDesktopApplication
                                         businessLayer.stp_Insert_Answers_Interview(clsVariables.intStudent_StudentID, clsVariables.intTest_TestID, clsVariables.intScanner_JudgeNumber, clsVariables.strUsername, newresponse);
                                         fnShowOnForm(strStudentNumber, strTestNumber, "", newresponse);
                                     }
+                                    else if (clsVariables.strScannerErrors.Length != 0)
+                                        frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                     break;
                                 case "objective":
                                     if (strResults.Count() > 1)
@@ -994,6 +1009,8 @@ namespace winPRIRATORScannerDesktopApplication
                                             businessLayer.stp_Insert_Answers_Objective(clsVariables.intStudent_StudentID, clsVariables.intTest_TestID, clsVariables.strUsername, newresponse);
                                             fnShowOnForm(strStudentNumber, strTestNumber, "", newresponse);
                                         }
+                                        else if (clsVariables.strScannerErrors.Length != 0)
+                                            frmpageloading.lbErrors.Items.Add(clsVariables.strScannerErrors);
                                     }
                                     else
                                     {
@@ -1233,6 +1250,7 @@ namespace winPRIRATORScannerDesktopApplication
                                 switch (clsVariables.strTestType.ToLower())
                                 {
                                     case "essay":
+                                    case "essay new":
                                         // On this scanner the student number is the whole first
                                         // field, trimmed. The form number is field 5, and answers
                                         // start at field 10.

@@ -31,7 +31,9 @@ partial class clsScan
             clsVariables._serialPort.DtrEnable = true;
             clsVariables._serialPort.RtsEnable = false;
             clsVariables._serialPort.ReadTimeout = 5000;
-            clsVariables._serialPort.ParityReplace = (byte)0;
+            // Mono's SerialPort does not implement ParityReplace; with Parity.None it changes nothing.
+            if (System.Type.GetType("Mono.Runtime") == null)
+                clsVariables._serialPort.ParityReplace = (byte)0;
 
             // This overrides the 5000 set above; the read timeout in effect is 2000 ms.
             clsVariables._serialPort.ReadTimeout = 2000;

@@ -275,10 +275,9 @@ namespace clsPRIRATORScannerBLL.Classes
                                               // Get the IP
                 IPHostEntry myIP = Dns.GetHostEntry(hostName);
                 IPAddress[] address = myIP.AddressList;
-                // This takes the second entry of the host's address list, not the first. The
-                // list's order and length depend on the machine, and a host with one address
-                // throws an index error here.
-                clsVariables.IP = address[1].ToString();
+                // This takes the second entry of the host's address list, not the first; a host
+                // with one address gives that one (the scan loops call this after every sheet).
+                clsVariables.IP = address[Math.Min(1, address.Length - 1)].ToString();
             }
             catch (Exception ex)
             {

@@ -66,7 +66,9 @@ namespace winPRIRATORScannerDesktopApplication.Core
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.ReadTimeout = 5000;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.WriteTimeout = 600;
                 clsPRIRATORScannerBLL.Classes.clsLogging.WriteLog("Renvivik_Check", "Set variables of scanner");
-                clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.ParityReplace = (byte)0;
+                // Mono's SerialPort does not implement ParityReplace; with Parity.None it changes nothing.
+                if (Type.GetType("Mono.Runtime") == null)
+                    clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.ParityReplace = (byte)0;
                 frmpageloading.Refresh();
 
 
@@ -155,9 +157,10 @@ namespace winPRIRATORScannerDesktopApplication.Core
                     // port do not carry over.
                     clsPRIRATORScannerBLL.Classes.clsVariables._serialPort = new SerialPort();
                     clsPRIRATORScannerBLL.Classes.clsLogging.WriteLog("Apperson_Check", "port = " + CurrentPortName.ToString());
-                    // Names longer than five characters are cut to the first five. For example,
-                    // "COM3x" becomes "COM3x" while "COM12" stays "COM12".
-                    if (CurrentPortName.ToString().Length > 5)
+                    // COM names longer than five characters are cut to the first five. For example,
+                    // "COM3x" becomes "COM3x" while "COM12" stays "COM12". Mono's device paths such as
+                    // "/dev/ttyUSB9" are used whole.
+                    if (CurrentPortName.StartsWith("COM") && CurrentPortName.Length > 5)
                     {
                       
                           clsPRIRATORScannerBLL.Classes.clsLogging.WriteLog("Apperson_Check", "custom port = " + CurrentPortName.Substring(0, 5));
@@ -177,7 +180,7 @@ namespace winPRIRATORScannerDesktopApplication.Core
 
 
                     int totalBytesToRead;
-                    if (CurrentPortName.ToString().Length > 5)
+                    if (CurrentPortName.StartsWith("COM") && CurrentPortName.Length > 5)
                     {
                         clsPRIRATORScannerBLL.Classes.clsLogging.WriteLog("Apperson_Check", "Port Number " + CurrentPortName.Replace("COM", "").Substring(0, 1));
                         // This takes the single character after "COM". For example, "COM12" gives
@@ -217,7 +220,7 @@ namespace winPRIRATORScannerDesktopApplication.Core
                     if (totalBytesToRead > 0)
                     {
 
-                        if (CurrentPortName.ToString().Length > 5)
+                        if (CurrentPortName.StartsWith("COM") && CurrentPortName.Length > 5)
                         {
                             clsPRIRATORScannerBLL.Classes.clsLogging.WriteLog("Apperson_Check", "custom porta = " + CurrentPortName.Substring(0, 5));
                             clsPRIRATORScannerBLL.Classes.clsVariables.strScanner_HotCOMPort = CurrentPortName.Substring(0, 5);
