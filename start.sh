@@ -13,4 +13,13 @@ else
 fi
 dotnet build PRIRATORScanner.sln -nologo -v q >/dev/null
 exe=011_winPRIRATORScannerDesktopApplica/bin/Debug/net48/winPRIRATORScannerDesktopApplication.exe
+# The scanner stand-in (stubs/ScannerDevice), only when SCANNER_SHEETS names a sheets file; it ends with the program.
+if [ -n "${SCANNER_SHEETS:-}" ]; then
+  command -v gcc >/dev/null || { apt-get update -qq; apt-get install -y -qq gcc >/dev/null; }
+  mkdir -p stubs/ScannerDevice/bin
+  gcc -shared -fPIC -O2 -o stubs/ScannerDevice/bin/ptyserial.so stubs/ScannerDevice/ptyserial.c -ldl
+  python3 stubs/ScannerDevice/scanner_device.py "$SCANNER_SHEETS" &
+  export LD_PRELOAD="$PWD/stubs/ScannerDevice/bin/ptyserial.so"
+  sleep 1
+fi
 if [ -n "${DISPLAY:-}" ]; then exec mono "$exe"; else exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe"; fi

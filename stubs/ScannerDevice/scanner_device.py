@@ -9,8 +9,8 @@
 #   objective   1001    07   -     A,B,C,D,A,B,C,D,A,B
 #   essay       1001    -    2     4,3,2,4,3,2,4,3,2,4
 #
-# The file is read again at the start of each scan session (model 1: THR=, models 2/3: R1), so another
-# stack is loaded by editing it between runs. Mono 6.8 can only open a pty with ptyserial.so preloaded
+# The file is read again when it changes, and its whole stack is fed again at the start of each scan
+# session (model 1: THR=, models 2/3: R1), so another stack or model is loaded by editing it between runs. Mono 6.8 can only open a pty with ptyserial.so preloaded
 # (see ptyserial.c). Usage: scanner_device.py SHEETS_FILE [--port /dev/ttyUSB9]
 import argparse, ctypes, os, pty, select, signal, sys, time, tty
 
@@ -23,7 +23,8 @@ args = p.parse_args()
 
 
 def load():
-    model, sheets = 1, []
+    global mtime
+    model, sheets, mtime = 1, [], os.stat(args.sheets).st_mtime
     for line in open(args.sheets):
         f = line.split("#")[0].split()
         if len(f) == 2 and f[0] == "scanner":
@@ -75,6 +76,8 @@ try:
         if ready:
             buf += os.read(master, 4096)
             last_cmd = time.time()
+            if os.stat(args.sheets).st_mtime != mtime:
+                model, sheets = load()
         while buf:
             if buf[0] == ESC:  # Renvivik: ESC command CR, WriteLine adds LF
                 if CR not in buf:
@@ -84,7 +87,6 @@ try:
                     continue
                 reply = CR
                 if cmd.startswith("THR="):
-                    model, sheets = load()
                     hopper = list(sheets)
                 elif cmd.startswith("FRM=FS"):
                     in_def = True
@@ -104,7 +106,6 @@ try:
                 if model == 1:
                     continue
                 if cmd == "R1":
-                    model, sheets = load()
                     hopper, binary, locked, feed_at = list(sheets), False, True, None
                 binary = True if cmd == "M4" else False if cmd == "M0" else binary
                 if cmd == "A1":
