@@ -351,7 +351,7 @@ namespace winPRIRATORScannerDesktopApplication
             this.bnReviewAllScores.TabIndex = 8;
             this.bnReviewAllScores.Text = "Review All Scores";
             this.bnReviewAllScores.UseVisualStyleBackColor = true;
-            this.bnReviewAllScores.Visible = false;
+            this.bnReviewAllScores.Click += new System.EventHandler(this.bnReviewAllScores_Click);
             // 
             // frmMainMenu
             // 

@@ -93,6 +93,13 @@ namespace winPRIRATORScannerDesktopApplication
             frm1.Show();
         }
 
+        private void bnReviewAllScores_Click(object sender, EventArgs e)
+        {
+            var frm1 = new frmEditScoresandAnswers();
+            frm1.MdiParent = this;
+            frm1.Show();
+        }
+
         private void frmMainMenu_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing the main window ends the whole process, so top-level forms opened after this

@@ -1028,7 +1028,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
             foreach (tblTest item in _tests)
             {
-                clbTestList.Items.Add(item.Name);
+                // Called again after each edit or delete: tests already listed keep their entry
+                // and check state.
+                if (!clbTestList.Items.Contains(item.Name))
+                    clbTestList.Items.Add(item.Name);
 
             }
         }
@@ -1317,6 +1320,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 switch (strTestingType.ToLower())
                 {
                     case "essay":
+                    case "essay new":
                         intJudgeNumber = Convert.ToInt32(row.Cells["JudgeNumber"].Value);
                         break;
                     case "interview":
