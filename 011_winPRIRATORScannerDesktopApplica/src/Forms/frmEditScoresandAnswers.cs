@@ -869,7 +869,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             {
                 // These branches are else-if, so only the first match builds columns. If none
                 // matches, the grid is left without columns.
-                if (businessLayer.GetTestByID((int)cmbTests.SelectedValue).Name.ToLower() == "objective")
+                if (businessLayer.GetTestByID((int)cmbTests.SelectedValue).TestTypeName.ToLower() == "objective")
                 {
 
                     dgvScores.Columns.Clear();
@@ -989,7 +989,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                 }
 
-                else if (businessLayer.GetTestByID((int)cmbTests.SelectedValue).Name.ToLower() == "speech")
+                else if (businessLayer.GetTestByID((int)cmbTests.SelectedValue).TestTypeName.ToLower() == "speech")
                 {
                     dgvScores.Columns.Clear();
 
@@ -1376,7 +1376,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     {
                         clsVariables.boolEditScore_InterviewView = true;
                     }//if
-                    else if (businessLayer.GetTestByID((int)cmbTests.SelectedValue).Name.ToLower() == "speech")
+                    else if (businessLayer.GetTestByID((int)cmbTests.SelectedValue).TestTypeName.ToLower() == "speech")
                     {
                         clsVariables.boolEditScore_SpeechView = true;
                     }//if
