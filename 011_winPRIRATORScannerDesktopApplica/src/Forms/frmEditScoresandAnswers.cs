@@ -199,7 +199,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }//if
                 else if (Convert.ToInt32(cmbStudent.SelectedIndex) != -1)
                 {
-                    var student = businessLayer.GetAllAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                    var student = businessLayer.GetAllAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                     bindSource.DataSource = student;
                 }//else if
                  
@@ -296,7 +296,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }//if
                 else if (cmbStudent.SelectedIndex != -1)
                 {
-                    var student = businessLayer.GetAllSpeechAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                    var student = businessLayer.GetAllSpeechAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                     bindSource.DataSource = student;
                 }//else if
 
@@ -390,7 +390,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }//if
                 else if (cmbStudent.SelectedIndex != -1)
                 {
-                    var student = businessLayer.GetAllInterviewAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                    var student = businessLayer.GetAllInterviewAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                     bindSource.DataSource = student;
                 }//else if
 
@@ -483,7 +483,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }//if
                 else if (cmbStudent.SelectedIndex != -1)
                 {
-                    var student = businessLayer.GetAllEssayAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                    var student = businessLayer.GetAllEssayAnswersByTestTypeID(clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                     bindSource.DataSource = student;
                 }//else if
 
@@ -613,7 +613,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     }//if
                     else //a student is selected in combo box
                     {
-                        var student = businessLayer.GetAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                        var student = businessLayer.GetAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                         answers.DataSource = student;
                     }//else 
                 } //if
@@ -631,7 +631,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     }//if
                     else //a student is selected in combo box
                     {
-                        var student = businessLayer.GetEssayAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                        var student = businessLayer.GetInterviewAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                         answers.DataSource = student;
                     }//else 
                 }//if
@@ -645,7 +645,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     }//if
                     else //a student is selected in combo box
                     {
-                        var student = businessLayer.GetEssayAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                        var student = businessLayer.GetEssayAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                         answers.DataSource = student;
                     }//else 
                 }//if
@@ -659,7 +659,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     }//if
                     else //a student is selected in combo box
                     {
-                        var student = businessLayer.GetSpeechAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                        var student = businessLayer.GetSpeechAnswersByTest(Convert.ToInt32(cmbTests.SelectedValue), clsVariables.intContestID).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                         answers.DataSource = student;
                     }//else 
                 }
@@ -769,7 +769,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }//if
                 else if (cmbStudent.SelectedIndex != -1)
                 {
-                    var student = businessLayer.GetAllTestScoresByContestID(clsVariables.intContestID).Where(x => x.Studentid.Equals((int)cmbStudent.SelectedValue));
+                    var student = businessLayer.GetAllTestScoresByContestID(clsVariables.intContestID).Where(x => x.Studentid.Equals((int)cmbStudent.SelectedValue)).ToList();
                     scores.DataSource = student;
                 }//else
 
@@ -884,7 +884,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     }//if
                     else if (cmbStudent.SelectedIndex != -1)
                     {
-                        var student = businessLayer.GetObjectiveScoresByTestandStudent(Convert.ToInt32(cmbTests.SelectedValue), Convert.ToInt32(cmbStudent.SelectedValue)).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue));
+                        var student = businessLayer.GetObjectiveScoresByTestandStudent(Convert.ToInt32(cmbTests.SelectedValue), Convert.ToInt32(cmbStudent.SelectedValue)).Where(x => x.StudentID.Equals((int)cmbStudent.SelectedValue)).ToList();
                         scores.DataSource = student;
                     }//else
 

@@ -50,7 +50,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             if (dg.Name == "dgvScores")
             {
                 bs.DataSource = businessLayer.GetAllTestScoresByContestID(clsVariables.intContestID)
-                    .Where(x => x.Studentid.Equals(StudentID));
+                    .Where(x => x.Studentid.Equals(StudentID)).ToList();
 
                 dgvObjectiveView.AutoGenerateColumns = false;
                 dgvObjectiveView.DataSource = bs;
@@ -314,7 +314,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             else
             {
                 bs.DataSource = businessLayer.GetAllEssayAnswersByTestTypeID(clsVariables.intContestID)
-                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber));
+                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber)).ToList();
 
                 dgvEssayView.AutoGenerateColumns = false;
                 dgvEssayView.DataSource = bs;
@@ -468,7 +468,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             else
             {
                 bs.DataSource = businessLayer.GetAllInterviewAnswersByTestTypeID(clsVariables.intContestID)
-                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber));
+                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber)).ToList();
 
                 dgvInterviewView.AutoGenerateColumns = false;
                 dgvInterviewView.DataSource = bs;
@@ -620,7 +620,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             else
             {
                 bs.DataSource = businessLayer.GetAllSpeechAnswersByTestTypeID(clsVariables.intContestID)
-                    .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber));
+                    .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber)).ToList();
                 dgvSpeechView.AutoGenerateColumns = false;
                 dgvSpeechView.DataSource = bs;
                 dgvSpeechView.Visible = true;
@@ -820,19 +820,19 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (clsVariables.boolEditScore_SpeechView)
                 {
                     bs.DataSource = businessLayer.GetAllSpeechAnswersByTestTypeID(clsVariables.intContestID)
-                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
                 else
                 if (clsVariables.boolEditScore_InterviewView)
                 {
                     bs.DataSource = businessLayer.GetAllInterviewAnswersByTestTypeID(clsVariables.intContestID)
-                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
                 else
                 if (clsVariables.boolEditScore_EssayView)
                 {
                     bs.DataSource = businessLayer.GetAllEssayAnswersByTestTypeID(clsVariables.intContestID)
-                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
                 else
                 {
