@@ -71,6 +71,41 @@ namespace PRIRATORScanner.Tests
         }
 
         [Fact]
+        public void EssayWithFourthRead_ClosestPairTooFarApart_FlagsAllThreeJudges()
+        {
+            contest.FourthRead = true;
+            contest.EntityState = EntityState.Modified;
+            Bll.UpdateContest(contest);
+            var test = Test(contest.ContestID, 10, 1);
+            var far = NewStudent();
+            var near = NewStudent();
+            Judge(far, test, "0", "300", "700");      // closest pair 300 apart: no agreement
+            Judge(near, test, "100", "150", "500");   // closest pair 50 apart: judge 3 alone
+
+            new clsFunctions().fncFindDivergentScoresEssay(contest.ContestID);
+
+            var sheets = Bll.GetEssayAnswersByTest(test.TestID, contest.ContestID);
+            Func<tblStudent, int[]> flagged = s => sheets.Where(a => a.StudentID == s.StudentID && a.Divergent).Select(a => a.JudgeNumber).ToArray();
+            Assert.Equal(new[] { 1, 2, 3 }, flagged(far));
+            Assert.Equal(new[] { 3 }, flagged(near));
+        }
+
+        [Fact]
+        public void EssayWithTiedGaps_TheLowestScoreIsFlagged()
+        {
+            var test = Test(contest.ContestID, 10, 1);
+            var tied = NewStudent();
+            var last = NewStudent();
+            Judge(tied, test, "500", "600", "400");   // judge 1 is 100 from both others
+            Judge(last, test, "500", "500");
+
+            new clsFunctions().fncFindDivergentScoresEssay(contest.ContestID);
+
+            var sheets = Bll.GetEssayAnswersByTest(test.TestID, contest.ContestID);
+            Assert.Equal(new[] { 3 }, sheets.Where(a => a.StudentID == tied.StudentID && a.Divergent).Select(a => a.JudgeNumber));
+        }
+
+        [Fact]
         public void ScoreOverride_ReplacesTheComputedScore()
         {
             var test = Test(contest.ContestID, 10, 2);

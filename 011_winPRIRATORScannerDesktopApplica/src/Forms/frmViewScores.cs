@@ -1119,8 +1119,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             if (result == DialogResult.OK)
             {
                 // This removes every answer for this student, test and judge at once, using the
-                // row's hidden StudentID and TestID cells and its JudgeNumber cell.
-                businessLayer.CleanStudentTestAnswers(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dgr.Cells["JudgeNumber"].Value));
+                // row's hidden StudentID and TestID cells and its JudgeNumber cell; objective rows
+                // have no judge and pass 0.
+                businessLayer.CleanStudentTestAnswers(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dg.Columns.Contains("JudgeNumber") ? dgr.Cells["JudgeNumber"].Value : 0));
                 MessageBox.Show("Your test has been deleted. ");
             }
         }
