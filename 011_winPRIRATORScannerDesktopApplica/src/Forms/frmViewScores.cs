@@ -50,7 +50,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             if (dg.Name == "dgvScores")
             {
                 bs.DataSource = businessLayer.GetAllTestScoresByContestID(clsVariables.intContestID)
-                    .Where(x => x.Studentid.Equals(StudentID));
+                    .Where(x => x.Studentid.Equals(StudentID)).ToList();
 
                 dgvObjectiveView.AutoGenerateColumns = false;
                 dgvObjectiveView.DataSource = bs;
@@ -314,7 +314,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             else
             {
                 bs.DataSource = businessLayer.GetAllEssayAnswersByTestTypeID(clsVariables.intContestID)
-                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber));
+                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber)).ToList();
 
                 dgvEssayView.AutoGenerateColumns = false;
                 dgvEssayView.DataSource = bs;
@@ -468,7 +468,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             else
             {
                 bs.DataSource = businessLayer.GetAllInterviewAnswersByTestTypeID(clsVariables.intContestID)
-                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber));
+                                .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber)).ToList();
 
                 dgvInterviewView.AutoGenerateColumns = false;
                 dgvInterviewView.DataSource = bs;
@@ -620,7 +620,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             else
             {
                 bs.DataSource = businessLayer.GetAllSpeechAnswersByTestTypeID(clsVariables.intContestID)
-                    .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber));
+                    .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID) & x.JudgeNumber.Equals(JudgeNumber)).ToList();
                 dgvSpeechView.AutoGenerateColumns = false;
                 dgvSpeechView.DataSource = bs;
                 dgvSpeechView.Visible = true;
@@ -820,19 +820,19 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (clsVariables.boolEditScore_SpeechView)
                 {
                     bs.DataSource = businessLayer.GetAllSpeechAnswersByTestTypeID(clsVariables.intContestID)
-                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
                 else
                 if (clsVariables.boolEditScore_InterviewView)
                 {
                     bs.DataSource = businessLayer.GetAllInterviewAnswersByTestTypeID(clsVariables.intContestID)
-                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
                 else
                 if (clsVariables.boolEditScore_EssayView)
                 {
                     bs.DataSource = businessLayer.GetAllEssayAnswersByTestTypeID(clsVariables.intContestID)
-                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID));
+                        .Where(x => x.StudentID.Equals(StudentID) & x.TestID.Equals(TestID)).ToList();
                 }
                 else
                 {
@@ -1119,8 +1119,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             if (result == DialogResult.OK)
             {
                 // This removes every answer for this student, test and judge at once, using the
-                // row's hidden StudentID and TestID cells and its JudgeNumber cell.
-                businessLayer.CleanStudentTestAnswers(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dgr.Cells["JudgeNumber"].Value));
+                // row's hidden StudentID and TestID cells and its JudgeNumber cell; objective rows
+                // have no judge and pass 0.
+                businessLayer.CleanStudentTestAnswers(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dg.Columns.Contains("JudgeNumber") ? dgr.Cells["JudgeNumber"].Value : 0));
                 MessageBox.Show("Your test has been deleted. ");
             }
         }
