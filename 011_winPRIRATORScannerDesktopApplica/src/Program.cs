@@ -14,6 +14,9 @@ namespace winPRIRATORScannerDesktopApplication
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // .NET shows an unhandled exception of a UI event and lets the user continue; Mono ends the program
+            // instead, so the message is shown here as .NET would.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message, "Error", MessageBoxButtons.OK);
             using (frmLogin login = new frmLogin())
             {
                 if (login.ShowDialog() != DialogResult.OK)
