@@ -179,7 +179,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             // 
             // bnAdd
             // 
-            this.bnAdd.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnAdd.Location = new System.Drawing.Point(130, 232);
             this.bnAdd.Name = "bnAdd";
             this.bnAdd.Size = new System.Drawing.Size(95, 28);

@@ -56,8 +56,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (tbRoomNum.Text.Trim() == "" || cmbRoomType.SelectedValue == null)
                 {
                     MessageBox.Show("Room number and room type are required", "Missing Data", MessageBoxButtons.OK);
-                    // bnAdd carries DialogResult.OK; None keeps the dialog open.
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
                 int intTestTypeID = Convert.ToInt32(cmbRoomType.SelectedValue);
@@ -68,7 +66,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     if (businessLayer.GetRoomByContestAndNameAndTestType(clsVariables.intContestID, tbRoomNum.Text, intTestTypeID) != null)
                     {
                         MessageBox.Show("The room number is already in use for this room type.", "Invalid Room Number", MessageBoxButtons.OK);
-                        this.DialogResult = DialogResult.None;
                         return;
                     }
                     room = new tblRoom();
@@ -97,12 +94,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     businessLayer.AddRoom(room);
                 else
                     businessLayer.UpdateRoom(room);
+                // Set only once saved: Mono closes a modal form as soon as its DialogResult is set.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "There was an error saving the room.  Error = " + ex.StackTrace);
                 MessageBox.Show("There was an error saving the room.  Contact support.", "Error Saving Room", MessageBoxButtons.OK);
-                this.DialogResult = DialogResult.None;
             }
         }
     }

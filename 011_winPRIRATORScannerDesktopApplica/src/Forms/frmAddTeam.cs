@@ -85,6 +85,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private void frmAddTeam_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
+            if (DialogResult == DialogResult.OK) return;
 
             try
             {
@@ -313,6 +315,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvCoach.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvCoach.Columns.Clear();
 
                 #region dtbls
@@ -498,6 +501,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvStudent.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvStudent.Columns.Clear();
 
                 #region dtbls

@@ -26,6 +26,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private void frmAddTests_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
+            if (DialogResult == DialogResult.OK) return;
             try
             {
                 cls = null;

@@ -287,7 +287,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             // 
             // bnAdd
             // 
-            this.bnAdd.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnAdd.Location = new System.Drawing.Point(120, 439);
             this.bnAdd.Name = "bnAdd";
             this.bnAdd.Size = new System.Drawing.Size(110, 28);

@@ -76,8 +76,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 if (tbCoachName.Text.Trim() == "" || cmbTeams.SelectedValue == null)
                 {
                     MessageBox.Show("Coach name and team are required", "Missing Data", MessageBoxButtons.OK);
-                    // bnAdd carries DialogResult.OK; None keeps the dialog open.
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -118,12 +116,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     businessLayer.AddtblCoach(coach);
                 else
                     businessLayer.UpdatetblCoach(coach);
+                // Set only once saved: Mono closes a modal form as soon as its DialogResult is set.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "There was an error saving the coach.  Error = " + ex.StackTrace);
                 MessageBox.Show("There was an error saving the coach.  Contact support.", "Error Saving Coach", MessageBoxButtons.OK);
-                this.DialogResult = DialogResult.None;
             }
         }
     }

@@ -79,9 +79,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     tbState.Text = contest.State;
                     // If this differs from the picker's current value, ValueChanged fires. That
                     // first change only sets dateChanged, so the end date loaded next is kept.
-                    dpStartDate.Text = contest.StartDate.ToString();
+                    dpStartDate.Value = contest.StartDate;
                     // Set after the start date so that the stored end date is what shows.
-                    dpEndDate.Text = contest.EndDate.ToString();
+                    dpEndDate.Value = contest.EndDate;
                     // The judge pickers allow 0 to 5. A stored count above 5 makes the Value
                     // setter throw ArgumentOutOfRangeException, and the catch below then skips
                     // every later field and both grids.
@@ -752,6 +752,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             {
 
                 // Columns are cleared first so a reload does not stack a second set of columns.
+                dgvLocation.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvLocation.Columns.Clear();
 
                 // With no locations the grid is left with no columns, so nothing shows. The query
@@ -909,6 +910,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvCoordinator.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvCoordinator.Columns.Clear();
 
                 // Coordinators come through the contest's cross-reference rows. With none, the

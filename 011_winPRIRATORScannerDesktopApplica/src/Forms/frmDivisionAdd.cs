@@ -69,6 +69,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             {
                 
 
+                dgvDivision.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvDivision.Columns.Clear();
 
                 BindingSource bsDivision = new BindingSource();

@@ -32,6 +32,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         }
         private void frmDivisionEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
+            if (DialogResult == DialogResult.OK) return;
             businessLayer = null;
             cls = null;
             fnc = null;

@@ -268,6 +268,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 // Columns are rebuilt on every bind, so they are cleared first to avoid
                 // duplicates. With no rooms, or a search that matches nothing, the method returns
                 // after this and leaves the grid without columns.
+                dgvRooms.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvRooms.Columns.Clear();
 
                 int intCount = this.businessLayer.GetAllRoomsByContest(clsVariables.intContestID).Count;

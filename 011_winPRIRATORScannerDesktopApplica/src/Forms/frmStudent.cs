@@ -277,6 +277,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 // Columns are cleared before the count check. A contest with no students, or a
                 // search with no matches, therefore leaves the grid with no columns until the next
                 // successful load.
+                dgvStudent.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvStudent.Columns.Clear();
 
                 int recordCount = businessLayer.GetAllStudentsByContest(clsVariables.intContestID).Count;

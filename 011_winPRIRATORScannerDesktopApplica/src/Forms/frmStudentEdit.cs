@@ -138,6 +138,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private void frmStudentEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
+            if (DialogResult == DialogResult.OK) return;
             fnc = null;
             cls = null;
             businessLayer = null;

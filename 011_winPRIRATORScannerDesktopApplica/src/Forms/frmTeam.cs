@@ -233,6 +233,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvTeam.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvTeam.Columns.Clear();
 
                 var teams = businessLayer.GetTeamByContestID(clsVariables.intContestID).OrderBy(x => x.TeamNumber).ToList();

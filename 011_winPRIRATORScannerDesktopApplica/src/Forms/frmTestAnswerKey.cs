@@ -99,6 +99,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                 // Clearing first stops a reload from adding a second set of columns. It also
                 // removes the two designer columns.
+                dgvAnswerKey.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvAnswerKey.Columns.Clear();
                 var bsAnswers = new BindingSource();
                 // Queried again after seeding so every row carries its stored AnswerKeyID, which

@@ -186,6 +186,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvTests.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvTests.Columns.Clear();
 
                 var tests = businessLayer.GetTestByContestID(clsVariables.intContestID).OrderBy(x => x.TestNumber).ToList();

@@ -32,6 +32,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
         #region PageActions
         private void frmContestEditCoordinator_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
+            if (DialogResult == DialogResult.OK) return;
             businessLayer = null;
             cls = null;
             fnc = null;
@@ -380,6 +382,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                 if (tbCoordinatorID.Text == "") return;
                 // Columns are cleared before the zero-record check, so a coordinator with no
                 // contacts ends up with a grid showing no columns rather than the previous layout.
+                dgvContactInfo.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvContactInfo.Columns.Clear();
 
                 int recordCount = businessLayer.GetCoordinatorContactsByCoordinatorID(int.Parse(tbCoordinatorID.Text)).Count();

@@ -34,13 +34,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
             this.lbCountry = new System.Windows.Forms.Label();
             this.cbCountry = new System.Windows.Forms.ComboBox();
             this.lbStartDate = new System.Windows.Forms.Label();
-            this.dtpStartDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpStartDate = new TextDateTimePicker();
             this.lbEndDate = new System.Windows.Forms.Label();
-            this.dtpEndDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpEndDate = new TextDateTimePicker();
             this.lbStartTime = new System.Windows.Forms.Label();
-            this.dtpStartTime = new System.Windows.Forms.DateTimePicker();
+            this.dtpStartTime = new TextDateTimePicker();
             this.lbEndTime = new System.Windows.Forms.Label();
-            this.dtpEndTime = new System.Windows.Forms.DateTimePicker();
+            this.dtpEndTime = new TextDateTimePicker();
             this.bnSave = new System.Windows.Forms.Button();
             this.bnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -243,7 +243,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
             // 
             // bnSave
             // 
-            this.bnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnSave.Location = new System.Drawing.Point(110, 341);
             this.bnSave.Name = "bnSave";
             this.bnSave.Size = new System.Drawing.Size(100, 28);
@@ -324,13 +323,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
         private System.Windows.Forms.Label lbCountry;
         public System.Windows.Forms.ComboBox cbCountry;
         private System.Windows.Forms.Label lbStartDate;
-        public System.Windows.Forms.DateTimePicker dtpStartDate;
+        public TextDateTimePicker dtpStartDate;
         private System.Windows.Forms.Label lbEndDate;
-        public System.Windows.Forms.DateTimePicker dtpEndDate;
+        public TextDateTimePicker dtpEndDate;
         private System.Windows.Forms.Label lbStartTime;
-        public System.Windows.Forms.DateTimePicker dtpStartTime;
+        public TextDateTimePicker dtpStartTime;
         private System.Windows.Forms.Label lbEndTime;
-        public System.Windows.Forms.DateTimePicker dtpEndTime;
+        public TextDateTimePicker dtpEndTime;
         private System.Windows.Forms.Button bnSave;
         private System.Windows.Forms.Button bnCancel;
     }

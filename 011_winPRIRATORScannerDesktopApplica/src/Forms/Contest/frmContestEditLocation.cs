@@ -68,8 +68,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                 if (strMessage != "")
                 {
                     MessageBox.Show(strMessage, "There was an issue saving the data", MessageBoxButtons.OK);
-                    // bnSave carries DialogResult.OK; None keeps the dialog open for corrections.
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -77,13 +75,27 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                     businessLayer.AddLocation(location);
                 else
                     businessLayer.UpdateLocation(location);
+                // Set only once saved: Mono closes a modal form as soon as its DialogResult is set.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "There was an error saving the location.  Error = " + ex.StackTrace);
                 MessageBox.Show("There was an error saving the location.  Contact support.", "Error Saving Location", MessageBoxButtons.OK);
-                this.DialogResult = DialogResult.None;
             }
+        }
+    }
+
+    /// <summary>
+    /// frmContest sets these pickers' Text from grid cells that hold a full date and time, which
+    /// .NET's picker parses as any date; Mono's parses only its display format, so it is parsed here.
+    /// </summary>
+    public class TextDateTimePicker : DateTimePicker
+    {
+        public override string Text
+        {
+            get { return base.Text; }
+            set { if (string.IsNullOrEmpty(value)) base.Text = value; else Value = DateTime.Parse(value); }
         }
     }
 }

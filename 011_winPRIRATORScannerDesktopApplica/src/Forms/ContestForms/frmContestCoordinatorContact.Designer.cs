@@ -94,7 +94,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.ContestForms
             // 
             // bnSave
             // 
-            this.bnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnSave.Location = new System.Drawing.Point(110, 108);
             this.bnSave.Name = "bnSave";
             this.bnSave.Size = new System.Drawing.Size(100, 28);

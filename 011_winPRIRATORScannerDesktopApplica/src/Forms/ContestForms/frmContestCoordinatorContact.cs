@@ -36,8 +36,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.ContestForms
                 if (cbContactType.SelectedValue == null)
                 {
                     MessageBox.Show("Contact type is required", "There was an issue saving the data", MessageBoxButtons.OK);
-                    // bnSave carries DialogResult.OK; None keeps the dialog open.
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -65,12 +63,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms.ContestForms
                     contact.EntityState = EntityState.Updated;
                     businessLayer.UpdateCoordinatorContact(contact);
                 }
+                // Set only once saved: Mono closes a modal form as soon as its DialogResult is set.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 clsLogging.WriteLog(MethodBase.GetCurrentMethod().ToString(), "There was an error saving the coordinator contact.  Error = " + ex.StackTrace);
                 MessageBox.Show("There was an error saving the coordinator contact.  Contact support.", "Error Saving Coordinator Contact", MessageBoxButtons.OK);
-                this.DialogResult = DialogResult.None;
             }
         }
     }

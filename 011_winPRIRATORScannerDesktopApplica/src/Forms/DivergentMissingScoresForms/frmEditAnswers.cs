@@ -38,6 +38,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
         }
         private void frmEditAnswers_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
+            if (DialogResult == DialogResult.OK) return;
             try
             {
                 // Once the form starts closing these fields are null, so no handler may reach the
