@@ -167,7 +167,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             // 
             // bnAdd
             // 
-            this.bnAdd.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnAdd.Location = new System.Drawing.Point(752, 649);
             this.bnAdd.Name = "bnAdd";
             this.bnAdd.Size = new System.Drawing.Size(120, 31);

@@ -85,8 +85,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private void frmAddTeam_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
-            if (DialogResult == DialogResult.OK) return;
 
             try
             {
@@ -808,8 +806,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         #region ***** Button Events *****
 
         /// <summary>
-        /// bnAdd carries DialogResult.OK, so a click closes the form unless DialogResult is set
-        /// back to None. Only the failed-validation path does that.
+        /// The form closes with OK once the team is saved; the failed-validation path keeps it open.
         /// </summary>
         private void btnAdd_Click(object sender, EventArgs e)
         {
@@ -929,7 +926,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     businessLayer.UpdateTeam(team);
                     MessageBox.Show("Your team has been modified", "Update Complete", MessageBoxButtons.OK);
                 }
-
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (DbEntityValidationException dbEx)
             {

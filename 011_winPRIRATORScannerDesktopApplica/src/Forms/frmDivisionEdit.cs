@@ -32,15 +32,12 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         }
         private void frmDivisionEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
-            if (DialogResult == DialogResult.OK) return;
             businessLayer = null;
             cls = null;
             fnc = null;
         }
         /// <summary>
-        /// bnUpdate has DialogResult OK, so the dialog closes with OK after this handler unless it
-        /// sets DialogResult back to None.
+        /// The dialog closes with OK once the division is saved; a missing name keeps it open.
         /// </summary>
         private void bnUpdate_Click(object sender, EventArgs e)
         {
@@ -95,6 +92,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     MessageBox.Show("Your division has been updated. ");
                     Close();
                 }
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (Exception ex)
             {
@@ -129,7 +127,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             // 
             // bnUpdate
             // 
-            this.bnUpdate.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnUpdate.Location = new System.Drawing.Point(173, 24);
             this.bnUpdate.Name = "bnUpdate";
             this.bnUpdate.Size = new System.Drawing.Size(75, 23);

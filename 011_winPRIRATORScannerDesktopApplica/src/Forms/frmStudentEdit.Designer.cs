@@ -97,7 +97,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             // 
             // bnSave
             // 
-            this.bnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnSave.Location = new System.Drawing.Point(445, 263);
             this.bnSave.Name = "bnSave";
             this.bnSave.Size = new System.Drawing.Size(107, 25);

@@ -138,8 +138,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private void frmStudentEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
-            if (DialogResult == DialogResult.OK) return;
             fnc = null;
             cls = null;
             businessLayer = null;
@@ -249,6 +247,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         insertStudent.EntityState = EntityState.Added;
                         businessLayer.AddStudent(insertStudent);
                         MessageBox.Show("Your student has been added. ");
+                        DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
                     }
                     else
                     {
@@ -332,6 +331,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         updateStudent.EntityState = EntityState.Modified;
                         businessLayer.UpdateStudent(updateStudent);
                         MessageBox.Show("Your student has been updated. ");
+                        DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
 
                     }
                     else

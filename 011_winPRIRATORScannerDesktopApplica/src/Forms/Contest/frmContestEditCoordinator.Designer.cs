@@ -183,7 +183,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
             // 
             // bnSave
             // 
-            this.bnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnSave.Location = new System.Drawing.Point(628, 109);
             this.bnSave.Name = "bnSave";
             this.bnSave.Size = new System.Drawing.Size(107, 25);

@@ -32,8 +32,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
         #region PageActions
         private void frmContestEditCoordinator_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
-            if (DialogResult == DialogResult.OK) return;
             businessLayer = null;
             cls = null;
             fnc = null;
@@ -115,9 +113,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
             {
                 if (!boolValidateControl())
                 {
-                    // The designer gives bnSave a DialogResult of OK, so the dialog would close on
-                    // this click; resetting it to None keeps the form open so the user can correct
-                    // the fields.
+                    // The form stays open so the user can correct the fields.
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -185,7 +181,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                     cord.EntityState = EntityState.Updated;
                     businessLayer.UpdateCoordinator(cord);
                 }
-
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (Exception ex)
             {
