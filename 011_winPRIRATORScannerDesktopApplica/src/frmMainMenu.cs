@@ -97,7 +97,8 @@ namespace winPRIRATORScannerDesktopApplication
         {
             // Closing the main window ends the whole process, so top-level forms opened after this
             // window was hidden close with it, and nothing keeps running without a visible menu.
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing here again, so that call is not repeated.
+            if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
 
         /// <summary>

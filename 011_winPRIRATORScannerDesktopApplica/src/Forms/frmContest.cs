@@ -752,6 +752,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             {
 
                 // Columns are cleared first so a reload does not stack a second set of columns.
+                if (dgvLocation.RowCount > 0) dgvLocation.CurrentCell = dgvLocation[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvLocation.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvLocation.Columns.Clear();
 
@@ -910,6 +911,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                if (dgvCoordinator.RowCount > 0) dgvCoordinator.CurrentCell = dgvCoordinator[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvCoordinator.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvCoordinator.Columns.Clear();
 
