@@ -60,7 +60,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.lbRoomName.Location = new System.Drawing.Point(20, 49);
             this.lbRoomName.Name = "lbRoomName";
             this.lbRoomName.Size = new System.Drawing.Size(66, 13);
-            this.lbRoomName.Text = "Room Name";
+            this.lbRoomName.Text = "*Room Name";
             // 
             // tbRoomName
             // 

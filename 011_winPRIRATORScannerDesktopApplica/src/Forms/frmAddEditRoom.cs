@@ -53,9 +53,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
-                if (tbRoomNum.Text.Trim() == "" || cmbRoomType.SelectedValue == null)
+                if (tbRoomNum.Text.Trim() == "" || tbRoomName.Text.Trim() == "" || cmbRoomType.SelectedValue == null)
                 {
-                    MessageBox.Show("Room number and room type are required", "Missing Data", MessageBoxButtons.OK);
+                    MessageBox.Show("Room number, room name and room type are required", "Missing Data", MessageBoxButtons.OK);
                     return;
                 }
                 int intTestTypeID = Convert.ToInt32(cmbRoomType.SelectedValue);
