@@ -313,6 +313,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvCoach.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvCoach.Columns.Clear();
 
                 #region dtbls
@@ -498,6 +499,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvStudent.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvStudent.Columns.Clear();
 
                 #region dtbls
@@ -804,8 +806,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         #region ***** Button Events *****
 
         /// <summary>
-        /// bnAdd carries DialogResult.OK, so a click closes the form unless DialogResult is set
-        /// back to None. Only the failed-validation path does that.
+        /// The form closes with OK once the team is saved; the failed-validation path keeps it open.
         /// </summary>
         private void btnAdd_Click(object sender, EventArgs e)
         {
@@ -925,7 +926,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     businessLayer.UpdateTeam(team);
                     MessageBox.Show("Your team has been modified", "Update Complete", MessageBoxButtons.OK);
                 }
-
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (DbEntityValidationException dbEx)
             {

@@ -247,6 +247,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         insertStudent.EntityState = EntityState.Added;
                         businessLayer.AddStudent(insertStudent);
                         MessageBox.Show("Your student has been added. ");
+                        DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
                     }
                     else
                     {
@@ -330,6 +331,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         updateStudent.EntityState = EntityState.Modified;
                         businessLayer.UpdateStudent(updateStudent);
                         MessageBox.Show("Your student has been updated. ");
+                        DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
 
                     }
                     else

@@ -113,9 +113,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
             {
                 if (!boolValidateControl())
                 {
-                    // The designer gives bnSave a DialogResult of OK, so the dialog would close on
-                    // this click; resetting it to None keeps the form open so the user can correct
-                    // the fields.
+                    // The form stays open so the user can correct the fields.
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -183,7 +181,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                     cord.EntityState = EntityState.Updated;
                     businessLayer.UpdateCoordinator(cord);
                 }
-
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (Exception ex)
             {
@@ -380,6 +378,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.Contest
                 if (tbCoordinatorID.Text == "") return;
                 // Columns are cleared before the zero-record check, so a coordinator with no
                 // contacts ends up with a grid showing no columns rather than the previous layout.
+                dgvContactInfo.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvContactInfo.Columns.Clear();
 
                 int recordCount = businessLayer.GetCoordinatorContactsByCoordinatorID(int.Parse(tbCoordinatorID.Text)).Count();
