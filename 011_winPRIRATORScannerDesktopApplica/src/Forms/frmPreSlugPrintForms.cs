@@ -153,13 +153,11 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 // true selects the pre-filled slug report instead of the blank sheet.
                 _rptDocs = BuildReport(true);
                 if (_rptDocs == null) return;
-                Forms.ReportViewer.frmReportViewer frmView = new winPRIRATORScannerDesktopApplication.Forms.ReportViewer.frmReportViewer();
-
-                frmView = new Forms.ReportViewer.frmReportViewer();
-                frmView.WindowState = FormWindowState.Maximized;
-                frmView.crViewer.ReportSource = _rptDocs;
+                // Printed like the blank sheets: to the printer chosen in cbPrinterSelect.
+                _rptDocs.PrintOptions.PrinterName = cbPrinterSelect.SelectedItem.ToString();
+                _rptDocs.PrintToPrinter(1, false, 0, 0);
                 Cursor.Current = Cursors.Default;
-                frmView.Show();
+                MessageBox.Show("Page printed.");
             }
             catch (Exception ex)
             {
