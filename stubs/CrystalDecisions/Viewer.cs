@@ -43,6 +43,8 @@ namespace CrystalDecisions.Windows.Forms
                 source = value;
                 ReportDocument doc = value as ReportDocument;
                 text.Lines = doc == null ? new string[0] : ReportText.Lines(doc).ToArray();
+                // An explicit empty selection, so focusing the viewer does not select the whole report.
+                text.Select(0, 0);
             }
         }
     }
