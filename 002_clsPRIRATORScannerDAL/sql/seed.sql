@@ -30,4 +30,6 @@ INSERT INTO `tblContest` (`ContestID`, `Name`, `OrganizationName`, `City`, `Stat
 
 -- Password = lowercase hex SHA-256 of the UTF-8 bytes of Salt + password ("admin").
 INSERT INTO `tblCredential` (`CredentialID`, `Username`, `Password`, `Salt`, `Name`, `Country`, `Admin`, `LastContestID`, `ModifiedBy`) VALUES
-  (1, 'admin', '06171c5dcca27e0ab3e6d8863cfcfd8f46bc450ae8450741b7174aba639cbc66', 'q7Vx2LmP9rTz4KcW', 'Administrator', 'US', 1, 1, 'setup');
+  (1, 'admin', '06171c5dcca27e0ab3e6d8863cfcfd8f46bc450ae8450741b7174aba639cbc66', 'q7Vx2LmP9rTz4KcW', 'Administrator', 'US', 1, 1, 'setup'),
+  -- frmPostCompetition offers "Export To Holding" to the user reportadmin only (password reportadmin).
+  (2, 'reportadmin', '79bd18b16582e8fa5a9e91e5030fefcc3174c910be3ee8e69fbf0e763eb5a1c9', 'Hn3sW8dQ5yLb2XvR', 'Report Administrator', 'US', 0, 1, 'setup');
