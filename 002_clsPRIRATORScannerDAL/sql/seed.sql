@@ -28,6 +28,13 @@ INSERT INTO `tblContest` (`ContestID`, `Name`, `OrganizationName`, `City`, `Stat
   `NumberOfJudgesSpeech`, `NumberOfJudgesInterview`, `NumberOfJudgesEssay`, `MasterID`, `ModifiedBy`) VALUES
   (1, 'First Contest', 'PRIRATOR', 'Springfield', 'IL', '2025-03-01', '2025-03-02', 3, 3, 3, 1, 'setup');
 
+-- A team needs a category of its contest (frmAddTeam) and a student one of three classes, picked from the last
+-- digits of the student number (01-03, 04-06, 07-09: frmAddTeam); no form adds them (they come with Download
+-- Changes or an import), so the first contest has them.
+INSERT INTO `tblCategory` (`ContestID`, `Name`, `ModifiedBy`) VALUES (1, 'General', 'setup');
+INSERT INTO `tblClass` (`ContestID`, `Name`, `ModifiedBy`) VALUES
+  (1, 'Honors', 'setup'), (1, 'Scholastic', 'setup'), (1, 'Varsity', 'setup');
+
 -- Password = lowercase hex SHA-256 of the UTF-8 bytes of Salt + password ("admin").
 INSERT INTO `tblCredential` (`CredentialID`, `Username`, `Password`, `Salt`, `Name`, `Country`, `Admin`, `LastContestID`, `ModifiedBy`) VALUES
   (1, 'admin', '06171c5dcca27e0ab3e6d8863cfcfd8f46bc450ae8450741b7174aba639cbc66', 'q7Vx2LmP9rTz4KcW', 'Administrator', 'US', 1, 1, 'setup');

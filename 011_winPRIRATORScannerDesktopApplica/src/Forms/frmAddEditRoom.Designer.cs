@@ -26,9 +26,9 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.lbColor = new System.Windows.Forms.Label();
             this.cbColor = new System.Windows.Forms.ComboBox();
             this.lbCapacity = new System.Windows.Forms.Label();
-            this.nudCapacity = new System.Windows.Forms.NumericUpDown();
+            this.nudCapacity = new Global.TypedNumericUpDown();
             this.lbLastSeatUsed = new System.Windows.Forms.Label();
-            this.nudLastSeatUsed = new System.Windows.Forms.NumericUpDown();
+            this.nudLastSeatUsed = new Global.TypedNumericUpDown();
             this.cbAllSeatsUsed = new System.Windows.Forms.CheckBox();
             this.lbNumberofJudges = new System.Windows.Forms.Label();
             this.lblNumberofJudges = new System.Windows.Forms.Label();

@@ -27,7 +27,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.lblAddress1 = new System.Windows.Forms.Label();
             this.txtZipCode = new System.Windows.Forms.TextBox();
             this.lblZip = new System.Windows.Forms.Label();
-            this.nudTeamNumber = new System.Windows.Forms.NumericUpDown();
+            this.nudTeamNumber = new Global.TypedNumericUpDown();
             this.lblTeamNumber = new System.Windows.Forms.Label();
             this.bnAdd = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();

@@ -277,6 +277,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 // Columns are cleared before the count check. A contest with no students, or a
                 // search with no matches, therefore leaves the grid with no columns until the next
                 // successful load.
+                if (dgvStudent.RowCount > 0) dgvStudent.CurrentCell = dgvStudent[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvStudent.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvStudent.Columns.Clear();
 
@@ -620,6 +621,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     foreach (DataGridViewColumn clm in dgvStudent.Columns)
                     {
                         dgvStudent.Columns[clm.Name].SortMode = DataGridViewColumnSortMode.Automatic;
+                        // Mono's scroll bar counts a hidden column's width, so the last column (Delete) could not be reached.
+                        if (!clm.Visible) clm.Width = clm.MinimumWidth;
                     }
                 }
             }

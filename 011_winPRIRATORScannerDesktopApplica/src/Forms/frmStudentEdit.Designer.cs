@@ -67,8 +67,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.cbIndividual = new System.Windows.Forms.CheckBox();
             this.cbAlternate = new System.Windows.Forms.CheckBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.nudGradeLevel = new System.Windows.Forms.NumericUpDown();
-            this.nudSuperQuizRound = new System.Windows.Forms.NumericUpDown();
+            this.nudGradeLevel = new Global.TypedNumericUpDown();
+            this.nudSuperQuizRound = new Global.TypedNumericUpDown();
             ((System.ComponentModel.ISupportInitialize)(this.nudGradeLevel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudSuperQuizRound)).BeginInit();
             this.SuspendLayout();
