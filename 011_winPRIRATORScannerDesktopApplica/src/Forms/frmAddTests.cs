@@ -26,8 +26,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         /// </summary>
         private void frmAddTests_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
-            if (DialogResult == DialogResult.OK) return;
             try
             {
                 cls = null;
@@ -114,9 +112,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     if (businessLayer.GetTestByNumberandContestID(Convert.ToInt32(nudNumber.Value), clsVariables.intContestID) != null)
                     {
                         MessageBox.Show("The test number is already in use.  Select a new test number", "Invalid Test Number", MessageBoxButtons.OK);
-                        // Save has DialogResult.OK set in the designer, so a click would close the
-                        // form. Setting None keeps the dialog open so the user can pick another
-                        // number.
+                        // The dialog stays open so the user can pick another number.
                         DialogResult = DialogResult.None;
                         return;
                     }
@@ -166,6 +162,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         }
                     }
                     MessageBox.Show("Your has test been added");
+                    DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
                     return;
                 }
 
@@ -178,8 +175,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     if (businessLayer.GetTestByNumberandContestID(Convert.ToInt32(nudNumber.Value), clsVariables.intContestID) != null)
                     {
                         MessageBox.Show("The test number is already in use.  Select a new test number", "Invalid Test Number", MessageBoxButtons.OK);
-                        // Same as in add mode: clearing DialogResult stops Save's OK result from
-                        // closing the form.
+                        // Same as in add mode: the dialog stays open.
                         DialogResult = DialogResult.None;
                         return;
                     }
@@ -258,7 +254,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 tt.EntityState = EntityState.Modified;
                 businessLayer.UpdateTest(tt);
                 MessageBox.Show("Your has test been updated");
-                this.Close();
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (Exception ex)
             {
@@ -380,7 +376,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             // 
             // bnSave_AddNew
             // 
-            this.bnSave_AddNew.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnSave_AddNew.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.bnSave_AddNew.Location = new System.Drawing.Point(143, 254);
             this.bnSave_AddNew.Name = "bnSave_AddNew";

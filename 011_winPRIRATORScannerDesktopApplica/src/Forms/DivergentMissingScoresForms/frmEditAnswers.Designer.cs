@@ -121,7 +121,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
             // 
             // bnSave_AnswerKey
             // 
-            this.bnSave_AnswerKey.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.bnSave_AnswerKey.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.bnSave_AnswerKey.Location = new System.Drawing.Point(206, 373);
             this.bnSave_AnswerKey.Name = "bnSave_AnswerKey";

@@ -38,8 +38,6 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
         }
         private void frmEditAnswers_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Mono raises FormClosing as the OK button sets DialogResult, before its Click handler runs.
-            if (DialogResult == DialogResult.OK) return;
             try
             {
                 // Once the form starts closing these fields are null, so no handler may reach the
@@ -277,9 +275,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
                 if (MessageBox.Show("Are you sure you want to update all answers?  Click on Yes to continue.",
                         "Update All Answers", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 {
-                    // The Save All button has DialogResult OK in the designer, which would close a
-                    // modal form. Resetting the form's result to None keeps it open when the user
-                    // says No.
+                    // The form stays open when the user says No.
                     DialogResult = DialogResult.None;
                     return;
                 }
@@ -379,7 +375,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms.DivergentMissingScoresForms
 
                 // This runs after every branch, including an unknown test name, but not after an
                 // exception, so a failed save leaves the form open.
-                Close();
+                DialogResult = DialogResult.OK; // set once saved: Mono closes a modal form as soon as it is set
             }
             catch (Exception ex)
             {
