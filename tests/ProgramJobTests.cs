@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using clsPRIRATORScannerBLL.Classes;
 using clsPRIRATORScannerDomainModel.Model;
 using winPRIRATORScannerDesktopApplication.Forms.Login_Forms;
@@ -35,6 +36,31 @@ namespace PRIRATORScanner.Tests
             Assert.Empty(Bll.GetTeamByContestID(contest.ContestID));
             Assert.Empty(Bll.GetAllStudentsByContest(contest.ContestID));
             Assert.NotNull(Bll.GetContestByIDNoInclude(contest.ContestID));
+        }
+
+        [Fact]
+        public void TestSetup_NumberInUseIsFound_FewerQuestionsShrinkTheKey_AnswerIsSaved()
+        {
+            var contest = Contest();
+            var test = Test(contest.ContestID, 6, 1);
+            AnswerKey(test.TestID, "", "", "");
+            // frmAddTests refuses a test number the contest already has.
+            Assert.Equal(test.TestID, Bll.GetTestByNumberandContestID(1, contest.ContestID).TestID);
+            Assert.Null(Bll.GetTestByNumberandContestID(2, contest.ContestID));
+
+            // Fewer questions: frmAddTests removes the key rows above the new count.
+            var last = Bll.GetAnswerKeyByTestIDandQuestion(test.TestID, 3);
+            last.EntityState = EntityState.Deleted;
+            Bll.RemoveAnswerKey(last);
+            // frmTestAnswerKey saves a typed answer by its row's id.
+            var key = Bll.GetAnswerByID(Bll.GetAnswerKeyByTestIDandQuestion(test.TestID, 1).AnswerKeyID);
+            key.Answer = "B";
+            key.EntityState = EntityState.Changed;
+            Bll.UpdateAnswerKey(key);
+
+            var answers = Bll.GetAnswersByTestID(test.TestID);
+            Assert.Equal(2, answers.Count);
+            Assert.Equal("B", answers.Single(x => x.QuestionNumber == 1).Answer);
         }
 
         [Fact]
