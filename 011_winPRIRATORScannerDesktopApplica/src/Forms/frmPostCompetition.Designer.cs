@@ -39,7 +39,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.cbBanquet = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.bnBuildBanquet = new System.Windows.Forms.Button();
-            this.nudNumberOfPlaces = new System.Windows.Forms.NumericUpDown();
+            this.nudNumberOfPlaces = new Global.TypedNumericUpDown();
             this.lbPlaces = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.bnExportToHolding = new System.Windows.Forms.Button();

@@ -30,8 +30,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.nudHorizontal = new System.Windows.Forms.NumericUpDown();
-            this.nudVertical = new System.Windows.Forms.NumericUpDown();
+            this.nudHorizontal = new Global.TypedNumericUpDown();
+            this.nudVertical = new Global.TypedNumericUpDown();
             this.label6 = new System.Windows.Forms.Label();
             this.cbScannerType = new System.Windows.Forms.ComboBox();
             this.cbTestType = new System.Windows.Forms.ComboBox();

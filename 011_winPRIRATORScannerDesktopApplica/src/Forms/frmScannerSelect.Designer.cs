@@ -22,13 +22,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             this.lbScanner = new System.Windows.Forms.Label();
             this.cmbScanner = new System.Windows.Forms.ComboBox();
             this.lbJudgeNumber = new System.Windows.Forms.Label();
-            this.nudJudgeNumber = new System.Windows.Forms.NumericUpDown();
+            this.nudJudgeNumber = new Global.TypedNumericUpDown();
             this.lbThreshold = new System.Windows.Forms.Label();
-            this.nudThreshold = new System.Windows.Forms.NumericUpDown();
+            this.nudThreshold = new Global.TypedNumericUpDown();
             this.lbDifference = new System.Windows.Forms.Label();
-            this.nudDifference = new System.Windows.Forms.NumericUpDown();
+            this.nudDifference = new Global.TypedNumericUpDown();
             this.lbDelay = new System.Windows.Forms.Label();
-            this.nudDelay = new System.Windows.Forms.NumericUpDown();
+            this.nudDelay = new Global.TypedNumericUpDown();
             this.bnStart = new System.Windows.Forms.Button();
             this.bnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.nudJudgeNumber)).BeginInit();
