@@ -7,11 +7,12 @@ INSERT INTO `tblCountry` (`Country`, `CountryAS3`, `FullName`) VALUES
 -- Coordinators are always saved with MasterID 1 (frmContestEditCoordinator).
 INSERT INTO `tblMaster` (`MasterID`, `Country`, `ModifiedBy`) VALUES (1, 'US', 'setup');
 
--- The forms use TestTypeID 6 for objective, 7 speech, 8 interview and 10 for the essay grid; "Essay New"
--- (clsFunctions' import) is the essay type in use, "Essay" the older one sharing its rooms.
+-- The forms use TestTypeID 6 for objective, 7 speech, 8 interview; Review All Scores sizes its essay grid from the
+-- TestTypeID 10 tests and shows them as "essay", so 10 is Essay. "Essay New" (the import's tests named so) shares
+-- the Essay rooms.
 INSERT INTO `tblTestType` (`TestTypeID`, `Name`, `AnswerInAlpha`, `ModifiedBy`) VALUES
   (6, 'Objective', 1, 'setup'), (7, 'Speech', 0, 'setup'), (8, 'Interview', 0, 'setup'),
-  (9, 'Essay', 0, 'setup'), (10, 'Essay New', 0, 'setup');
+  (9, 'Essay New', 0, 'setup'), (10, 'Essay', 0, 'setup');
 
 -- clsScan/ComPortStatus: scanner 1 is the Renvivik USB, 2 and 3 speak the Apperson command set; the pre-slug
 -- forms tell sheet layouts apart by ScannerType "Renvivik", "Apperson" and "Apperson 3000".
