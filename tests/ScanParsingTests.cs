@@ -62,7 +62,7 @@ namespace PRIRATORScanner.Tests
             Assert.All(Bll.GetAllAnswersByContest(contest.ContestID), a => Assert.Equal(student.StudentID, a.StudentID));
 
             // The Essay New bubbles read 16, 8, 4, 2 for the scores 4 to 1, each byte with its high bit set.
-            var essay = Test(contest.ContestID, 10, 8);
+            var essay = Test(contest.ContestID, 9, 8);
             run = Scan(2, essay, 1, "essay 1001 - 2 16,8,4,2,16,8,4,2,16,0");
             Assert.Empty(run.Messages);
             Assert.Empty(run.Errors);
