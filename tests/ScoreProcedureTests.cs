@@ -106,6 +106,23 @@ namespace PRIRATORScanner.Tests
         }
 
         [Fact]
+        public void EssayRecheck_AJudgeFlaggedWhileAlone_IsJudgedAgainOnceTheOthersScored()
+        {
+            var test = Test(contest.ContestID, 10, 1);
+            var student = NewStudent();
+            Judge(student, test, "325");
+            new clsFunctions().fncFindDivergentScoresEssay(contest.ContestID);
+            Assert.True(Bll.GetEssayAnswersByTest(test.TestID, contest.ContestID).Single(a => a.StudentID == student.StudentID && a.JudgeNumber == 1).Divergent);
+
+            Bll.stp_Insert_Answers_Essay(student.StudentID, test.TestID, 2, "test", "350");
+            Bll.stp_Insert_Answers_Essay(student.StudentID, test.TestID, 3, "test", "175");   // judges 1 and 2 agree
+            new clsFunctions().fncFindDivergentScoresEssay(contest.ContestID);
+
+            var sheets = Bll.GetEssayAnswersByTest(test.TestID, contest.ContestID);
+            Assert.Equal(new[] { 3 }, sheets.Where(a => a.StudentID == student.StudentID && a.Divergent).Select(a => a.JudgeNumber));
+        }
+
+        [Fact]
         public void ScoreOverride_ReplacesTheComputedScore()
         {
             var test = Test(contest.ContestID, 10, 2);

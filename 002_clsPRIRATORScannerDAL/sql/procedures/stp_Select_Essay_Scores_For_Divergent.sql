@@ -1,11 +1,14 @@
 -- Input of the essay divergence check (clsFunctions.fncFindDivergentScoresEssay): one row per active student of an
 -- active team, active essay test of the contest and judge with answers, divergent or not, with the judge's score (sum
 -- of the numeric marks x PointsPerQuestion x Multiplier) rounded to a whole number; ordered by student, then judge, as
--- the check reads a student's judges in that order.
+-- the check reads a student's judges in that order. The check recalculates divergence: it only sets flags, so the
+-- contest's flags are cleared first, and a judge flagged before the others scored is judged again with them.
 DROP PROCEDURE IF EXISTS stp_Select_Essay_Scores_For_Divergent;
 DELIMITER //
 CREATE PROCEDURE stp_Select_Essay_Scores_For_Divergent(IN intContestID INT)
 BEGIN
+  UPDATE tblAnswerEssay a JOIN tblTest t ON t.TestID = a.TestID AND t.ContestID = intContestID
+  SET a.Divergent = 0 WHERE a.Divergent = 1;
   DROP TEMPORARY TABLE IF EXISTS tmp_Select_Essay_Scores_For_Divergent;
   CREATE TEMPORARY TABLE tmp_Select_Essay_Scores_For_Divergent (JudgeNumber INT NOT NULL, StudentID INT NOT NULL,
     Score INT)
