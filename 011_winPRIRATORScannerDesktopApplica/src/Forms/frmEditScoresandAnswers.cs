@@ -187,6 +187,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
             try
             {
                 // Columns are cleared first because every call appends the full column set again.
+                dgvAnswersObjective.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvAnswersObjective.Columns.Clear();
 
                 BindingSource bindSource = new BindingSource();
@@ -286,6 +287,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvAnswersSpeech.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvAnswersSpeech.Columns.Clear();
 
                 BindingSource bindSource = new BindingSource();
@@ -380,6 +382,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                dgvAnswersInterview.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvAnswersInterview.Columns.Clear();
 
                 BindingSource bindSource = new BindingSource();
@@ -473,6 +476,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try 
             {
+                dgvAnswersEssay.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvAnswersEssay.Columns.Clear();
 
                 BindingSource bindSource = new BindingSource();
@@ -581,6 +585,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             // This method has no try/catch, so exceptions reach the caller. Load catches them, but
             // the combo change handlers do not.
+            dgvAnswers.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
             dgvAnswers.Columns.Clear();
             dgvAnswers.AllowUserToAddRows = false;
             dgvAnswers.AllowUserToDeleteRows = false;
@@ -700,6 +705,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 dataGridViewColumn.Name = "StudentName";
                 dgvAnswers.Columns.Add(dataGridViewColumn);
 
+                // bnAnswersView_Click reads JudgeNumber by name for essay, speech and interview tests.
+                dataGridViewColumn = new DataGridViewTextBoxColumn();
+                dataGridViewColumn.DataPropertyName = "JudgeNumber";
+                dataGridViewColumn.ReadOnly = true;
+                dataGridViewColumn.Name = "JudgeNumber";
+                dgvAnswers.Columns.Add(dataGridViewColumn);
+
                 //add question columns 1 - x based on number of questions for specified test
                 for (int i = 1; i <= businessLayer.GetTestByID((int)cmbTests.SelectedValue).NumberOfQuestions; i++)
                 {
@@ -758,6 +770,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
          {
              var scores = new BindingSource();
             // Cleared on every call, because each branch appends its own column set.
+            dgvScores.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
             dgvScores.Columns.Clear();
             // With no test selected, there is one score column per test position; with a test
             // selected, there is a single score column.
@@ -993,7 +1006,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 {
                     dgvScores.Columns.Clear();
 
-                    scores.DataSource = businessLayer.GetEssayScoresByTestandStudent(Convert.ToInt32(cmbTests.SelectedValue), Convert.ToInt32(cmbStudent.SelectedValue), clsVariables.intContestID);
+                    scores.DataSource = businessLayer.GetSpeechScoresByTestandStudent(Convert.ToInt32(cmbTests.SelectedValue), Convert.ToInt32(cmbStudent.SelectedValue), clsVariables.intContestID);
 
                     dgvScores.AutoGenerateColumns = false;
                     dgvScores.DataSource = scores; //bind source to dgv
@@ -1041,7 +1054,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 {
                     dgvScores.Columns.Clear();
 
-                    scores.DataSource = businessLayer.GetSpeechScoresByTestandStudent(Convert.ToInt32(cmbTests.SelectedValue), Convert.ToInt32(cmbStudent.SelectedValue), clsVariables.intContestID);
+                    scores.DataSource = businessLayer.GetEssayScoresByTestandStudent(Convert.ToInt32(cmbTests.SelectedValue), Convert.ToInt32(cmbStudent.SelectedValue), clsVariables.intContestID);
 
                     dgvScores.AutoGenerateColumns = false;
                     dgvScores.DataSource = scores; //bind source to dgv
