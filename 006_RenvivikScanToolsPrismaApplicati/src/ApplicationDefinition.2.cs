@@ -40,6 +40,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         /// -1 lies outside the valid range 0 to 21.
         /// </summary>
         [Description("Invalid"), EditorBrowsable(EditorBrowsableState.Never)] Invalid = -1,
+        // Other names that callers use.
+        DataFilePrefix = 22,
+        LiteralText = Literal,
+        NCSHeaderField = FieldData,
+        Page = SheetNumber
         #endregion
     }
 
@@ -54,6 +59,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         /// Any is Horizontal and Vertical combined (1 | 2).
         /// </summary>
         [Description("Any")] Any = 3,
+        // Other names that callers use.
+        Up = 4,
+        Down = 8,
+        VerticalAndHorizontal = Any
         #endregion
     }
 
@@ -83,6 +92,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("PDF417")] Pdf417 = 64,
         [Description("QR Code")] QrCode = 128,
         [Description("Datamatrix")] DataMatrix = 256,
+        // Other names that callers use.
+        PDF417 = Pdf417
         #endregion
     }
 
@@ -95,6 +106,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("Picture")] Picture = 3,
         [Description("Manual")] Manual = 4,
         [Description("None / Dithered")] Dithered = 5,
+        // Other names that callers use.
+        Best = 6,
+        None = Dithered
         #endregion
     }
 
@@ -103,6 +117,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         #region Public Constants
         [Description("Sequential")] Sequential = 0,
         [Description("Ascending")] Ascending = 1,
+        // Other names that callers use.
+        Numbered = 2
         #endregion
     }
 
@@ -113,6 +129,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("All")] All = 1,
         [Description("Leading")] Leading = 2,
         [Description("Trailing")] Trailing = 3,
+        // Other names that callers use.
+        None = NotUsed,
+        Standard = All
         #endregion
     }
 
@@ -136,7 +155,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         /// </summary>
         [Description("Rotate 90 degrees Clockwise")] Rotate90,
         [Description("Rotate 180 Degrees")] Rotate180,
-        [Description("Rotate 90 Degrees Counterclockwise")] Rotate270
+        [Description("Rotate 90 Degrees Counterclockwise")] Rotate270,
+        // Other names that callers use.
+        None = Rotate0,
+        Rot0 = Rotate0
         #endregion
     }
 
@@ -151,7 +173,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("8-Bit Infrared (color-drop)")] Infrared = 4,
         [Description("8-Bit Red (color-drop)")] Red = 5,
         [Description("8-Bit Green (color-drop)")] Green = 6,
-        [Description("8-Bit Blue (color-drop)")] Blue = 7
+        [Description("8-Bit Blue (color-drop)")] Blue = 7,
+        // Other names that callers use.
+        Color = TrueColor,
+        White = Gray,
+        Ultraviolet = 8
 
         #endregion
     }
@@ -169,6 +195,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         #region Public Constants
         [Description("Correction Optional")] Optional = 0,
         [Description("Correction Mandatory")] Mandatory = 1,
+        // Other names that callers use.
+        CorrectionOptional = Optional,
+        CorrectionMandatory = Mandatory
 
         #endregion
     }
@@ -207,7 +236,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("12")] AbsoluteRead12 = 12,
         [Description("13")] AbsoluteRead13 = 13,
         [Description("14")] AbsoluteRead14 = 14,
-        [Description("15")] AbsoluteRead15 = 15
+        [Description("15")] AbsoluteRead15 = 15,
+        // Other names that callers use.
+        DM50 = Medium
     }
 
     public enum DynamicThresholdType
@@ -216,7 +247,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("Normal")] Normal = 0,
         [Description("Little/Light Data")] LightOrLittleData = 1,
         [Description("Paper Eliminating w/# of .1 std. dev.")] PaperEliminating = 2,
-        [Description("Manual GreyScale-threshold")] ManualGrayscaleThreshold = 3
+        [Description("Manual GreyScale-threshold")] ManualGrayscaleThreshold = 3,
+        // Other names that callers use.
+        LowestValue = LightOrLittleData,
+        BackgroundImageRemoval = PaperEliminating,
+        Manual = ManualGrayscaleThreshold
         #endregion
     }
 
@@ -230,6 +265,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("Complete")] Complete = 4,
         [Description("Preslug Edit")] PreslugEdit = 5,
         [Description("Mod 10 Check Digit")] Mod10CheckDigit = 6,
+        // Other names that callers use.
+        Null = NoCompletenessEdit,
+        Full = Complete,
+        Multiple = NoMultipleMarks,
+        Partial = LeftJustified,
+        Omit = PreslugEdit,
+        DocMod10 = Mod10CheckDigit
         #endregion
     }
 
@@ -243,7 +285,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("None")] None = 0x00,
         [Description("Edit normally")] Normal = 0x01,
         [Description("Clear record edit flags")] Clear = 0x02,
-        [Description("Edit all records")] RecheckAll = 0x03
+        [Description("Edit all records")] RecheckAll = 0x03,
+        // Other names that callers use.
+        NormalEditing = Normal,
+        UnEditAllRecords = Clear,
+        ReEditAllRecords = RecheckAll
 
         #endregion
     }
@@ -256,6 +302,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("Partial Edit")] PartialEdit = 2,
         [Description("Always Edit")] AlwaysEdit = 3,
         [Description("Graybox Edit")] GrayboxEdit = 4,
+        // Other names that callers use.
+        Edit = FullEdit,
+        Partial = PartialEdit,
+        PartialEdits = PartialEdit,
+        Always = AlwaysEdit,
+        Graybox = GrayboxEdit,
+        CheckSum = 5
         #endregion
     }
 
@@ -294,7 +347,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         /// <summary>
         /// Bit values may be combined, for example 18 means Display and Archived.
         /// </summary>
-        [Description("Part.Archived")] PartArchived = 32
+        [Description("Part.Archived")] PartArchived = 32,
+        // Other names that callers use.
+        InPlaceDisplay = Display,
+        StickyFromPreviousRecord = Sticky
         #endregion
     }
 
@@ -310,6 +366,16 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         /// Described as "Reserved" although the member name is Header.
         /// </summary>
         [Description("Reserved")] Header = 5,
+        // Other names that callers use.
+        AlphaNumeric = Alphanumeric,
+        OneDigitResponse = OneDigitItem,
+        AlphabeticNoSpace = 6,
+        Demographic = 7,
+        Image = 8,
+        PositionalChar = 9,
+        PositionalNumeric = 10,
+        Questionnaire = 11,
+        ResponseBlock = 12
         #endregion
     }
 
@@ -322,6 +388,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("MICR")] MICR = 3,
         [Description("Hand Print Numbers")] HandPrintedNumbers = 4,
         [Description("Hand Print Numbers and Text")] HandPrintedNumbersAndText = 5,
+        // Other names that callers use.
+        Ellipse = 6,
+        Mark = 7,
+        Penumbra = 8
         #endregion
     }
 
@@ -357,6 +427,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Description("User Dictionary"), Obsolete("Use Plus for custom characters.")] UserDictionary = 1024,
+        // Other names that callers use.
+        Custom = Plus
         #endregion
     }
 
@@ -366,6 +438,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("Normal")] Normal = 0,
         [Description("Enhanced")] Enhanced = 1,
         [Description("Exact")] Exact = 2,
+        // Other names that callers use.
+        Disable = 3
         #endregion
     }
 
@@ -373,7 +447,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
     {
         #region Public Constants
         [Description("Black")] Black = 0,
-        [Description("White")] White = 1
+        [Description("White")] White = 1,
+            // Other names that callers use.
+            Form = Black
         #endregion
         }
 

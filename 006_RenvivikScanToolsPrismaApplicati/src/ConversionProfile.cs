@@ -54,7 +54,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
             [Description("Four Digit (19xx)")]
             FourDigit19xx,
             [Description("Four Digit (20xx)")]
-            FourDigit20xx
+            FourDigit20xx,
+            // Other names that callers use.
+            TwoDigits = TwoDigit
         }
         #endregion
 

@@ -58,7 +58,12 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		FourYear = 0x0010,
 
 		[System.ComponentModel.Description("Offset edit printing")]
-		Offset = 0x0020
+		Offset = 0x0020,
+		// Other names that callers use.
+		SerialNumber = Serial,
+		BatchNumber = Batch,
+		RunNumber = Run,
+		Date4 = Date | FourYear
 	}
 
 	//scItem.h
@@ -71,7 +76,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		MachinePrint = 1,	//SC_PRINT_TYPE_MACHINE
 
 		[System.ComponentModel.Description("Mixed Print")]
-		EitherPrint = 2	//SC_PRINT_TYPE_EITHER
+		EitherPrint = 2,	//SC_PRINT_TYPE_EITHER
+		// Other names that callers use.
+		Hand = HandPrint,
+		Machine = MachinePrint
 	}
 
 	//scitem.h
@@ -91,7 +99,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		Space = 0,		//SC_REPLACE_SPACE
 
 		[System.ComponentModel.Description("*")]
-		Asterisk = 1	//SC_REPLACE_ASTERISK
+		Asterisk = 1,	//SC_REPLACE_ASTERISK
+		// Other names that callers use.
+		QuestionMark = 2
 	}
 
 	//scitem.h
@@ -110,7 +120,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		Dossier = 3,	//BATCH_OF_DOSSIER_OUTPUT_FORMAT
 
 		[System.ComponentModel.Description("IBM 3881")]
-		Ibm3881 = 4	//BATCH_OF_3881_OUTPUT_FORMAT
+		Ibm3881 = 4,	//BATCH_OF_3881_OUTPUT_FORMAT
+		// Other names that callers use.
+		Spss = SpssForWindows
 	}
 
 	//scitem.h
@@ -136,7 +148,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		GoUnlessEditOverride = 1,	//TEMPLATE_ACTION_GOOD
 
 		[System.ComponentModel.Description("Unconditional stack")]
-		Unconditional = 2	//TEMPLATE_ACTION_BAD
+		Unconditional = 2,	//TEMPLATE_ACTION_BAD
+		// Other names that callers use.
+		DefaultStacker = NoCommand,
+		EditProfileMayOverride = GoUnlessEditOverride,
+		RequiredNoEditProfile = Unconditional
 	}
 
 	//scitem.h
@@ -155,7 +171,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		Output1 = 3,
 		
 		[System.ComponentModel.Description("Output Stacker 2")]
-		Output2 = 4
+		Output2 = 4,
+		// Other names that callers use.
+		OutputStacker = Output,
+		PrimarySelectStacker = PrimarySelect,
+		SecondarySelectStacker = SecondarySelect
 	}
 
 	//scitem.h
@@ -178,6 +198,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 		[System.ComponentModel.Description("Send Document to Secondary Select Stacker (OpScan 16 and 21 scanners only)")]
 		SelectSecondaryStacker = 5,			//SELECT_2
+		// Other names that callers use.
+		Stop = StopScanner
 	}
 
 	//scitem.h
@@ -193,7 +215,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		RejectDocument = 2,		//REJECT_RECORD			
 
 		[System.ComponentModel.Description("Require Key Entry")]
-		RequireKeyEntry = 3		//REWORK_REQ_KEY_ENTRY	
+		RequireKeyEntry = 3,		//REWORK_REQ_KEY_ENTRY
+		// Other names that callers use.
+		Fail = 4
 	}
 
 	//scitem.h
@@ -241,8 +265,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// change.
 		/// </summary>
 		[System.ComponentModel.Description("10")]
-		AbsoluteRead10 = 10	//SC_CR_11
-
+		AbsoluteRead10 = 10,	//SC_CR_11
+		// Other names that callers use.
+		Mark = Normal
 	}
 
 	//scitem.h
@@ -266,7 +291,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// member, or sizes an array by it, would cover far more values than the four defined.
 		/// </summary>
 		[System.ComponentModel.Description("Mark not built")]
-		NotBuilt = 205	//SC_MARKNOTBUILT
+		NotBuilt = 205,	//SC_MARKNOTBUILT
+		// Other names that callers use.
+		Default = Bubble,
+		Vertical = 4
 	}
 
 	//scitem.h
@@ -290,7 +318,16 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// example, responses worth 2 and 5 export 7.
 		/// </summary>
 		[System.ComponentModel.Description("Summation")]
-		Summation = 3  //	Requires SC_KEY_FIELD and SC_SCORABLE_FIELD flags; exports a decimal number representing the sum of the nominal values for each response encountered in the read field (value ignored and forced to NK otherwise)
+		Summation = 3,  //	Requires SC_KEY_FIELD and SC_SCORABLE_FIELD flags; exports a decimal number representing the sum of the nominal values for each response encountered in the read field (value ignored and forced to NK otherwise)
+		// Other names that callers use.
+		Conventional = SingleResponsePerMark,
+		SingleMarkPerResponse = SingleResponsePerMark,
+		MarkAll = MarkAllThatApply,
+		LeftJustifiedMarkAll = MarkAllThatApplyLeftJustified,
+		MarkAllThatApplyLeftJustify = MarkAllThatApplyLeftJustified,
+		SummationMark = Summation,
+		MarkAllThatApplyFullRange = 4,
+		SummationChecking = 5
 	}
 
 	//scitem.h
@@ -300,7 +337,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		CellColumn = 0, //SC_CELL_COLUMN
 
 		[System.ComponentModel.Description("Horizontal")]
-		TimingLine = 1 //SC_TIMING_LINE
+		TimingLine = 1, //SC_TIMING_LINE
+		// Other names that callers use.
+		ColumnFirst = CellColumn,
+		ChoicesPerElement = CellColumn,
+		TimingLineFirst = TimingLine,
+		Row = TimingLine,
+		Transposed = TimingLine
 	}
 
 	//scitem.h
@@ -322,7 +365,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		Degree37 = 4, //SC_CR_SKEW_37
 
 		[System.ComponentModel.Description("45")]
-		Degree45 = 5 //SC_CR_SKEW_45
+		Degree45 = 5, //SC_CR_SKEW_45
+		// Other names that callers use.
+		None = 6,
+		none = None
 	}
 
 	//scitem.h
@@ -358,7 +404,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		Dpi300x300 = 3,	//SC_ITEM_SCAN_RES_300_300 ?
 
 		[System.ComponentModel.Description("600x600")]
-		Dpi600x600 = 4		//SC_ITEM_SCAN_RES_600_600
+		Dpi600x600 = 4,		//SC_ITEM_SCAN_RES_600_600
+		// Other names that callers use.
+		DPI200 = Dpi200x200
 	}
 
 	/// <summary>
@@ -402,6 +450,15 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 		[System.ComponentModel.Description("GIF(*.gif)")]
 		GIF = 7,		//SC_GIF_FILE_FORMAT
+		// Other names that callers use.
+		Jpeg2000 = Jpeg2k,
+		J2k = Jpeg2k,
+		Pdf = PDF,
+		Png = PNG,
+		Psd = PSD,
+		Bmp = BMP,
+		Gif = GIF,
+		Ping = PNG
 	}
 
 	public enum ImageScaling
@@ -428,7 +485,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		Dpi400 = 6,
 
 		[System.ComponentModel.Description("600 DPI")]
-		Dpi600 = 7
+		Dpi600 = 7,
+		// Other names that callers use.
+		OriginalOutputResolution = None
 	}
 
 	//scPersistImages.h
@@ -458,7 +517,21 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// itself a bit depth.
 		/// </summary>
 		[System.ComponentModel.Description("No change.")]
-		NoChange = 6		// SC_IMAGE_DEPTH_NO_CHANGE	[ND 16334] Support for No Image Format Conversion / Compression
+		NoChange = 6,		// SC_IMAGE_DEPTH_NO_CHANGE	[ND 16334] Support for No Image Format Conversion / Compression
+		// Other names that callers use.
+		Color24Bit = TwentyFourBitColor,
+		Color256 = EightBitColor,
+		Color8Bit = EightBitColor,
+		Gray256 = EightBitGray,
+		Gray8Bit = EightBitGray,
+		Color16 = FourBitColor,
+		Color4Bit = FourBitColor,
+		Gray16 = FourBitGray,
+		Gray4Bit = FourBitGray,
+		Bitonal = Bitone,
+		BlackWhite = Bitone,
+		BlackAndWhite = Bitone,
+		Default = NoChange
 	}
 
 	//scPersistImages.h
@@ -495,7 +568,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// against a contiguous range.
 		/// </summary>
 		[System.ComponentModel.Description("None")]
-		None = 999	//SC_COMPRESSION_NONE
+		None = 999,	//SC_COMPRESSION_NONE
+		// Other names that callers use.
+		PACKBITS = Packbits,
+		G3 = CCITT_G3,
+		G4 = CCITT_G4,
+		CCITTGroup4 = CCITT_G4,
+		UNCOMPRESSED = None
 	}
 
 	//scPersistImages.h
@@ -518,7 +597,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// the two cannot be mapped to each other by number.
 		/// </summary>
 		[System.ComponentModel.Description("None (No Compression)")]
-		None = 4		//SC_NO_COMPRESSION
+		None = 4,		//SC_NO_COMPRESSION
+		// Other names that callers use.
+		TIFF = LossLess
 	}
 
 	//scPersistImages.h
@@ -545,7 +626,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// </summary>
 		[System.ComponentModel.Description("10 inch Or Longer Sheet")]
 		TenInchesOrLonger = 5,  ////SC_10_INCH_OR_LONGER_SHEET
-
+		// Other names that callers use.
+		Length12 = TenInchesOrLonger
 	}
 	#endregion
 	#region Mark Mode Enums
@@ -593,7 +675,22 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		SheetPixels = 5,
 
 		[System.ComponentModel.Description("Buffer-relative pixels")]
-		BufferPixels = 6
+		BufferPixels = 6,
+		// Other names that callers use.
+		Cell = CellAndTimingMarks,
+		CellAndTimingMark = CellAndTimingMarks,
+		CellLine = CellAndTimingMarks,
+		OMR = CellAndTimingMarks,
+		Inches001 = World001Inches,
+		ThousandthsOfAnInch = World001Inches,
+		OnHundredthsOfAMillimeter = World01MM,
+		OffsetFrom001Inch = HybridWorld001Inches,
+		OffsetFrom01mm = HybridWorld01MM,
+		Pixels = SheetPixels,
+		CalibratedCellLine = 7,
+		CalibratedCellColumn = 8,
+		_11000InchOMR = 9,
+		thirteen_hundredths_inch = 10
 	}
 
 	public enum ReadCellSpacing
@@ -620,7 +717,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		SixToInch166With48Cell = 5,	//SC_VAL_48_CELL		SC_DOT_VARIATION	
 		[System.ComponentModel.Description("Offset .200 (41 cell) OMR From Image")]
 
-		Offset200With41Cell = 6		//SC_VAL_5_6TH_SPACING	SC_BIG_DOT_41_CELL
+		Offset200With41Cell = 6,		//SC_VAL_5_6TH_SPACING	SC_BIG_DOT_41_CELL
+		// Other names that callers use.
+		Normal = SixToInch166,
+		SixTenBasic = SixToInch166,
+		Extended = 7
 	}
 
 	/// <summary>
@@ -640,7 +741,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		System = 0x0002,
 
 		[System.ComponentModel.Description("Stop on thickness errors")]
-		Thickness = 0x0004
+		Thickness = 0x0004,
+		// Other names that callers use.
+		LithocodeErrors = Litho,
+		HardwareErrors = System,
+		ThicknessErrors = Thickness
 	}
 	#endregion
 
@@ -690,7 +795,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		[System.ComponentModel.Description("Record Converted")]
 		RecordConverted = 17,	//SC_FH_REC_CONVERT	EL2		
 		[System.ComponentModel.Description("Reserved")]
-		Reserved40 = 18	//SC_FH_RESERVED40		EL2		
+		Reserved40 = 18,	//SC_FH_RESERVED40		EL2
+		// Other names that callers use.
+		CRLF = 19,
+		CheckSum = 20,
+		OriginalFullFileLength = 21
 	}
 
 	/// <summary>
@@ -714,7 +823,15 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		[System.ComponentModel.Description("Year Scanned")]
 		YearScanned = 6,	//SC_LIT_SCORE_YEAR_SCANNED,				//
 		[System.ComponentModel.Description("Run Number")]
-		RunNumber = 7		//SC_LIT_SCORE_RUN_NUMBER					//
+		RunNumber = 7,		//SC_LIT_SCORE_RUN_NUMBER					//
+		// Other names that callers use.
+		ImageDate = DateScanned,
+		ImageDay = DayScanned,
+		ImageMonth = MonthScanned,
+		ImageYear = YearScanned,
+		TransactionId = 8,
+		BookAndSectionNumber = 9,
+		ImageOrientation = 10
 	}
 	#endregion
 
@@ -734,6 +851,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 		[System.ComponentModel.Description("Blue (ink read)")]
 		BlueForInkRead = 3,	//SC_BLUE_FOR_INK_READ
+		// Other names that callers use.
+		Red = RedForInkRead,
+		Round1Degree = 4
 	}
 	#endregion
 }

@@ -21,6 +21,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// <summary>Apply pass through conversion to the captured image.</summary>
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), System.ObsoleteAttribute()] // No longer used; preserved for backwards compatibility.
 		[System.ComponentModel.Description("Identity")]
-		Identity = 0x80
+		Identity = 0x80,
+		// Other names that callers use.
+		Intensity = 0x1,
+		Red = 0x2
 	}
 }

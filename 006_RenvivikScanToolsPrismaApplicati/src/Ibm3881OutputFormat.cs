@@ -47,6 +47,14 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
             Alternate5,
             [Description("Alternate 6")]
             Alternate6,
+            // Other names that callers use.
+            SingleBlockNumeric = Basic,
+            SingleLevelNumeric = Alternate1,
+            SingleBlockAlpha = Alternate2,
+            SingleLevelAlpha = Alternate3,
+            AlphaNumeric = Alternate4,
+            MultipleLevelNumeric = Alternate5,
+            MultipleBlockNumeric = Alternate6
         }
 
         public enum SelectFlag
@@ -56,7 +64,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
             [Description("Pocket flag (NCS Header position 29)")]
             Pocket,
             [Description("Pass flag (NCS Header position 22)")]
-            Edit
+            Edit,
+            // Other names that callers use.
+            Off = None
         }
         #endregion
 

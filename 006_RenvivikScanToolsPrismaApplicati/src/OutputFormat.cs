@@ -55,10 +55,22 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		internal DelimitedAsciiOutputFormat(ConversionProfile conversionProfile)
 			: base(conversionProfile, OutputFormatType.DelimitedAscii)
 		{
+			ConvertedRecords = new ConvertedRecordCollection<DelimitedAsciiConvertedRecord>(conversionProfile);
 		}
+
+		public ConvertedRecordCollection<DelimitedAsciiConvertedRecord> ConvertedRecords { get; }
+		public bool OutputFieldNames { get; internal set; }
+		public OutputExtensionType OutputExtension { get; internal set; } = OutputExtensionType.Txt;
+		public string FieldDelimiter { get; internal set; } = ",";
+		public string TextEnvelope { get; internal set; } = "\"";
+		public string RecordDelimiter { get; internal set; } = ControlCharacters.CRLF;
 
 		internal override void AppendDescriptionTo(StringBuilder desc)
 		{
+			desc.AppendFormat(Properties.Resources.ODE_OutFormat_RecDelimiter, FriendlyDelimiter(RecordDelimiter));
+			desc.AppendLine();
+			foreach (DelimitedAsciiConvertedRecord record in ConvertedRecords)
+				record.AppendDescriptionTo(desc);
 		}
 	}
 
@@ -70,10 +82,18 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		internal FixedOutputFormat(ConversionProfile conversionProfile)
 			: base(conversionProfile, OutputFormatType.Fixed)
 		{
+			ConvertedRecords = new ConvertedRecordCollection<FixedConvertedRecord>(conversionProfile);
 		}
+
+		public ConvertedRecordCollection<FixedConvertedRecord> ConvertedRecords { get; }
+		public string RecordDelimiter { get; internal set; } = ControlCharacters.CRLF;
 
 		internal override void AppendDescriptionTo(StringBuilder desc)
 		{
+			desc.AppendFormat(Properties.Resources.ODE_OutFormat_RecDelimiter, FriendlyDelimiter(RecordDelimiter));
+			desc.AppendLine();
+			foreach (FixedConvertedRecord record in ConvertedRecords)
+				record.AppendDescriptionTo(desc);
 		}
 	}
 
@@ -93,6 +113,19 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 		public ReadOnlyCollection<Field> Fields { get { return _Fields.AsReadOnly(); } }
 
+		/// <summary>
+		/// Adds a field of the record to the converted output.
+		/// </summary>
+		internal void AddFieldsIncluded(Field field)
+		{
+			if (field == null)
+				throw new ArgumentNullException("field");
+			if (Record != null && !Record._Fields.Contains(field))
+				throw new ApplicationDefinitionException(string.Format("Field {0} is not in record {1}.", field.Name, Record.Name));
+			CheckReadOnly();
+			_Fields.Add(field);
+		}
+
 		internal override void AppendDescriptionTo(StringBuilder desc)
 		{
 			desc.AppendFormat("\tRecord: {0}", Record != null ? Record.Name : string.Empty);
@@ -103,6 +136,16 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				desc.AppendLine();
 			}
 		}
+	}
+
+	public sealed class DelimitedAsciiConvertedRecord : ConvertedRecord
+	{
+		internal DelimitedAsciiConvertedRecord(Application application, Record record) : base(application, record) { }
+	}
+
+	public sealed class FixedConvertedRecord : ConvertedRecord
+	{
+		internal FixedConvertedRecord(Application application, Record record) : base(application, record) { }
 	}
 
 	public sealed class DossierConvertedRecord : ConvertedRecord
@@ -136,6 +179,23 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		public ReadOnlyCollection<T> ConvertedRecords { get { return _ConvertedRecords.AsReadOnly(); } }
 
 		public int Count { get { return _ConvertedRecords.Count; } }
+
+		public int MaxConvertedRecords { get { return 255; } }
+
+		/// <summary>
+		/// Adds the converted form of a record of the application.
+		/// </summary>
+		internal T NewConvertedRecord(Record record)
+		{
+			if (record == null)
+				throw new ArgumentNullException("record");
+			if (_ConvertedRecords.Count >= MaxConvertedRecords)
+				throw new ApplicationDefinitionException(string.Format("At most {0} converted records.", MaxConvertedRecords));
+			Application application = _ConversionProfile != null ? _ConversionProfile._Application : record._Application;
+			T converted = (T)Activator.CreateInstance(typeof(T), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { application, record }, null);
+			_ConvertedRecords.Add(converted);
+			return converted;
+		}
 
 		public IEnumerator<T> GetEnumerator() { return _ConvertedRecords.GetEnumerator(); }
 

@@ -13,17 +13,75 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 	}
 
 	/// <summary>
+	/// The record's fields, read-only, by position or by name.
+	/// </summary>
+	public sealed class ReadOnlyFieldCollection : ReadOnlyCollection<Field>
+	{
+		internal ReadOnlyFieldCollection(IList<Field> fields) : base(fields)
+		{
+		}
+
+		/// <summary>
+		/// The field of that name, or null.
+		/// </summary>
+		public Field this[string name]
+		{
+			get
+			{
+				foreach (Field field in this)
+				{
+					if (CaldeviaInterop.Duplicates(field.Name, name))
+						return field;
+				}
+				return null;
+			}
+		}
+	}
+
+	/// <summary>
 	/// A record: the ordered fields that make up a document's data line.
 	/// </summary>
 	public sealed class Record : ApplicationElement
 	{
+		public static readonly int MaxFields = 255;
+		public static int MaxLength { get { return CaldeviaInterop.MaxRecordLength; } }
+		public static int MaxName { get { return CaldeviaInterop.MaxFieldName; } }
+
 		internal FieldCollection _Fields = new FieldCollection();
 
 		internal Record(Application application) : base(application)
 		{
 		}
 
-		public ReadOnlyCollection<Field> Fields { get { return _Fields.AsReadOnly(); } }
+		public ReadOnlyFieldCollection Fields { get { return new ReadOnlyFieldCollection(_Fields); } }
+
+		public Field this[string name] { get { return Fields[name]; } }
+
+		/// <summary>
+		/// Adds a field of the type at the end of the record; a fixed length of 0 lets the
+		/// grids that fill the field set its length.
+		/// </summary>
+		internal Field NewField(string name, FieldType fieldType, int fixedLength)
+		{
+			CheckReadOnly();
+			if (_Fields.Count >= MaxFields)
+				throw new ApplicationDefinitionException(string.Format("Record {0} holds at most {1} fields.", _Name, MaxFields));
+			if (!IsFieldNameUnique(name))
+				throw new InvalidOperationException("Field name must be unique with the record.");
+			if (Length + fixedLength > MaxLength)
+				throw new ApplicationDefinitionException(string.Format("Record {0} cannot be longer than {1}.", _Name, MaxLength));
+			Field field = new Field(_Application);
+			field.Name = name;
+			if (fieldType != field.DataType)
+				field.DataType = fieldType;
+			if (fixedLength > 0)
+				field.FixedLength = fixedLength;
+			if (_Application != null)
+				_Application.CheckInsertField(field);
+			field.Record = this;
+			_Fields.Add(field);
+			return field;
+		}
 
 		/// <summary>
 		/// Total length of the record's fields.

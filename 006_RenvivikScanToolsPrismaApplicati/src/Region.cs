@@ -59,6 +59,14 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
             if (end.op_LessThan(start)) throw new ArgumentException("Cannot be less than 'start'.", "end");
         }
 
+        /// <summary>
+        /// A region from its upper left corner (x, y) and its width and height (cx, cy).
+        /// </summary>
+        public Region(SideOfSheet side, UnitOfMeasure unitOfMeasure, int x, int y, int cx, int cy)
+            : this(side, new Position(unitOfMeasure, x, y), new Position(unitOfMeasure, x + cx, y + cy))
+        {
+        }
+
         internal void AppendDescriptionTo(System.Text.StringBuilder desc)
         {
             // Emptiness is judged by End alone. A region whose End is at the origin writes

@@ -18,6 +18,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
             [Description("Do not save active file")] DoNotSaveFile,
             [Description("Save as uncompressed system file")] SaveUncompressedFile,
             [Description("Save as portable file (EXPORT command)")] ExportPortableFile,
+            // Other names that callers use.
+            New = SaveCompressedFile
         }
 
         #endregion Internal Constants and Enumerators

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
@@ -20,6 +21,29 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		}
 
 		public Document Document { get { return _Document; } }
+
+		/// <summary>Formula scoring of the subtest, or null.</summary>
+		public FormulaScoring FormulaScoring
+		{
+			get { return _FormulaScoring; }
+			internal set
+			{
+				CheckReadOnly();
+				_FormulaScoring = value;
+				if (value != null)
+					value.Subtest = this;
+			}
+		}
+		private FormulaScoring _FormulaScoring;
+
+		/// <summary>Score values translated into the text stored for them.</summary>
+		internal Dictionary<string, string> Translations = new Dictionary<string, string>();
+
+		internal void AddTranslation(string score, string text)
+		{
+			CheckReadOnly();
+			Translations[score] = text;
+		}
 
 		public Field SubtestScoreField { get { return _SubtestScoreField; } }
 

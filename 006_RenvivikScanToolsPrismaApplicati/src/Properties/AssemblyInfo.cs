@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("ScanTools.Prisma.ApplicationDefinition.Builder")]
+[assembly: InternalsVisibleTo("ScanTools.Prisma.Runtime.Net")]
+[assembly: InternalsVisibleTo("PRIRATORScanner.Tests")]
