@@ -2477,7 +2477,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		///<exception cref="System.InvalidOperationException">Thrown when a FollowedByDocuments["docname"] does not
 		/// exist in this application's list of documents</exception>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public DocumentSequence NewDocumentSequence(Document document)
+		public DocumentSequence NewDocumentSequence(Document document = null)
 		{
 			// When a sequence for this document already exists, CreateDocumentSequence returns
 			// null, and the insert below then throws ArgumentNullException.

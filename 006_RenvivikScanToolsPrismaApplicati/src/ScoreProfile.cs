@@ -688,7 +688,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         } // InsertScoreRule()
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public ScoreRule NewScoreRule(Document document, Field totalScoreField)
+        public ScoreRule NewScoreRule(Document document, Field totalScoreField = null)
         {
             // CreateScoreRule already binds the rule to this application, so the checks repeated
             // in InsertScoreRule accept it.

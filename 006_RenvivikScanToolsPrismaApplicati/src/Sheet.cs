@@ -217,6 +217,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			return grid;
 		}
 
+		internal MarkResponseGrid NewMarkResponseGrid(string name, Field field, IList<MarkResponseRegion> evalRegions, Region clipRegion, int translateTableIndex, MarkResponseStyle responseStyle, int minSum = 0, int maxSum = 0)
+		{
+			return NewMarkResponseGrid(name, field, evalRegions, clipRegion, _Application.TranslateTables[translateTableIndex], responseStyle, minSum, maxSum);
+		}
+
 		internal LiteralGrid NewLiteralGrid(Field field, string text)
 		{
 			LiteralGrid grid = InitGrid(new LiteralGrid(_Application, this), field.Name, field, 0);
