@@ -73,8 +73,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// <br/>
         /// </param>
         public static Application WithSingletonOMRForm(string name, int frontTimingMarkCount,
-            AppDef.Clip frontClip,
-            int backTimingMarkCount = 0, AppDef.Clip backClip = null, 
+            Clip frontClip,
+            int backTimingMarkCount = 0, Clip backClip = null, 
             Action<Record, Sheet> more = null)
         {
             // At least one side must have timing marks. A form with no timing marks on either side
@@ -124,8 +124,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             return WithSingletonOMRForm("OMR Form", frontTimingMarkCount, frontClip: null, backTimingMarkCount: backTimingMarkCount, backClip: null, more: more);
         }
 
-        public static Application WithSingletonPlainPaperForm(string name, AppDef.Clip frontClip,
-            AppDef.Clip backClip = null, Action<Record, Sheet> more = null)
+        public static Application WithSingletonPlainPaperForm(string name, Clip frontClip,
+            Clip backClip = null, Action<Record, Sheet> more = null)
         {
             // Both sides get zero timing marks and no clips. The frontClip and backClip arguments
             // are accepted but not passed on.
@@ -177,7 +177,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// <param name="backTimingMarkCount">Sets <see cref="Side.TimingMarkCount"/> for the back of the OMR sheet.</param>
         /// <param name="backClip">Sets the <see cref="Side.Clip"/> for the back of the OMR sheet.</param>
         Application(string name, int frontTimingMarkCount = 0,
-                AppDef.Clip frontClip = null, int backTimingMarkCount = 0, AppDef.Clip backClip = null)
+                Clip frontClip = null, int backTimingMarkCount = 0, Clip backClip = null)
         {
             // The name is checked four ways: the SDK naming rule, the length limit of MaxName, the
             // invalid file-name characters, and the document name rules. All of these run before
@@ -230,7 +230,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// <param name="id">Form ids for the primary sheet.</param>
         [ExcludeFromCodeCoverage]
         Application(string name, int frontTimingMarkCount = 0,
-                AppDef.Clip frontClip = null, int backTimingMarkCount = 0, AppDef.Clip backClip = null,
+                Clip frontClip = null, int backTimingMarkCount = 0, Clip backClip = null,
                 AppDef.FormId[] id = null)
         {
             name.ValidateAsPrismaSDKName();
@@ -656,7 +656,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                 CommitProfiles(tempFile);
                 // App is replaced by the reloaded instance. Any reference to the previous App that
                 // a caller or builder still holds no longer points at the committed definition.
-                App = AppDef.Application.LoadApplication(tempFile, ignoreProfileError: true);
+                App = AppDef.Application.LoadApplication(tempFile, includeMatchingProfiles: true);
             }
             finally
             {
@@ -887,7 +887,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// </param>
         [EditorBrowsable(EditorBrowsableState.Never)]
         public static Application WithSingleOMRForm(string name, int frontTimingMarkCount,
-            AppDef.Clip frontClip, int backTimingMarkCount = 0, AppDef.Clip backClip = null,
+            Clip frontClip, int backTimingMarkCount = 0, Clip backClip = null,
             Action<Fields> data = null, Action<Record, Sheet> more = null)
         {
             // This older factory requires at least one front timing mark. The back side may have
@@ -942,8 +942,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// <param name="name">Form name.</param>
         /// <returns>An Application with the above criteria. Ready to load in Prisma to read plain paper forms.</returns>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public static Application WithSinglePlainPaperForm(string name, AppDef.Clip frontClip,
-            AppDef.Clip backClip = null, Action<Fields> data = null, Action<Record, Sheet> more = null)
+        public static Application WithSinglePlainPaperForm(string name, Clip frontClip,
+            Clip backClip = null, Action<Fields> data = null, Action<Record, Sheet> more = null)
         {
             var app = new Application(name, 0, null, 0, null);
 
@@ -1036,7 +1036,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         }
 
         internal Application(AppDef.Application app, int frontTimingMarkCount = 0,
-                AppDef.Clip frontClip = null, int backTimingMarkCount = 0, AppDef.Clip backClip = null)
+                Clip frontClip = null, int backTimingMarkCount = 0, Clip backClip = null)
         {
             // The record is frozen only when the definition already had records. A record created
             // here stays open for new fields.
@@ -1090,7 +1090,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         }
 
         internal Application(AppDef.Application app, string name, int frontTimingMarkCount = 0,
-                AppDef.Clip frontClip = null, int backTimingMarkCount = 0, AppDef.Clip backClip = null)
+                Clip frontClip = null, int backTimingMarkCount = 0, Clip backClip = null)
         {
             var freeze = app.Records.Count > 0;
             Document.ValidateName(name);

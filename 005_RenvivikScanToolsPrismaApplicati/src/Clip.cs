@@ -14,10 +14,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// </summary>
         public static Clip Create(String name, ClipRotation rotation = ClipRotation.None)
         {
-            return new Clip(name, Region.Empty, rotation);
+            return new Clip(name, ApplicationDefinition.Region.Empty, rotation);
         }
 
-        public static Clip Create(String name, Region region, ClipRotation rotation = ClipRotation.None)
+        public static Clip Create(String name, ApplicationDefinition.Region region, ClipRotation rotation = ClipRotation.None)
         {
             // An empty region is reported as ArgumentNullException, the same as a null one.
             if (region == null || region.IsEmpty())
@@ -32,11 +32,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// </summary>
         public static int MaxName { get; } = ResolvedGrid.MaxName;
 
-        internal Region Region;
+        internal ApplicationDefinition.Region Region;
         internal String Name;
         internal ClipRotation Rotation;
 
-        internal Clip(String name, Region region, ClipRotation rotation = ClipRotation.None)
+        internal Clip(String name, ApplicationDefinition.Region region, ClipRotation rotation = ClipRotation.None)
         {
             // Name rules are checked before the length, so a null or invalid name fails there
             // before the length is read.
@@ -51,12 +51,12 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             Rotation = rotation;
         }
 
-        internal Clip(String name, MarkResponseRegion mrr, ClipRotation rotation = ClipRotation.None)
+        internal Clip(String name, ApplicationDefinition.MarkResponseRegion mrr, ClipRotation rotation = ClipRotation.None)
             : this(name, ClipRegion(mrr), rotation)
         {
         }
 
-        internal Clip(String name, IList<MarkResponseRegion> mrr, ClipRotation rotation = ClipRotation.None)
+        internal Clip(String name, IList<ApplicationDefinition.MarkResponseRegion> mrr, ClipRotation rotation = ClipRotation.None)
             : this(name, ClipRegion(mrr), rotation)
         {
         }
@@ -66,13 +66,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// End the larger, whichever order the region was drawn in. Example: start (5, 9), end (2,
         /// 3) gives (2, 3) to (5, 9). The side comes from the start cell only.
         /// </summary>
-        private static Region ClipRegion(MarkResponseRegion markResponseRegion)
+        private static ApplicationDefinition.Region ClipRegion(ApplicationDefinition.MarkResponseRegion markResponseRegion)
         {
-            return new Region(markResponseRegion.Start.SideOfSheet,
-                new Position(
+            return new ApplicationDefinition.Region(markResponseRegion.Start.SideOfSheet,
+                new ApplicationDefinition.Position(
                     Math.Min(markResponseRegion.Start.CellColumn, markResponseRegion.End.CellColumn),
                     Math.Min(markResponseRegion.Start.TimingLine, markResponseRegion.End.TimingLine)),
-                new Position(
+                new ApplicationDefinition.Position(
                     Math.Max(markResponseRegion.Start.CellColumn, markResponseRegion.End.CellColumn),
                     Math.Max(markResponseRegion.Start.TimingLine, markResponseRegion.End.TimingLine)));
         }
@@ -82,7 +82,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// skipped, not merged. An empty list throws from Last(). The last link is merged with
         /// itself once in the loop, which leaves the result unchanged.
         /// </summary>
-        private static Region ClipRegion(IList<MarkResponseRegion> links)
+        private static ApplicationDefinition.Region ClipRegion(IList<ApplicationDefinition.MarkResponseRegion> links)
         {
             var result = ClipRegion(links.Last());
 
@@ -91,7 +91,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                 var region = ClipRegion(link);
                 if (result.Side == region.Side)
                 {
-                    result = new Region(result.Side, new Position(Math.Min(result.Start.X, region.Start.X), Math.Min(result.Start.Y, region.Start.Y)), new Position(Math.Max(result.End.X, region.End.X), Math.Max(result.End.Y, region.End.Y)));
+                    result = new ApplicationDefinition.Region(result.Side, new ApplicationDefinition.Position(Math.Min(result.Start.X, region.Start.X), Math.Min(result.Start.Y, region.Start.Y)), new ApplicationDefinition.Position(Math.Max(result.End.X, region.End.X), Math.Max(result.End.Y, region.End.Y)));
                 }
             }
 

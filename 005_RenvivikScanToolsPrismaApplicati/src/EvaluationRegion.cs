@@ -18,7 +18,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         private int ElementCount = 0;
         private int ChoiceCountToDate = 0;
         private ApplicationDefinition.Sheet _Sheet = null;
-        private MarkStyle _MarkStyle = null;
+        private MarkStyle _MarkStyle;
         private int _ThresholdOffset = 0;
 
         // Must be called to initialize mark/thresh context before any use.

@@ -1,7 +1,7 @@
 using Renvivik.ScanTools.Prisma.ApplicationDefinition;
 using System;
 
-namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
+namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Record, Field and Application are the model's
 {
     /// <summary>
     /// Extension methods that add typed fields to a record; every one checks its arguments before

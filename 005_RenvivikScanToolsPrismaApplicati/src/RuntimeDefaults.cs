@@ -6,10 +6,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
 {
     public sealed class RuntimeDefaults
     {
-        private Application App;
+        private ApplicationDefinition.Application App;
         private ApplicationDefinition.RuntimeDefaults Underlying;
 
-        internal RuntimeDefaults(Application app)
+        internal RuntimeDefaults(ApplicationDefinition.Application app)
         {
             App = app;
             Underlying = app.RuntimeDefaults;

@@ -14,7 +14,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         public static readonly int MaxSubtestName = 10;
         public static readonly int MaxItemsPerSubtest = 999;
 
-        internal Application App;
+        internal ApplicationDefinition.Application App;
         internal Renvivik.ScanTools.Prisma.ApplicationDefinition.ScoreProfile Underlying;
 
         internal static void Commit (string appFile, Renvivik.ScanTools.Prisma.ApplicationDefinition.ScoreProfile underlying)
@@ -57,13 +57,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
 
         internal static void    ValidateProfileName (string name) { name.ValidateAsPrismaSDKName(); }
 
-        internal static ScoreProfile    Singleton   (Application app)
+        internal static ScoreProfile    Singleton   (ApplicationDefinition.Application app)
         { return new ScoreProfile { App = app, Underlying = app.ScoreProfiles.Single() }; }
-        internal static ScoreProfile    Singleton   (Application app, string name)
+        internal static ScoreProfile    Singleton   (ApplicationDefinition.Application app, string name)
         { return new ScoreProfile { App = app, Underlying = app.ScoreProfiles.Single (sp => sp.Name == name) }; }
 
         internal    ScoreProfile    (
-            Application app, string name = null,
+            ApplicationDefinition.Application app, string name = null,
             KeyAcquisitionMode keyAcquisitionMode = null,
             KeyOutputMode keyOutputMode = KeyOutputMode.Never,
             PrintMode printMode = PrintMode.None)
@@ -88,7 +88,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             Underlying.Name = name;
             Underlying.KeysStoredInProfile = mode.KeysStoredInProfile;
             Underlying.ApplyEditsToKeys = mode.ApplyEditRulesToKeysScanned;
-            Underlying.KeysStoredInOutputFile = keyOutputMode;
+            Underlying.KeysStoredInOutputFile = (KeyDataOutputMode)keyOutputMode;
             Underlying.PrintSubtestScore = printMode.HasFlag (PrintMode.Subtests);
             Underlying.PrintTotalScore = printMode.HasFlag (PrintMode.Total);
 
@@ -98,7 +98,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                 Underlying.Tag = new KeyData { KeyDataFile = mode.KeyDataFile };
         }
 
-        private void    ValidateSubtest (string name, Document doc)
+        private void    ValidateSubtest (string name, ApplicationDefinition.Document doc)
         {
             name.ValidateAsPrismaSDKName();
 
@@ -144,13 +144,13 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
 
         internal sealed class DataConnection
         {
-            public static DataConnection    Parse   (Application app, string data)
+            public static DataConnection    Parse   (ApplicationDefinition.Application app, string data)
             { return new DataConnection (app, data); }
 
-            Application App;
+            ApplicationDefinition.Application App;
             string Data;
 
-            internal    DataConnection  (Application app, string data)
+            internal    DataConnection  (ApplicationDefinition.Application app, string data)
             {
                 App = app;
                 Data = data;
@@ -387,7 +387,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                 return key;
             }
 
-            internal string SQLInsertStatement  (Document document)
+            internal string SQLInsertStatement  (ApplicationDefinition.Document document)
             {
                 // A key given as a finished data record bypasses field checks and is used as it
                 // stands.
@@ -397,7 +397,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                 // Validate documents keys present in document.
                 foreach (var kvp in Keys)
                 {
-                    Field field = null;
+                    ApplicationDefinition.Field field = null;
 
                     try { field = document.Field (kvp.Key); }
                     catch { throw new ApplicationDefinitionException ("Key field '" + kvp.Key + "' not found in document '" + document.Name + "'."); }
@@ -420,7 +420,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                     + ") values (" + String.Join (", ", values.ToArray()) + ")";
             }
 
-            internal string SQLInsertStatement  (Application app, Document document)
+            internal string SQLInsertStatement  (ApplicationDefinition.Application app, ApplicationDefinition.Document document)
             {
                 // Document numbers are 1-based positions in the application's document list,
                 // matching the [Document Number] column that GetKeys checks.

@@ -705,7 +705,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// </summary>
         internal Sheet Stacker(
             StackerOption option = StackerOption.DefaultStacker,
-            Stacker stacker = Builder.Stacker.PrimarySelectStacker)
+            Stacker stacker = ApplicationDefinition.Stacker.PrimarySelectStacker)
         {
             _Sheet.StackerOption = option;
             _Sheet.Stacker = stacker;
@@ -717,7 +717,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         /// </summary>
         public Sheet SendToDefaultStacker()
         {
-            return Stacker(StackerOption.DefaultStacker, Builder.Stacker.PrimarySelectStacker);
+            return Stacker(StackerOption.DefaultStacker, ApplicationDefinition.Stacker.PrimarySelectStacker);
         }
 
         /// <summary>
@@ -730,7 +730,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             // EditProfileMayOverride lets an edit profile change the routing. Otherwise the route
             // is fixed by this definition.
             option = editProfileMayOverride ? StackerOption.EditProfileMayOverride : StackerOption.RequiredNoEditProfile;
-            return Stacker(option, Builder.Stacker.OutputStacker);
+            return Stacker(option, ApplicationDefinition.Stacker.OutputStacker);
         }
 
         /// <summary>
@@ -741,7 +741,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         {
             StackerOption option;
             option = editProfileMayOverride ? StackerOption.EditProfileMayOverride : StackerOption.RequiredNoEditProfile;
-            return this.Stacker(option, Builder.Stacker.PrimarySelectStacker);
+            return this.Stacker(option, ApplicationDefinition.Stacker.PrimarySelectStacker);
         }
 
         /// <summary>
@@ -752,7 +752,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
         {
             StackerOption option;
             option = editProfileMayOverride ? StackerOption.EditProfileMayOverride : StackerOption.RequiredNoEditProfile;
-            return this.Stacker(option, Builder.Stacker.SecondarySelectStacker);
+            return this.Stacker(option, ApplicationDefinition.Stacker.SecondarySelectStacker);
         }
 
         #endregion

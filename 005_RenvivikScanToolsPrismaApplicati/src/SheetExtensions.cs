@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 
-namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
+namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field and Region are the model's, its Clip the Builder's
 {
+    using Clip = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder.Clip;
+    using AdvancedCharacterRecognition = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder.AdvancedCharacterRecognition;
     /// <summary>
     /// Builder helpers that add grids to a sheet. Each one first settles a clip (its name, region
     /// and rotation) and then copies that clip's name, region and rotation onto the new grid.
