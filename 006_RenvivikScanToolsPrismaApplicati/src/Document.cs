@@ -13,7 +13,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		public static readonly int MaxSheets = 16;
 
 		private Record _Record;
-		internal List<Sheet> Sheets = new List<Sheet>();
+		internal List<Sheet> _Sheets = new List<Sheet>();
+
+		public System.Collections.ObjectModel.ReadOnlyCollection<Sheet> Sheets { get { return _Sheets.AsReadOnly(); } }
 
 		internal Document(Application application) : base(application)
 		{
@@ -71,7 +73,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			if (_Application != null)
 				_Application.CheckInsertSheet(sheet);
 			sheet._Document = this;
-			Sheets.Add(sheet);
+			_Sheets.Add(sheet);
 		}
 
 		/// <summary>

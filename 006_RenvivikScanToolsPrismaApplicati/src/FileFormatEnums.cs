@@ -339,11 +339,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		[System.ComponentModel.Description("Horizontal")]
 		TimingLine = 1, //SC_TIMING_LINE
 		// Other names that callers use.
-		ColumnFirst = CellColumn,
-		ChoicesPerElement = CellColumn,
-		TimingLineFirst = TimingLine,
-		Row = TimingLine,
-		Transposed = TimingLine
+		ColumnFirst = TimingLine,
+		ChoicesPerElement = TimingLine,
+		TimingLineFirst = CellColumn,
+		Row = CellColumn,
+		Transposed = CellColumn
 	}
 
 	//scitem.h

@@ -72,7 +72,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		public static readonly int MaxHardwareBarcodes = 2;
 
 		internal Document _Document;
-		internal List<Grid> Grids = new List<Grid>();
+		internal List<Grid> _Grids = new List<Grid>();
+
+		public System.Collections.ObjectModel.ReadOnlyCollection<Grid> Grids { get { return _Grids.AsReadOnly(); } }
 		internal List<FormId> FormIds = new List<FormId>();
 		internal List<MarkLocation> SkewMarks = new List<MarkLocation>();
 
@@ -151,7 +153,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				_Application.CheckInsertGrid(grid);
 			if (index < 0 || index > Grids.Count)
 				index = Grids.Count;
-			Grids.Insert(index, grid);
+			_Grids.Insert(index, grid);
 			grid.PhysicalIndexInSheet = index;
 		}
 

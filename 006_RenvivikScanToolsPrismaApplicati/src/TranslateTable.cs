@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -36,6 +37,32 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// <summary>
 		/// Specifies the maximum length of a translate table name.
 		/// </summary>
+		/// <summary>
+		/// Names the built-in tables and gives the ones that aren't computed their choices.
+		/// </summary>
+		static TranslateTable()
+		{
+			string digits = "0123456789", letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+			System.Func<string, IEnumerable<string>> each = s => s.Select(c => c.ToString());
+			BuiltIn(_Binary, "Binary");
+			BuiltIn(_BinaryCodedDecimal, "Binary Coded Decimal");
+			BuiltIn(_BinaryScoring, "Binary Scoring");
+			BuiltIn(_BinaryWithParity, "Binary With Parity");
+			BuiltIn(_LithoCode, "Litho Code");
+			BuiltIn(_Numeric, "Numeric", each(digits));
+			BuiltIn(_Alphanumeric, "Alphanumeric", each(letters + digits));
+			BuiltIn(_OneDigitResponse, "One Digit Response", each("1234567890"));
+			BuiltIn(_TwoDigitResponse, "Two Digit Response", Enumerable.Range(1, 99).Select(i => i.ToString("00")));
+			BuiltIn(_AlphabeticNoSpace, "Alphabetic No Space", each(letters));
+		}
+
+		private static void BuiltIn(TranslateTable table, string name, IEnumerable<string> choices = null)
+		{
+			table._IsSystemTranslate = true;
+			table._Name = name;
+			table._Choices = new List<string>(choices ?? new string[0]);
+		}
+
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public static readonly int MaxName = 40;
 
