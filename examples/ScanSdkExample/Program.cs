@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using Renvivik.ScanTools.Prisma.ApplicationDefinition;
+using Builder = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder;
+
+namespace ScanSdkExample
+{
+	/// <summary>
+	/// A short tour of the scanning SDK, one verb per job: appdef FILE builds the essay form's
+	/// application definition with the Builder, commits it to FILE and reads it back.
+	/// </summary>
+	internal static class Program
+	{
+		private static int Main(string[] args)
+		{
+			switch (args.Length > 0 ? args[0] : string.Empty)
+			{
+				case "appdef":
+					return AppDef(args.Length > 1 ? args[1] : "PRIRATOR Essay.CaldeviaAppDef");
+				default:
+					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE");
+					return 2;
+			}
+		}
+
+		/// <summary>
+		/// The essay form 004 scans: after the 40-character NCS header its record holds the
+		/// student ID (4 digits), the judge (1), ten answers and two chemicals marks.
+		/// </summary>
+		private static int AppDef(string file)
+		{
+			Builder.Application.WithSingleOMRForm("PRIRATOR W-F-17052", 48,
+				data: fields => fields
+					.Numeric("StudentID", 4)
+					.Numeric("JudgeNumber", 1)
+					.OneDigitItem("PointValue", 10)
+					.AlphaNumeric("Chemicals", 2),
+				more: (record, sheet) =>
+				{
+					record["StudentID"].Bind(sheet).Numeric(Builder.Position.Create(2, 5), choiceCount: 10, elementCount: 4);
+					record["JudgeNumber"].Bind(sheet).Numeric(Builder.Position.Create(8, 5), choiceCount: 10);
+					record["PointValue"].Bind(sheet).OneDigitResponse(Builder.Position.Create(12, 5), choiceCount: 10, elementCount: 10);
+					record["Chemicals"].Bind(sheet).AlphabeticNoSpace(Builder.Position.Create(26, 5), choiceCount: 26, elementCount: 2);
+				})
+				.Commit(1, file);
+
+			Application app = Application.LoadApplication(file);
+			Console.WriteLine("{0} (application {1})", file, app.AppNumber);
+			foreach (Document document in app.Documents)
+			{
+				Console.WriteLine("Document {0}, record {1}", document.Name, document.RecordName);
+				foreach (Sheet sheet in document.Sheets)
+					Console.WriteLine("  Sheet {0}: {1} timing marks, grids {2}", document.Sheets.IndexOf(sheet) + 1, sheet.Front.TimingMarkCount,
+						string.Join(", ", sheet.Grids.Select(g => g.Name)));
+				foreach (Field field in document.Record.Fields)
+					Console.WriteLine("  Field {0,-12} {1,-16} length {2}", field.Name, field.DataType, field.Length);
+			}
+			return 0;
+		}
+	}
+}
