@@ -27,6 +27,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// <returns>returns the description of the specified enumeration value</returns>
 		public static string GetDescription(Enum value)
 		{
+			// A value can have several names (other spellings that callers use); the first name
+			// that carries a description gives it.
+			foreach (System.Reflection.FieldInfo field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (field.GetValue(null).Equals(value) && field.IsDefined(typeof(DescriptionAttribute), false))
+					return ((DescriptionAttribute)field.GetCustomAttributes(typeof(DescriptionAttribute), false)[0]).Description;
 			// The lookup goes by the value's name, so a combined flags value or a number with no
 			// defined member finds no field and GetField returns null, which makes this line
 			// throw.
