@@ -53,7 +53,7 @@ namespace ScanSdkExample
 					Console.WriteLine("  Sheet {0}: {1} timing marks, grids {2}", document.Sheets.IndexOf(sheet) + 1, sheet.Front.TimingMarkCount,
 						string.Join(", ", sheet.Grids.Select(g => g.Name)));
 				foreach (Field field in document.Record.Fields)
-					Console.WriteLine("  Field {0,-12} {1,-16} length {2}", field.Name, field.DataType, field.Length);
+					Console.WriteLine("  Field {0,-12} {1,-13} length {2}", field.Name, EnumHelper.GetDescription(field.DataType), field.Length);
 			}
 			return 0;
 		}
