@@ -62,7 +62,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			// Descriptions come out in declaration-value order, not bit order, and a member
 			// combining several bits is listed whenever all its bits are set. For example, A=1,
 			// B=2, AB=3 with value 3 gives "A B AB".
-			foreach (T currentValue in ToList<T>())
+			// Each value once, however many names it has.
+			foreach (T currentValue in System.Linq.Enumerable.Distinct(ToList<T>()))
 			{
 				// HasFlag(0) is true for any value, so a zero member would otherwise show up in
 				// every result. It is listed only when the value itself is zero and exclusion is
