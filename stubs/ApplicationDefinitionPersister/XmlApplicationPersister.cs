@@ -66,8 +66,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinitionPersister
 			XElement root = new XElement("Application",
 				new XAttribute("Name", app.Name ?? string.Empty),
 				new XAttribute("AppNumber", app.AppNumber ?? string.Empty),
-				new XAttribute("ReadCellSpacing", app.ImageScannerSettings.ReadCellSpacing),
-				new XAttribute("RuntimeDefaults", app._RuntimeDefaults != null));
+				new XAttribute("RuntimeDefaults", app._RuntimeDefaults != null),
+				WriteSettings("ImageScannerSettings", app.ImageScannerSettings),
+				WriteSettings("ReadParameters", app.ReadParameters),
+				WriteSettings("RuntimeDefaultsSettings", app._RuntimeDefaults));
 			foreach (Record record in app.Records)
 			{
 				root.Add(new XElement("Record", new XAttribute("Name", record.Name),
@@ -85,6 +87,36 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinitionPersister
 					document.Sheets.Select(WriteSheet)));
 			}
 			return root;
+		}
+
+		/// <summary>
+		/// The settable plain properties (enums, numbers, flags, text) of a settings object.
+		/// </summary>
+		private static IEnumerable<System.Reflection.PropertyInfo> Settings(object settings)
+		{
+			return settings.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
+				.Where(p => p.GetSetMethod(true) != null && p.GetIndexParameters().Length == 0 && p.Name != "Name" && p.Name != "Tag"
+					&& (p.PropertyType.IsEnum || p.PropertyType.IsPrimitive || p.PropertyType == typeof(string)));
+		}
+
+		private static XElement WriteSettings(string name, object settings)
+		{
+			return settings == null ? null : new XElement(name, Settings(settings)
+				.Select(p => new XAttribute(p.Name, Convert.ToString(p.GetValue(settings), CultureInfo.InvariantCulture) ?? string.Empty)));
+		}
+
+		private static void ReadSettings(object settings, XElement e)
+		{
+			if (settings == null || e == null)
+				return;
+			foreach (System.Reflection.PropertyInfo p in Settings(settings))
+			{
+				string text = (string)e.Attribute(p.Name);
+				if (text == null || text == Convert.ToString(p.GetValue(settings), CultureInfo.InvariantCulture))
+					continue;
+				object value = p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, text) : Convert.ChangeType(text, p.PropertyType, CultureInfo.InvariantCulture);
+				p.GetSetMethod(true).Invoke(settings, new[] { value });
+			}
 		}
 
 		private static XElement WriteSheet(Sheet sheet)
@@ -171,9 +203,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinitionPersister
 		{
 			app.Name = (string)root.Attribute("Name");
 			app.AppNumber = (string)root.Attribute("AppNumber");
-			app.ImageScannerSettings.ReadCellSpacing = E<ReadCellSpacing>(root, "ReadCellSpacing");
 			if ((bool)root.Attribute("RuntimeDefaults"))
 				app._RuntimeDefaults = new RuntimeDefaults(app);
+			ReadSettings(app.ImageScannerSettings, root.Element("ImageScannerSettings"));
+			ReadSettings(app.ReadParameters, root.Element("ReadParameters"));
+			ReadSettings(app._RuntimeDefaults, root.Element("RuntimeDefaultsSettings"));
 			foreach (XElement r in root.Elements("Record"))
 			{
 				Record record = app.NewRecord((string)r.Attribute("Name"));
