@@ -25,7 +25,8 @@ namespace ScanSdkExample
 
 		/// <summary>
 		/// The essay form 004 scans: after the 40-character NCS header its record holds the
-		/// student ID (4 digits), the judge (1), ten answers and two chemicals marks.
+		/// student ID (4 digits; 004 reads it as the "form version" and reports a bad one as the
+		/// student ID), the judge (1), the ten answers (PointValue) and two chemicals marks.
 		/// </summary>
 		private static int AppDef(string file)
 		{
