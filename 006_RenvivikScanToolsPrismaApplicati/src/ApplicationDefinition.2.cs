@@ -370,12 +370,12 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         AlphaNumeric = Alphanumeric,
         OneDigitResponse = OneDigitItem,
         AlphabeticNoSpace = 6,
-        Demographic = 7,
+        Demographic = Header,
         Image = 8,
         PositionalChar = 9,
         PositionalNumeric = 10,
-        Questionnaire = 11,
-        ResponseBlock = 12
+        Questionnaire = OneDigitItem,
+        ResponseBlock = TwoDigitItem
         #endregion
     }
 

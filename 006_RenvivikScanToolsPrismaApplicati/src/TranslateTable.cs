@@ -45,10 +45,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			string digits = "0123456789", letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 			System.Func<string, IEnumerable<string>> each = s => s.Select(c => c.ToString());
 			BuiltIn(_Binary, "Binary");
-			BuiltIn(_BinaryCodedDecimal, "Binary Coded Decimal");
-			BuiltIn(_BinaryScoring, "Binary Scoring");
-			BuiltIn(_BinaryWithParity, "Binary With Parity");
-			BuiltIn(_LithoCode, "Litho Code");
+			BuiltIn(_BinaryCodedDecimal, "BCD");
+			BuiltIn(_BinaryScoring, "Binary (Scoring)");
+			BuiltIn(_BinaryWithParity, "Binary with parity");
+			BuiltIn(_LithoCode, "Litho-code");
 			BuiltIn(_Numeric, "Numeric", each(digits));
 			BuiltIn(_Alphanumeric, "Alphanumeric", each(letters + digits));
 			BuiltIn(_OneDigitResponse, "One Digit Response", each("1234567890"));
