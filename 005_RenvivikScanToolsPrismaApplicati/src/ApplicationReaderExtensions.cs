@@ -21,7 +21,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                     throw new ArgumentException("The field '" + field + "' does not exist in the output record for the document '" + doc.Name + "'");
                 }
             }
-            if (f.DataType != FieldType.AlphaNumeric || !f.HasFixedLength || doc.Grid(f) != null) {
+            if (f.DataType != FieldType.Numeric || !f.HasFixedLength || doc.Grid(f) != null) {
                 throw new ArgumentException("The field '" + field + "' for the document '" + doc.Name + "' is not appropriate for holding a subtest score. See the Record.Score or Fields.Score method.");
             }
             return f;
