@@ -5,6 +5,7 @@ using Renvivik.ScanTools.Prisma.Runtime;
 using Renvivik.ScanTools.Prisma.ApplicationDefinition;
 
 using PixelFormat = Renvivik.ScanTools.Prisma.Runtime.PixelFormat;
+using InternalException = Renvivik.ScanTools.Prisma.Runtime.InternalException;
 
 internal class ArchiveHelpers
 {

@@ -6,4 +6,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime;
 public sealed class CommunicationsError : ScanError
 {
 	public readonly CommError CommError;
+
+	internal CommunicationsError(CommError commError, string message, string recoveryInstructions, string kernelMessage)
+		: base(ScanErrorCode.Communications, message, recoveryInstructions, kernelMessage)
+	{
+		CommError = commError;
+	}
 }

@@ -257,20 +257,20 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
           // Completeness overrides the caller's code for selecting the reason text, so the shown
           // reason follows the rule setting.
           switch (editRule.Completeness) {
-          case Completeness.Null:
+          case EditCompleteness.LeftJustified:
             code = EditErrorCode.NotLeftJustified;
             break;
 
-          case Completeness.Full:
+          case EditCompleteness.RightJustified:
             code = EditErrorCode.NotRightJustified;
             break;
 
-          case Completeness.Multiple:
+          case EditCompleteness.NoMultipleMarks:
             code = EditErrorCode.HasMultipleMarks;
             break;
 
-          case Completeness.Partial:
-          case Completeness.Omit:
+          case EditCompleteness.Complete:
+          case EditCompleteness.PreslugEdit:
             if ((editRule.EditRuleType != EditRuleType.PartialEdits)
               & (editRule.Field.DataType == FieldType.Date)) {
               code = EditErrorCode.BadDate;
@@ -280,7 +280,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
             }
             break;
 
-          case Completeness.DocMod10:
+          case EditCompleteness.Mod10CheckDigit:
             code = EditErrorCode.DocMod10;
             break;
           }

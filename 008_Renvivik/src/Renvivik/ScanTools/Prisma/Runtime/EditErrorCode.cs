@@ -43,5 +43,7 @@ public enum EditErrorCode
 	NotRightJustified = 131072,
 	HasMultipleMarks = 0x40000,
 	CorrectionIsMandatory = 0x80000,
-	Graybox = 0x100000
+	Graybox = 0x100000,
+	Optional = 0x200000,
+	Required = 0x400000
 }

@@ -6,6 +6,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime;
 public enum FlexStackerSwitchMode
 {
 	Normal = 0,
+	NoSwitch = Normal,
 	BinFull = 1,
 	Batch = 2,
 	DocumentCount = 3,

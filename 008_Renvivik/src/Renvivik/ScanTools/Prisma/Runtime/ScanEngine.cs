@@ -6,7 +6,7 @@ using Renvivik.ScanTools.Prisma.Runtime;
 
 namespace Renvivik.ScanTools.Prisma.Runtime
 {
-    public class ScanEngine : Engine, IScanEvents
+    public partial class ScanEngine : Engine, IScanEvents
     {
         internal ImageSource _imageSource;
 

@@ -78,10 +78,14 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     [Flags]
     public enum ImageQualityCheck : int
     {
+        [Description("No failed check")] OK = 0,
         [Description("Light Check")] Light = 1,
         [Description("Dark Check")] Dark = 2,
         [Description("Both")] Both = 3,
-        [Description("Digitization Check")] Digitization = 4
+        [Description("Digitization Check")] Digitization = 4,
+        [Description("Skew Check")] Skew = 8,
+        [Description("Contrast Check")] Contrast = 16,
+        [Description("White/Black Check")] WhiteBlack = 32
     }
 
     /// <seealso cref="ScanError" />
@@ -93,6 +97,13 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// </summary>
         public readonly Renvivik.ScanTools.Prisma.ApplicationDefinition.SideOfSheet SideOfSheet;
         public readonly ImageQualityCheck ImageQualityCheck;
+
+        internal ImageQualityError(ScanErrorCode code, Renvivik.ScanTools.Prisma.ApplicationDefinition.SideOfSheet sideOfSheet, ImageQualityCheck imageQualityCheck, string message, string recoveryInstructions, string kernelMessage)
+            : base(code, message, recoveryInstructions, kernelMessage)
+        {
+            SideOfSheet = sideOfSheet;
+            ImageQualityCheck = imageQualityCheck;
+        }
     }
 
 
@@ -101,6 +112,13 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     {
         public readonly JamLocation JamLocation;
         public readonly JamEvent JamEvent;
+
+        internal JamError(ScanErrorCode code, JamLocation jamLocation, JamEvent jamEvent, string message, string recoveryInstructions, string kernelMessage)
+            : base(code, message, recoveryInstructions, kernelMessage)
+        {
+            JamLocation = jamLocation;
+            JamEvent = jamEvent;
+        }
     }
 
     /// <summary>

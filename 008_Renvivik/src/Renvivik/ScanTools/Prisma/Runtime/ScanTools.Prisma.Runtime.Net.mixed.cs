@@ -178,6 +178,23 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             }
         }
 
+        /// <summary>Method called when the scan session ends. Closes the document and the connection, then invokes the SessionComplete .NET event.</summary>
+        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+        public void _SessionComplete(object args)
+        {
+            using (global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventScope eventScope = new global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventScope(this._ScoreEventArgs, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventId.SessionComplete))
+            try
+            {
+                this._ScoreEventArgs.Close();
+                this._ScoreEventArgs.CloseConnection();
+                this.raise_SessionComplete(this, this._ScoreEventArgs);
+            }
+            catch (global::System.Exception ex)
+            {
+                throw this.ConvertToCOMException(@"SessionComplete", ex);
+            }
+        }
+
         /// <summary>Method called when a document is entered. Reopens the connection and the event arguments, then invokes the DocEntry .NET event.</summary>
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         public void _DocEntry(object args)

@@ -72,6 +72,34 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
 
         /// <summary>
+        /// The scanner the engine found: its model's abilities (ScannerInfo), its display name and which
+        /// features it has. Features start disabled; the host enables them before scanning.
+        /// </summary>
+        internal Scanner(ScannerModel model, string displayName, [MarshalAs(UnmanagedType.U1)] bool hasPrinter,
+            [MarshalAs(UnmanagedType.U1)] bool hasSelectStacker, [MarshalAs(UnmanagedType.U1)] bool hasSecondarySelectStacker,
+            [MarshalAs(UnmanagedType.U1)] bool hasBarcodeReader)
+        {
+            var info = new ScannerInfo(model);
+            Model = model;
+            ConnectionState = State.Configured;
+            _DisplayName = string.IsNullOrWhiteSpace(displayName) ? info.Name : displayName;
+            _ImageCapable = info.ImageCapable;
+            _DualStreamCapable = info.DualStreamCapable;
+            _RequiresManualFeed = info.RequiresManualFeed;
+            TransportPrinter = new TransportPrinter(hasPrinter, true);
+#pragma warning disable 618
+            Printer = new Feature("Printer", hasPrinter, false);
+#pragma warning restore 618
+            SelectStacker = new Feature("Select Stacker", hasSelectStacker, true);
+            SecondarySelectStacker = new Feature("Secondary Select Stacker", hasSecondarySelectStacker, true);
+            BarcodeReader = new Feature("Barcode Reader", hasBarcodeReader, true);
+            FlexStacker = new FlexStacker("FlexStacker", info.SupportsFlexStacker, true);
+            Prepick = new Feature("Prepick", true);
+            _Button1 = new ScannerButton();
+            _Button2 = new ScannerButton();
+        }
+
+        /// <summary>
         /// Requires Link to be set, since the call goes straight to it.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]

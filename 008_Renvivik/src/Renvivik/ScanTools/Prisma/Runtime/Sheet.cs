@@ -31,7 +31,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         internal int _SerialNumber = 0;
         internal ulong _DocId = 0;
 
-        internal XMLCfg.ApplicationDefinition.Stacker _Stacker = null;
+        internal XMLCfg.ApplicationDefinition.Stacker? _Stacker = null;
 
         private ThicknessMeasure _Thickness = new ThicknessMeasure(0, 0, 0);
         internal readonly Side _Front = new Side(XMLCfg.ApplicationDefinition.SideOfSheet.Front);
@@ -214,7 +214,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// <summary>
         /// Accessor function that returns the XML defination for the stacker in which the protocol instance the sheet was directed.
         /// </summary>
-        public XMLCfg.ApplicationDefinition.Stacker Stacker { get { return _Stacker; } internal set { _Stacker = value; } }
+        public XMLCfg.ApplicationDefinition.Stacker? Stacker { get { return _Stacker; } internal set { _Stacker = value; } }
 
         /// <summary>
         /// Accessor function that returns a string representation of the print data encoded into the barcode or OCR for this sheet.

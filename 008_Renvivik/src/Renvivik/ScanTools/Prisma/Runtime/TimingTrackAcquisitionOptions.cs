@@ -169,10 +169,13 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
 
         /// <summary>
-        /// There is no setter. Outside a copy, this stays at the default value of ReadCellSpacing.
+        /// Set from the application's image scanner settings (MarkLocator) and kept by a copy.
         /// </summary>
-        internal ReadCellSpacing CellSpacing =>
-            this._CellSpacing;
+        internal ReadCellSpacing CellSpacing
+        {
+            get => this._CellSpacing;
+            set => this._CellSpacing = value;
+        }
 
         public SearchDirection TimingMarkSearchDirection
         {

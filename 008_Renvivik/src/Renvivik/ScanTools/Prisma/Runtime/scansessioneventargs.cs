@@ -11,7 +11,7 @@ public class ScanSessionEventArgs:SessionEventArgs
    /// <summary>Gets the <see cref="Scanner"/> associated with the current transport.</summary>
    public readonly Scanner ActiveScanner;
 
-   internal Slk _Slk;
+   internal ImageSource _Slk;
 
    /// <summary>The type of event.</summary>
    public readonly ScanEventId EventId;
@@ -49,7 +49,7 @@ public class ScanSessionEventArgs:SessionEventArgs
          }      
       } //~ScanSessionEventArgs
    
-   internal Slk Slk
+   internal ImageSource Slk
       {
       get
          {

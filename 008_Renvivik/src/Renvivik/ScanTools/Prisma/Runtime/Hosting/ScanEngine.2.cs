@@ -31,7 +31,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
             try
             {
-                using (new ScannerSearchScope(_ScannerSearchEventArgs, ScannerSearchEventId.ScannerSearch))
+                using (new ScannerEventHelper(_ScannerSearchEventArgs, ScannerSearchEventId.ScannerSearch))
                 {
                     SetSynchronizationContext();
                     var scannerSearchEventArgs = _ScannerSearchEventArgs;
@@ -69,7 +69,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
             try
             {
-                using (new ScannerSearchScope(_ScannerSearchEventArgs, ScannerSearchEventId.ScannerFound))
+                using (new ScannerEventHelper(_ScannerSearchEventArgs, ScannerSearchEventId.ScannerFound))
                 {
                     SetSynchronizationContext();
                     var scannerSearchEventArgs = _ScannerSearchEventArgs;
@@ -104,7 +104,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
             try
             {
-                using (new ScannerSearchScope(_ScannerSearchEventArgs, ScannerSearchEventId.ScannerSearchComplete))
+                using (new ScannerEventHelper(_ScannerSearchEventArgs, ScannerSearchEventId.ScannerSearchComplete))
                 {
                     SetSynchronizationContext();
                     var scannerSearchEventArgs = _ScannerSearchEventArgs;

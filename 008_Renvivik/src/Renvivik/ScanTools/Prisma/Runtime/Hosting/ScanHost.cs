@@ -421,7 +421,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
         // Therefore.  Events are only raised in response to requests.  This means that events cannot by ignored because someone 
         // must wait for the request otherwise it is meaningless.  
-        private void OnScannerFound(object sender, Runtime.ScannerSearchEventArgs e)
+        private void OnScannerFound(object sender, ScannerSearchEventArgs e)
         {
             // Re-raised with this host as sender, not the engine. Host subscribers never receive
             // the engine itself through the sender argument.
@@ -432,7 +432,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
             }
         }
 
-        private void OnScannerSearch(object sender, Runtime.ScannerSearchEventArgs e)
+        private void OnScannerSearch(object sender, ScannerSearchEventArgs e)
         {
             ScannerSearchEventDelegate eventHandlers = ScannerSearch;
             if (eventHandlers != null)
@@ -441,7 +441,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
             }
         }
 
-        private void OnScannerSearchComplete(object sender, Runtime.ScannerSearchEventArgs e)
+        private void OnScannerSearchComplete(object sender, ScannerSearchEventArgs e)
         {
             ScannerSearchEventDelegate eventHandlers = ScannerSearchComplete;
             if (eventHandlers != null)

@@ -29,6 +29,20 @@ public sealed class ScannerSearchEventArgs : EventArgs, IDisposable
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected IntPtr args;
 
+        /// <summary>
+        /// The engine's search event data; with createScanner, the scanner it reports (ScannerFound)
+        /// becomes ActiveScanner. The data object is read by member name, as a dispatch interface is.
+        /// </summary>
+        internal ScannerSearchEventArgs(object comArgs, [MarshalAs(UnmanagedType.U1)] bool createScanner)
+        {
+            if (createScanner && comArgs != null && ComDispatch.Get<bool>(comArgs, "Found"))
+            {
+                _ActiveScanner = new Scanner((ScannerModel)ComDispatch.Get<int>(comArgs, "Model"), ComDispatch.Get<string>(comArgs, "DisplayName"),
+                    ComDispatch.Get<bool>(comArgs, "HasPrinter"), ComDispatch.Get<bool>(comArgs, "HasSelectStacker"),
+                    ComDispatch.Get<bool>(comArgs, "HasSecondarySelectStacker"), ComDispatch.Get<bool>(comArgs, "HasBarcodeReader"));
+            }
+        }
+
     void Dispose_EventArgsBases()
     {
     }

@@ -1,0 +1,33 @@
+using System;
+using System.Reflection;
+
+namespace Renvivik.ScanTools.Prisma.Runtime
+{
+    /// <summary>
+    /// Late binding to the COM engine and its event data by member name, as IDispatch binds them: a
+    /// property the object lacks reads as null or 0, a method call's own exception is rethrown.
+    /// </summary>
+    internal static class ComDispatch
+    {
+        internal static T Get<T>(object comObject, string name)
+        {
+            object value = comObject?.GetType().GetProperty(name)?.GetValue(comObject);
+            return value == null ? default(T) : (T)value;
+        }
+
+        internal static object Call(object comObject, string name, params object[] values)
+        {
+            if (comObject == null)
+                throw new InvalidOperationException(@"Invalid call context.");
+            try
+            {
+                return comObject.GetType().InvokeMember(name, BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, comObject, values);
+            }
+            catch (TargetInvocationException e) when (e.InnerException != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+    }
+}
