@@ -194,6 +194,14 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 Debug.Assert(false);
                 return PixelFormat.Rgb24;
             }
+            set
+            {
+                // The inverse of the getter: the bit depth and, for 4 and 8 bits, gray or indexed.
+                _BitDepth = value == PixelFormat.Default ? 0 : value == PixelFormat.BlackWhite ? 1
+                    : value == PixelFormat.Gray4 || value == PixelFormat.Indexed4 ? 4
+                    : value == PixelFormat.Gray8 || value == PixelFormat.Indexed8 ? 8 : 24;
+                _Grayscale = value == PixelFormat.Gray4 || value == PixelFormat.Gray8;
+            }
         }
 
 

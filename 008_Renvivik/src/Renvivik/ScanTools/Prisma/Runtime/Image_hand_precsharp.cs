@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 
-using System.Windows.Media;
 
 using Renvivik.ScanTools.SLK;
 
