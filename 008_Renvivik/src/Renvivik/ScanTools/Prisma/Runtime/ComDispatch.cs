@@ -6,6 +6,14 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// <summary>
     /// Late binding to the COM engine and its event data by member name, as IDispatch binds them: a
     /// property the object lacks reads as null or 0, a method call's own exception is rethrown.
+    /// The members the runtime binds:
+    /// engine (ScanEngine.ComEngineClass): Advise(sink), Unadvise(sink), FindScanner(int model, string port),
+    ///   Scan(string app, string scoreProfile, string editProfile, string conversionProfile, IntPtr window, int stopAfterDocuments);
+    /// search event data: Found, Model, DisplayName, HasPrinter, HasSelectStacker, HasSecondarySelectStacker, HasBarcodeReader;
+    /// scan event data: ApplicationFile, ScoreProfileFile, EditProfileFile, ConversionProfileFile, DataFile, SerialNumber,
+    ///   SlkRecord, DocumentName, SheetNumber, ErrorCode, KernelMessage, Button, Message, Error; SetStacker(int),
+    ///   SetPrintString(string), RejectDocument(), CancelDocument(), EndSession(event, message),
+    ///   RaiseScanError(event, message, recovery), ResolveScanError(action).
     /// </summary>
     internal static class ComDispatch
     {
