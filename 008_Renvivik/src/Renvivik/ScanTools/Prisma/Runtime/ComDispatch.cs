@@ -14,6 +14,8 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     ///   SlkRecord, DocumentName, SheetNumber, ErrorCode, KernelMessage, Button, Message, Error; SetStacker(int),
     ///   SetPrintString(string), RejectDocument(), CancelDocument(), EndSession(event, message),
     ///   RaiseScanError(event, message, recovery), ResolveScanError(action).
+    /// A session that ends with a message (EndSession) or an error reaches the host through _ServerMessageBox
+    /// (Message, Error), raised before _SessionComplete.
     /// </summary>
     internal static class ComDispatch
     {

@@ -138,7 +138,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
             ApplicationDefinition.Document document = result.CreateDocument("Generic Document");
             result.AddDocument(document);
             Record record = result.CreateRecord("Generic Record");
-            record.NewField("field1");
+            record.NewField("field1", FieldType.Alphanumeric, 1);
             result.AddRecord(record);
             document.Record = record;
             document.NewSheet();
