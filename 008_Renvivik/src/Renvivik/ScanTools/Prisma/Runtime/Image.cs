@@ -52,7 +52,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
         /// <summary>
         /// Writes the image with System.Drawing: TIFF, JPEG, PNG, BMP and GIF; Gray8/Gray4/Indexed
-        /// formats as 8-bit gray, BlackWhite as 1 bit (threshold at mid gray), Default as captured.
+        /// formats as 8-bit gray, BlackWhite as 1 bit, Default as captured.
         /// </summary>
         public unsafe void Save(string file, ApplicationDefinition.ImageFileType fileType, ApplicationDefinition.ImageCompression fileCompression,
             int qualityFactor, PixelFormat pixelFormat, [MarshalAs(UnmanagedType.U1)] bool multiPage, [MarshalAs(UnmanagedType.U1)] bool allowDither)
@@ -72,14 +72,14 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             }
             if (pixelFormat == PixelFormat.Default)
                 pixelFormat = _PixelFormat;
-            using (Bitmap bitmap = ToBitmap(image, pixelFormat))
+            using (Bitmap bitmap = ToBitmap(image, pixelFormat, format.Guid == ImageFormat.Tiff.Guid))
             {
                 ImageCodecInfo codec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == format.Guid);
                 EncoderParameters parameters = new EncoderParameters(1);
                 if (format.Guid == ImageFormat.Jpeg.Guid)
                     parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)(qualityFactor > 0 ? Math.Min(100, qualityFactor) : 75));
                 else if (format.Guid == ImageFormat.Tiff.Guid)
-                    parameters.Param[0] = new EncoderParameter(Encoder.Compression, (long)TiffCompression(fileCompression, pixelFormat));
+                    parameters.Param[0] = new EncoderParameter(Encoder.Compression, (long)TiffCompression(fileCompression));
                 else
                     parameters = null;
                 if (codec == null || parameters == null)
@@ -89,27 +89,27 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             }
         }
 
-        private static EncoderValue TiffCompression(ApplicationDefinition.ImageCompression compression, PixelFormat pixelFormat)
+        /// <summary>Packbits as RLE; LZW, and the CCITT codes (which a 24-bit TIFF can't take) as LZW; the rest none.</summary>
+        private static EncoderValue TiffCompression(ApplicationDefinition.ImageCompression compression)
         {
-            switch ((int)compression)
-            {
-                case 0: return EncoderValue.CompressionRle;
-                case 2: return pixelFormat == PixelFormat.BlackWhite ? EncoderValue.CompressionCCITT3 : EncoderValue.CompressionLZW;
-                case 3: return pixelFormat == PixelFormat.BlackWhite ? EncoderValue.CompressionCCITT4 : EncoderValue.CompressionLZW;
-                case 1: return EncoderValue.CompressionLZW;
-                default: return EncoderValue.CompressionNone;
-            }
+            int code = (int)compression;
+            return code == 0 ? EncoderValue.CompressionRle : code >= 1 && code <= 3 ? EncoderValue.CompressionLZW : EncoderValue.CompressionNone;
         }
 
-        private static unsafe Bitmap ToBitmap(CCaldeviaImage* image, PixelFormat pixelFormat)
+        /// <summary>
+        /// A bitmap of the image in the pixel format asked for: 24-bit colour, 8-bit gray or 1 bit (threshold at
+        /// mid gray). A TIFF is always 24-bit, as libgdiplus (Mono) writes no indexed TIFF; its pixels keep the levels.
+        /// </summary>
+        private static unsafe Bitmap ToBitmap(CCaldeviaImage* image, PixelFormat pixelFormat, bool tiff)
         {
             bool color = pixelFormat == PixelFormat.Rgb24 && image->BitsPerPixel == 24;
             bool bitone = pixelFormat == PixelFormat.BlackWhite;
-            System.Drawing.Imaging.PixelFormat target = color ? System.Drawing.Imaging.PixelFormat.Format24bppRgb
+            bool trueColor = color || tiff;
+            System.Drawing.Imaging.PixelFormat target = trueColor ? System.Drawing.Imaging.PixelFormat.Format24bppRgb
                 : bitone ? System.Drawing.Imaging.PixelFormat.Format1bppIndexed : System.Drawing.Imaging.PixelFormat.Format8bppIndexed;
             Bitmap bitmap = new Bitmap(image->Width, image->Height, target);
             bitmap.SetResolution((float)image->DpiX, (float)image->DpiY);
-            if (!color)
+            if (!trueColor)
             {
                 ColorPalette palette = bitmap.Palette;
                 for (int i = 0; i < palette.Entries.Length; i++)
@@ -130,15 +130,19 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                         System.Buffer.MemoryCopy(image->Pixels + y * image->Stride, row, bits.Stride, image->Width * 3);
                         continue;
                     }
-                    if (bitone)
+                    if (bitone && !trueColor)
                         for (int i = 0; i < bits.Stride; i++)
                             row[i] = 0;
                     for (int x = 0; x < image->Width; x++)
                     {
                         byte gray = image->Gray(x, y);
-                        if (!bitone)
+                        if (bitone)
+                            gray = gray >= 128 ? (byte)255 : (byte)0;
+                        if (trueColor)
+                            row[3 * x] = row[3 * x + 1] = row[3 * x + 2] = gray;
+                        else if (!bitone)
                             row[x] = gray;
-                        else if (gray >= 128)
+                        else if (gray != 0)
                             row[x >> 3] |= (byte)(0x80 >> (x & 7));
                     }
                 }

@@ -134,11 +134,11 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             return new CRect { left = pixels.Start.X, top = pixels.Start.Y, right = pixels.End.X, bottom = pixels.End.Y };
         }
 
-        /// <summary>A new image of the region (from the alternate stream when asked and there is one), which the caller owns.</summary>
+        /// <summary>A new image of the region (from the alternate stream when asked and there is one), which the caller
+        /// owns; a region reaching past the image is cut at its edge.</summary>
         internal CCaldeviaImage* GetCaldeviaImage(Region region, bool alternateStream)
         {
             if (region == null) throw new ArgumentNullException("region");
-            ValidateRegion(region);
             CCaldeviaImage* clip = CCaldeviaImage.Crop(SideImage(region.Side, alternateStream), BufferRect(region));
             clip->Descriptor = default(ClipDescriptor);
             GC.KeepAlive(this);
@@ -149,7 +149,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         internal MarkLevel EvaluateRegion(Region region, GrayboxSubtype grayboxSubtype, MarkLevel grayboxCutoff)
         {
             if (region == null) throw new ArgumentNullException("region");
-            ValidateRegion(region);
             return (MarkLevel)Driver.ReadLevel(SideImage(region.Side, false), BufferRect(region));
         }
 
