@@ -8,7 +8,8 @@
 // SheetPrintAndStack, SheetStacked, SheetComplete, DocComplete; ScanError for a jam; SessionComplete).
 // A sheet's document is the application's document named by the line's type (or containing it), else its
 // first. The handlers' requests (stacker, print string, cancel/reject the document, end the session,
-// raise a scan error, resolve one) come back through the event data object.
+// raise a scan error, resolve one) come back through the event data object; a session that ends with a
+// message or an error reports it through ServerMessageBox before SessionComplete.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -121,6 +122,8 @@ namespace ScanToolsPrismaLink
                 session.Error = e.Message;
             }
             session.ErrorCode = 0;
+            if (!string.IsNullOrEmpty(session.Message) || !string.IsNullOrEmpty(session.Error))
+                Raise("_ServerMessageBox", session);
             Raise("_SessionComplete", session);
         }
 
