@@ -9,14 +9,16 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// <summary>Base of the session, sheet and document event data: the session's application.</summary>
     public class SessionEventArgs : EventArgs, IDisposable
     {
-        /// <summary>The application definition the session scans with.</summary>
-        public readonly Application Application;
+        private readonly ScanEventArgs _ScanEventArgs;
+
+        /// <summary>The application definition the session scans with (loaded when first asked for).</summary>
+        public Application Application { get { return _ScanEventArgs.Application; } }
 
         internal SessionEventArgs(ScanEventId eventId, ScanEventArgs scanEventArgs)
         {
             if (scanEventArgs == null)
                 throw new InternalException(eventId.ToString(), new ArgumentNullException("scanEventArgs"));
-            Application = scanEventArgs.Application;
+            _ScanEventArgs = scanEventArgs;
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
