@@ -20,7 +20,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
         internal object _userData;
 
         /// <summary>Creates the hosted engine and the COM engine behind it.</summary>
-        internal static new ScanEngine Create()
+        internal static ScanEngine Create()
         {
             var engine = new ScanEngine();
             try
