@@ -146,7 +146,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
         /// <summary>
         /// The handlers (the error dialog among them) resolve the error by running one of its actions;
-        /// an error no handler resolves ends the session.
+        /// an error no handler resolves ends the session, with the errors as the session's message.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual void _ScanError(object args)
@@ -160,7 +160,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 try { SetSynchronizationContext(); raise_ScanError(this, new ScanErrorEventArgs(_ScanEventArgs)); }
                 catch (Exception exception) { throw ConvertToCOMException("ScanError", exception); }
                 if (!_ScanErrorWasResolved)
+                {
+                    _ScanEventArgs.EndSession("ScanError", string.Join("\n", _ScanEventArgs.ScanErrors));
                     ResolveScanError(ScanEventArgs.EndSessionAction);
+                }
                 _ScanEventArgs.ScanErrors.Clear();
             }
         }
