@@ -165,6 +165,8 @@ namespace ScanToolsPrismaLink
             string[] marks = fields.Length > 4 ? fields[4].Split(',') : new string[0];
             int tracks = Math.Max(fields[0].Equals("objective", StringComparison.OrdinalIgnoreCase) ? 50 : 20, marks.Length);
             Driver.LoadSheet(Driver.DrawSide(tracks, (track, cell) => track <= marks.Length && Cell(marks[track - 1]) == cell ? 15 : 0), null, null, null, string.Empty, 4);
+            // the bubbles are read as the sheet is acquired
+            Driver.SlkBuildBubbles(1, 1, 1, 1, Driver.Cells, tracks, 0);
             session.BeginSheet(serialNumber, (IntPtr)Driver.Record, DocumentFor(fields[0], documents));
             bool stacked = Step(session, "_SheetInit") && Step(session, "_SheetAcquired") && Step(session, "_SheetIdentified")
                 && Step(session, "_DocInit") && Step(session, "_SheetResolved") && Step(session, "_SheetPrintAndStack")
