@@ -27,6 +27,11 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// <returns>returns the description of the specified enumeration value</returns>
 		public static string GetDescription(Enum value)
 		{
+			// A value can have several names (other spellings that callers use); the first name
+			// that carries a description gives it.
+			foreach (System.Reflection.FieldInfo field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (field.GetValue(null).Equals(value) && field.IsDefined(typeof(DescriptionAttribute), false))
+					return ((DescriptionAttribute)field.GetCustomAttributes(typeof(DescriptionAttribute), false)[0]).Description;
 			// The lookup goes by the value's name, so a combined flags value or a number with no
 			// defined member finds no field and GetField returns null, which makes this line
 			// throw.
@@ -57,7 +62,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			// Descriptions come out in declaration-value order, not bit order, and a member
 			// combining several bits is listed whenever all its bits are set. For example, A=1,
 			// B=2, AB=3 with value 3 gives "A B AB".
-			foreach (T currentValue in ToList<T>())
+			// Each value once, however many names it has.
+			foreach (T currentValue in System.Linq.Enumerable.Distinct(ToList<T>()))
 			{
 				// HasFlag(0) is true for any value, so a zero member would otherwise show up in
 				// every result. It is listed only when the value itself is zero and exclusion is
