@@ -7,7 +7,8 @@ namespace ScanSdkExample
 {
 	/// <summary>
 	/// A short tour of the scanning SDK, one verb per job: appdef FILE builds the essay form's
-	/// application definition with the Builder, commits it to FILE and reads it back.
+	/// application definition with the Builder, commits it to FILE and reads it back; scanners lists
+	/// the scanner models the runtime supports.
 	/// </summary>
 	internal static class Program
 	{
@@ -17,10 +18,20 @@ namespace ScanSdkExample
 			{
 				case "appdef":
 					return AppDef(args.Length > 1 ? args[1] : "PRIRATOR Essay.CaldeviaAppDef");
+				case "scanners":
+					return Scanners();
 				default:
-					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE");
+					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE | scanners");
 					return 2;
 			}
+		}
+
+		/// <summary>The scanner models the runtime (008) can drive, and what each can do.</summary>
+		private static int Scanners()
+		{
+			foreach (var scanner in Renvivik.ScanTools.Prisma.Runtime.Scanner.EnumerateSupportedScanners())
+				Console.WriteLine("{0,-24} {1,-15} imaging {2,-5} serial port {3}", scanner, scanner.Model, scanner.ImageCapable, scanner.IsSerialPortConfigurable);
+			return 0;
 		}
 
 		/// <summary>
