@@ -1,0 +1,38 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace PRIRATORScanner.Tests
+{
+    // The loader must be called from the default domain, so the host stand-in runs it in its own process.
+    public class UserExtensionLoaderTests
+    {
+        static string RunHost(params string[] files)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExtensionHost.exe");
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", files.Select(f => "\"" + f + "\"")))
+                { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var host = Process.Start(start))
+            {
+                var output = host.StandardOutput.ReadToEnd();
+                host.WaitForExit();
+                return output;
+            }
+        }
+
+        [Fact]
+        public void GetAssemblyInfo_NotAnAssembly_NoName_MissingFile_Error()
+        {
+            var text = Path.GetTempFileName();
+            File.WriteAllText(text, "not an assembly");
+            var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll");
+
+            var output = RunHost(text);
+            Assert.Contains("FullName: (none: not an assembly)", output);
+            Assert.Contains("ExceptionOccurred: False", output);
+            Assert.StartsWith("UserExtensionDomainManager::GetAssemblyInfo '" + missing, RunHost(missing));
+        }
+    }
+}
