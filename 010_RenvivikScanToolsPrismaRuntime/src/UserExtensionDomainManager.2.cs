@@ -27,7 +27,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// </summary>
         private static COMException ConvertToCOMException(String message, Exception exn)
         {
-            return new COMException(String.Format("{0} {1}", message, exn.Message), exn.HResult);
+            return new COMException(String.Format("{0} {1}: {2}", message, exn.GetType().Name, exn.Message), exn.HResult);
         }
 
         /// <summary>
