@@ -1,18 +1,17 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 namespace PRIRATORScanner.Tests
 {
-    // The loader must be called from the default domain, so the host stand-in runs it in its own process.
+    // The loader must be called from the default domain, so the SDK example's extension verb runs it in its own process.
     public class UserExtensionLoaderTests
     {
-        static string RunHost(params string[] files)
+        static string RunExtensionVerb(string file)
         {
-            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExtensionHost.exe");
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", files.Select(f => "\"" + f + "\"")))
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScanSdkExample.exe");
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\" extension \"" + file + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true };
             using (var host = Process.Start(start))
             {
@@ -29,10 +28,10 @@ namespace PRIRATORScanner.Tests
             File.WriteAllText(text, "not an assembly");
             var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll");
 
-            var output = RunHost(text);
+            var output = RunExtensionVerb(text);
             Assert.Contains("FullName: (none: not an assembly)", output);
             Assert.Contains("ExceptionOccurred: False", output);
-            Assert.StartsWith("UserExtensionDomainManager::GetAssemblyInfo '" + missing, RunHost(missing));
+            Assert.StartsWith("UserExtensionDomainManager::GetAssemblyInfo '" + missing, RunExtensionVerb(missing));
         }
     }
 }

@@ -1,13 +1,16 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using Renvivik.ScanTools.Prisma.ApplicationDefinition;
+using Renvivik.ScanTools.Prisma.Runtime;
 using Builder = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder;
 
 namespace ScanSdkExample
 {
 	/// <summary>
 	/// A short tour of the scanning SDK, one verb per job: appdef FILE builds the essay form's
-	/// application definition with the Builder, commits it to FILE and reads it back.
+	/// application definition with the Builder, commits it to FILE and reads it back; extension DLL
+	/// shows what the user-extension loader reports of DLL.
 	/// </summary>
 	internal static class Program
 	{
@@ -17,8 +20,10 @@ namespace ScanSdkExample
 			{
 				case "appdef":
 					return AppDef(args.Length > 1 ? args[1] : "PRIRATOR Essay.CaldeviaAppDef");
+				case "extension":
+					return Extension(args.Length > 1 ? args[1] : "Sample_User_Extension.dll");
 				default:
-					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE");
+					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE | extension DLL");
 					return 2;
 			}
 		}
@@ -57,6 +62,34 @@ namespace ScanSdkExample
 					Console.WriteLine("  Field {0,-12} {1,-13} length {2}", field.Name, EnumHelper.GetDescription(field.DataType), field.Length);
 			}
 			return 0;
+		}
+
+		/// <summary>
+		/// The loader as the scan host holds it. A file that isn't an assembly gets no name; one it
+		/// can't read, its error. The runtime an extension names is resolved beside this program.
+		/// </summary>
+		private static int Extension(string file)
+		{
+			IManagedExtensionLoader loader = ExtensionHost.ExtensionHost.Start();
+			try
+			{
+				IAssemblyInfo info = loader.GetAssemblyInfo(file);
+				Console.WriteLine("FullName: {0}", info.FullName ?? "(none: not an assembly)");
+				Console.WriteLine("ExceptionOccurred: {0} {1}", info.ExceptionOccurred, info.ExceptionMessage);
+				Console.WriteLine("UserExtension: {0} InfoMessage: {1} GacDeployed: {2} PrivateBinPath: {3}", info.IsUserExtension, info.InfoMessage, info.GacDeployed, info.PrivateBinPath);
+				Console.WriteLine("SdkLicenseKey: {0}", info.SdkLicenseKey);
+				Console.WriteLine("UserExtensionConstructor: {0}", info.HasUserExtensionConstructor);
+				return 0;
+			}
+			catch (COMException exn)
+			{
+				Console.WriteLine(exn.Message);
+				return 1;
+			}
+			finally
+			{
+				loader.Unload();
+			}
 		}
 	}
 }
