@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Renvivik.ScanTools.Prisma.ApplicationDefinition;
-using Renvivik.ScanTools.Prisma.Runtime;
 using Builder = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder;
 
 namespace ScanSdkExample
@@ -70,10 +69,10 @@ namespace ScanSdkExample
 		/// </summary>
 		private static int Extension(string file)
 		{
-			IManagedExtensionLoader loader = ExtensionHost.ExtensionHost.Start();
+			var loader = ExtensionHost.ExtensionHost.Start();
 			try
 			{
-				IAssemblyInfo info = loader.GetAssemblyInfo(file);
+				var info = loader.GetAssemblyInfo(file);
 				Console.WriteLine("FullName: {0}", info.FullName ?? "(none: not an assembly)");
 				Console.WriteLine("ExceptionOccurred: {0} {1}", info.ExceptionOccurred, info.ExceptionMessage);
 				Console.WriteLine("UserExtension: {0} InfoMessage: {1} GacDeployed: {2} PrivateBinPath: {3}", info.IsUserExtension, info.InfoMessage, info.GacDeployed, info.PrivateBinPath);
