@@ -22,6 +22,17 @@ namespace PRIRATORScanner.Tests
         }
 
         [Fact]
+        public void GetAssemblyInfo_SampleExtension_ReportsItsFullName()
+        {
+            var output = RunExtensionVerb(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample_User_Extension.dll"));
+
+            Assert.Contains("FullName: " + typeof(Sample_User_Extension.Host).Assembly.FullName + "\n", output);
+            Assert.Contains("ExceptionOccurred: False", output);
+            // Scan's constructor takes the runtime's ScanEngine.
+            Assert.Contains("UserExtensionConstructor: True", output);
+        }
+
+        [Fact]
         public void GetAssemblyInfo_NotAnAssembly_NoName_MissingFile_Error()
         {
             var text = Path.GetTempFileName();
