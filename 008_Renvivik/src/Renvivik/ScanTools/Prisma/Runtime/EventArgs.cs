@@ -48,9 +48,11 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     {
         public readonly ScannedDocument Document;
 
-        internal DocEventArgs(ScanEventId eventId, ScanEventArgs scanEventArgs) : base(eventId, scanEventArgs)
+        internal DocEventArgs(ScanEventId eventId, ScanEventArgs scanEventArgs) : this(eventId, scanEventArgs, scanEventArgs.Document) { }
+
+        internal DocEventArgs(ScanEventId eventId, ScanEventArgs scanEventArgs, ScannedDocument document) : base(eventId, scanEventArgs)
         {
-            Document = scanEventArgs.Document;
+            Document = document;
         }
     }
 
@@ -146,7 +148,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
         internal ScanErrorPreviewEventArgs(ScanEventArgs scanEventArgs) : this(ScanEventId.ScanErrorPreview, scanEventArgs) { }
 
-        internal ScanErrorPreviewEventArgs(ScanEventId eventId, ScanEventArgs scanEventArgs) : base(eventId, scanEventArgs)
+        /// <summary>An error outside a document (a jam before its first sheet) has a document numbered -1: no current document.</summary>
+        internal ScanErrorPreviewEventArgs(ScanEventId eventId, ScanEventArgs scanEventArgs)
+            : base(eventId, scanEventArgs, scanEventArgs.Document ?? new ScannedDocument(IntPtr.Zero))
         {
             Errors = scanEventArgs.ScanErrors.AsReadOnly();
         }

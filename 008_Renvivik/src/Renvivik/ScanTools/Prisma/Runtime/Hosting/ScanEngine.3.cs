@@ -75,6 +75,8 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
             FileMustExist(sessionCreateParams.ConversionProfileFile, "ConversionProfileFile", true);
             if (_ActiveScanner == null)
                 throw new InvalidOperationException("No scanner found.");
+            // the standard scan error dialog (009) handles the session's scan errors
+            HookStandardScanErrorDialog();
 
             if (_SessionInfo == IntPtr.Zero)
                 CreateComSessionInfo();
