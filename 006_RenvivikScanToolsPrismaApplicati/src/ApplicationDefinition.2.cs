@@ -177,7 +177,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         // Other names that callers use.
         Color = TrueColor,
         White = Gray,
-        Ultraviolet = 8
+        Ultraviolet = 8,
+        // The clip runtime's names for the primary stream (lamp A, the front camera's image).
+        LampA = Disabled,
+        Front = Disabled
 
         #endregion
     }
