@@ -50,6 +50,7 @@ namespace winPRIRATORScannerDesktopApplication
             this.tmiHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.bnUploadData = new System.Windows.Forms.Button();
             this.bnReviewAllScores = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
             this.msMenu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -353,11 +354,22 @@ namespace winPRIRATORScannerDesktopApplication
             this.bnReviewAllScores.UseVisualStyleBackColor = true;
             this.bnReviewAllScores.Click += new System.EventHandler(this.bnReviewAllScores_Click);
             // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(0, 344);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(123, 23);
+            this.button1.TabIndex = 9;
+            this.button1.Text = "Scan Essay Forms";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
             // frmMainMenu
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(712, 378);
+            this.Controls.Add(this.button1);
             this.Controls.Add(this.bnReviewAllScores);
             this.Controls.Add(this.bnUploadData);
             this.Controls.Add(this.bnRooms);
@@ -416,6 +428,7 @@ namespace winPRIRATORScannerDesktopApplication
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem changeContestIDToolStripMenuItem;
         private System.Windows.Forms.Button bnReviewAllScores;
+        private System.Windows.Forms.Button button1;
         private System.Windows.Forms.ToolStripMenuItem tmiResetContest;
     }
 }
