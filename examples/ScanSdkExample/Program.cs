@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Renvivik.ScanTools.Prisma.ApplicationDefinition;
+using Renvivik.ScanTools.Prisma.Runtime.Hosting;
 using Builder = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder;
 
 namespace ScanSdkExample
@@ -8,10 +9,11 @@ namespace ScanSdkExample
 	/// <summary>
 	/// A short tour of the scanning SDK, one verb per job: appdef FILE builds the essay form's
 	/// application definition with the Builder, commits it to FILE and reads it back; scanners lists
-	/// the scanner models the runtime supports.
+	/// the scanner models the runtime supports; scan runs 004's Host.Scan path and prints what comes back.
 	/// </summary>
 	internal static class Program
 	{
+		[STAThread]
 		private static int Main(string[] args)
 		{
 			switch (args.Length > 0 ? args[0] : string.Empty)
@@ -20,8 +22,10 @@ namespace ScanSdkExample
 					return AppDef(args.Length > 1 ? args[1] : "PRIRATOR Essay.CaldeviaAppDef");
 				case "scanners":
 					return Scanners();
+				case "scan":
+					return Scan();
 				default:
-					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE | scanners");
+					Console.Error.WriteLine("usage: ScanSdkExample appdef FILE | scanners | scan");
 					return 2;
 			}
 		}
@@ -32,6 +36,35 @@ namespace ScanSdkExample
 			foreach (var scanner in Renvivik.ScanTools.Prisma.Runtime.Scanner.EnumerateSupportedScanners())
 				Console.WriteLine("{0,-24} {1,-15} imaging {2,-5} serial port {3}", scanner, scanner.Model, scanner.ImageCapable, scanner.IsSerialPortConfigurable);
 			return 0;
+		}
+
+		/// <summary>
+		/// 004's Host.Scan from a console: the host (whose constructor checks this assembly's
+		/// SdkLicenseKey with the licence decoder), the scanner's engine with 004's handlers, and a
+		/// session on the essay definition in the current directory. Prints the session's message or
+		/// the error that stopped it.
+		/// </summary>
+		private static int Scan()
+		{
+			try
+			{
+				using (var scanHost = new ScanHost())
+					AsyncContext.Run(async () =>
+					{
+						using (var scanEngine = await scanHost.GetScanEngineAsync())
+						{
+							new Sample_User_Extension.Scan(scanEngine);
+							var result = await scanEngine.ScanAsync(Environment.CurrentDirectory + "/PRIRATOR Essay.CaldeviaAppDef");
+							Console.WriteLine(result.Message);
+						}
+					});
+				return 0;
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e.Message);
+				return 1;
+			}
 		}
 
 		/// <summary>
