@@ -82,10 +82,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// <summary>The sheet entering the transport, read from the engine's scanner record.</summary>
         internal Sheet CreateSheet()
         {
-            var sheet = new Sheet();
-            sheet.SerialNumber = Get<int>("SerialNumber");
             Slk = ImageSource.FromScanner(Get<IntPtr>("SlkRecord"));
-            sheet.Slk = Slk;
+            var sheet = Slk.GetSheet();
+            sheet.SerialNumber = Get<int>("SerialNumber");
             return sheet;
         }
 
