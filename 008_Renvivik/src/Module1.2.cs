@@ -589,40 +589,6 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static Application CreateGenericApplication()
-	{
-		Application result = new Application();
-		result.Name = "Generic Application";
-		result.AppNumber = "001";
-		// The document is added before its record is created, and the sheet is created only after
-		// document.Record is set.
-		Document document = result.CreateDocument("Generic Document");
-		result.AddDocument(document);
-		Record record = result.CreateRecord("Generic Record");
-		record.NewField("field1");
-		result.AddRecord(record);
-		document.Record = record;
-		document.NewSheet();
-		return result;
-	}
-
-	internal static void FileMustExist(string file, string argName, bool maybeUnspecified)
-	{
-		// Whitespace-only names count as unspecified and are never checked on disk.
-		if (string.IsNullOrWhiteSpace(file))
-		{
-			if (!maybeUnspecified)
-			{
-				throw new ArgumentException("File not specified.", argName);
-			}
-		}
-		else if (!File.Exists(file))
-		{
-			// Reached only for a non-blank name that does not exist.
-			throw new IOException($"File '{file}' not found");
-		}
-	}
-
 	internal unsafe static ATL.Handle* ResetHandle(ATL.Handle* handle)
 	{
 		*(int*)handle = 0;
