@@ -313,6 +313,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                if (dgvCoach.RowCount > 0) dgvCoach.CurrentCell = dgvCoach[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvCoach.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvCoach.Columns.Clear();
 
@@ -499,6 +500,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                if (dgvStudent.RowCount > 0) dgvStudent.CurrentCell = dgvStudent[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvStudent.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvStudent.Columns.Clear();
 

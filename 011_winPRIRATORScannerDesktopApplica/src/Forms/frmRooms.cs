@@ -268,6 +268,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 // Columns are rebuilt on every bind, so they are cleared first to avoid
                 // duplicates. With no rooms, or a search that matches nothing, the method returns
                 // after this and leaves the grid without columns.
+                if (dgvRooms.RowCount > 0) dgvRooms.CurrentCell = dgvRooms[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvRooms.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvRooms.Columns.Clear();
 

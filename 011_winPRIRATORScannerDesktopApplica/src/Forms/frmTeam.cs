@@ -233,6 +233,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                if (dgvTeam.RowCount > 0) dgvTeam.CurrentCell = dgvTeam[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvTeam.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvTeam.Columns.Clear();
 

@@ -186,6 +186,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
         {
             try
             {
+                if (dgvTests.RowCount > 0) dgvTests.CurrentCell = dgvTests[0, 0]; // Mono keeps a scrolled grid's first column once all columns are cleared
                 dgvTests.CurrentCell = null; // Mono's Columns.Clear throws while a button cell is current
                 dgvTests.Columns.Clear();
 
