@@ -89,6 +89,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                 // The using block ends on every exit from it, including the early returns and any
                 // exception below.
+                using (new Global.WithoutSynchronizationContext()) // Mono hands the service's replies back through the UI thread, which these calls block
                 using (new BusinessLayer.Classes.HourGlass())
                 {
                     // Sections run in a fixed order: credentials, contest, teams, coaches, rooms,
@@ -1529,6 +1530,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 }
                 else
                 {
+                    using (new Global.WithoutSynchronizationContext()) // Mono hands the service's replies back through the UI thread, which these calls block
                     using (new BusinessLayer.Classes.HourGlass())
                     {
                         using (SyncDataClient c = new winPRIRATORScannerDesktopApplication.srSyncData.SyncDataClient())

@@ -144,6 +144,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
             // Check to make sure this is what they want to do
             if (MessageBox.Show("Are you sure you want to upload the following data? Press Yes to Continue.", "Upload Data", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            using (new Global.WithoutSynchronizationContext()) // Mono hands the service's replies back through the UI thread, which these calls block
             {
                 // Every section below except Contest sends this server-side contest ID, not the
                 // local one. A contest without a MainContestID yields 0 here. The sections run in
