@@ -1,11 +1,15 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.ServiceModel;
+using System.ServiceModel.Configuration;
 using System.Threading;
+using System.Windows.Forms;
 using winPRIRATORScannerDesktopApplication.Forms;
 using winPRIRATORScannerDesktopApplication.srSyncData;
 using Xunit;
@@ -15,6 +19,17 @@ namespace PRIRATORScanner.Tests
     /// <summary>File > Upload / Download Changes: the program's SyncDataClient against stubs/SyncDataServer on loopback.</summary>
     public class SyncTests
     {
+        /// <summary>Starts stubs/SyncDataServer on the address with a data file of its own, and returns once it listens.</summary>
+        static Process StartServer(string address, string dataFile)
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe"));
+            var server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + address + " \"" + dataFile + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine(); // "listening on …" once the host is open
+            return server;
+        }
+
         [Fact]
         public void SendTeam_ThroughSyncDataClient_IsReturnedUnderItsServerID()
         {
@@ -25,14 +40,10 @@ namespace PRIRATORScanner.Tests
             listener.Stop();
             string address = "http://127.0.0.1:" + port + "/SyncData";
             string dataFile = Path.Combine(Path.GetTempPath(), "SyncDataTest" + port + ".xml");
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "../../../../stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe"));
-            using (var server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + address + " \"" + dataFile + "\"")
-                { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var server = StartServer(address, dataFile))
             {
                 try
                 {
-                    server.StandardOutput.ReadLine(); // "listening on …" once the host is open
                     var client = new SyncDataClient(new BasicHttpBinding(), new EndpointAddress(address));
 
                     Assert.Equal(0, client.returnContestList("admin", "wrong").Single().idps);
@@ -46,6 +57,57 @@ namespace PRIRATORScanner.Tests
                     TeamResults team = client.returnTeamResults("admin", "admin", contestID).Single(x => x.MainTeamID == mainTeamID);
                     Assert.Equal("Roundtrip", team.Name);
                     Assert.Empty(client.returnTeamResults("admin", "wrong", contestID));
+                }
+                finally
+                {
+                    server.Kill();
+                    File.Delete(dataFile);
+                }
+            }
+        }
+
+        /// <summary>
+        /// File > Download Changes' contest refresh, made from the shown form's handler on the UI thread as the program
+        /// makes it, through the App.config endpoint: every call is answered (under Mono one stalled until it timed out).
+        /// </summary>
+        [Fact]
+        public void DownloadForm_ShownOnTheUIThread_GetsEveryReply()
+        {
+            var endpoint = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints[0];
+            string dataFile = Path.Combine(Path.GetTempPath(), "SyncDataTest" + endpoint.Address.Port + ".xml");
+            int answered = 0;
+            using (var server = StartServer(endpoint.Address.ToString(), dataFile))
+            {
+                try
+                {
+                    var thread = new Thread(() =>
+                    {
+                        var form = new frmDownloadChanges();
+                        var contests = (ComboBox)form.Controls.Find("cbxContest", true).Single();
+                        form.Controls.Find("tbUserName", true).Single().Text = "admin";
+                        form.Controls.Find("tbPassword", true).Single().Text = "admin";
+                        // A call that times out shows its error in a message box; closed here, it counts as unanswered.
+                        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                        form.Shown += (s, e) =>
+                        {
+                            timer.Start();
+                            var refresh = typeof(frmDownloadChanges).GetMethod("btnRefresh_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                            for (; answered < 100; answered++)
+                            {
+                                contests.DataSource = null;
+                                refresh.Invoke(form, new object[] { form, EventArgs.Empty });
+                                if (contests.Items.Count == 0)
+                                    break;
+                            }
+                            form.Close();
+                        };
+                        Application.Run(form);
+                    }) { IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    Assert.True(thread.Join(60000), "The form did not close within 60 s.");
+                    Assert.Equal(100, answered);
                 }
                 finally
                 {
