@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.Threading;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 using winPRIRATORScannerDesktopApplication.Forms;
 using winPRIRATORScannerDesktopApplication.srSyncData;
 using Xunit;
+using static PRIRATORScanner.Tests.TestData;
 
 namespace PRIRATORScanner.Tests
 {
@@ -67,15 +67,19 @@ namespace PRIRATORScanner.Tests
         }
 
         /// <summary>
-        /// File > Download Changes' contest refresh, made from the shown form's handler on the UI thread as the program
-        /// makes it, through the App.config endpoint: every call is answered (under Mono one stalled until it timed out).
+        /// File > Download Changes of the stand-in's contest, run ten times from the shown form on the UI thread as the
+        /// program runs it: every section's call is answered, also after the message boxes that come between them
+        /// (under Mono a call stalled until it timed out, and the run ended in an error).
         /// </summary>
         [Fact]
         public void DownloadForm_ShownOnTheUIThread_GetsEveryReply()
         {
+            // The form's client takes the App.config endpoint, as the program's does.
             var endpoint = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints[0];
             string dataFile = Path.Combine(Path.GetTempPath(), "SyncDataTest" + endpoint.Address.Port + ".xml");
-            int answered = 0;
+            int completed = 0;
+            // The data layer is started on this thread: started on the form's, Mono's test host lost the client endpoint.
+            Bll.GetAllContests();
             using (var server = StartServer(endpoint.Address.ToString(), dataFile))
             {
                 try
@@ -83,22 +87,24 @@ namespace PRIRATORScanner.Tests
                     var thread = new Thread(() =>
                     {
                         var form = new frmDownloadChanges();
-                        var contests = (ComboBox)form.Controls.Find("cbxContest", true).Single();
-                        form.Controls.Find("tbUserName", true).Single().Text = "admin";
-                        form.Controls.Find("tbPassword", true).Single().Text = "admin";
-                        // A call that times out shows its error in a message box; closed here, it counts as unanswered.
-                        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                        Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+                        control("tbUserName").Text = "admin";
+                        control("tbPassword").Text = "admin";
+                        foreach (string box in new[] { "cbContest", "cbTeam", "cbCoach", "cbRoom", "cbStudent", "cbTests", "cbAnswerKey", "cbScores" })
+                            ((CheckBox)control(box)).Checked = true;
+                        // The empty sections' message boxes, the closing one and a failed call's, closed as they come.
+                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
                         timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
                         form.Shown += (s, e) =>
                         {
                             timer.Start();
-                            var refresh = typeof(frmDownloadChanges).GetMethod("btnRefresh_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                            for (; answered < 100; answered++)
+                            ((Button)control("btnRefresh")).PerformClick();
+                            for (int run = 0; run < 10; run++)
                             {
-                                contests.DataSource = null;
-                                refresh.Invoke(form, new object[] { form, EventArgs.Empty });
-                                if (contests.Items.Count == 0)
-                                    break;
+                                ((Button)control("btSubmit")).PerformClick();
+                                // The last section's line, after its call; a failed call ends the run before it.
+                                if (control("tbCompletedList").Text.Contains("No valid interview answers found"))
+                                    completed++;
                             }
                             form.Close();
                         };
@@ -106,8 +112,8 @@ namespace PRIRATORScanner.Tests
                     }) { IsBackground = true };
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
-                    Assert.True(thread.Join(60000), "The form did not close within 60 s.");
-                    Assert.Equal(100, answered);
+                    Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+                    Assert.Equal(10, completed);
                 }
                 finally
                 {
