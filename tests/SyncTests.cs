@@ -1,20 +1,35 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.ServiceModel.Configuration;
 using System.Threading;
+using System.Windows.Forms;
 using winPRIRATORScannerDesktopApplication.Forms;
 using winPRIRATORScannerDesktopApplication.srSyncData;
 using Xunit;
+using static PRIRATORScanner.Tests.TestData;
 
 namespace PRIRATORScanner.Tests
 {
     /// <summary>File > Upload / Download Changes: the program's SyncDataClient against stubs/SyncDataServer on loopback.</summary>
     public class SyncTests
     {
+        /// <summary>Starts stubs/SyncDataServer on the address with a data file of its own, and returns once it listens.</summary>
+        static Process StartServer(string address, string dataFile)
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe"));
+            var server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + address + " \"" + dataFile + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine(); // "listening on …" once the host is open
+            return server;
+        }
+
         [Fact]
         public void SendTeam_ThroughSyncDataClient_IsReturnedUnderItsServerID()
         {
@@ -25,14 +40,10 @@ namespace PRIRATORScanner.Tests
             listener.Stop();
             string address = "http://127.0.0.1:" + port + "/SyncData";
             string dataFile = Path.Combine(Path.GetTempPath(), "SyncDataTest" + port + ".xml");
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "../../../../stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe"));
-            using (var server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + address + " \"" + dataFile + "\"")
-                { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var server = StartServer(address, dataFile))
             {
                 try
                 {
-                    server.StandardOutput.ReadLine(); // "listening on …" once the host is open
                     var client = new SyncDataClient(new BasicHttpBinding(), new EndpointAddress(address));
 
                     Assert.Equal(0, client.returnContestList("admin", "wrong").Single().idps);
@@ -46,6 +57,63 @@ namespace PRIRATORScanner.Tests
                     TeamResults team = client.returnTeamResults("admin", "admin", contestID).Single(x => x.MainTeamID == mainTeamID);
                     Assert.Equal("Roundtrip", team.Name);
                     Assert.Empty(client.returnTeamResults("admin", "wrong", contestID));
+                }
+                finally
+                {
+                    server.Kill();
+                    File.Delete(dataFile);
+                }
+            }
+        }
+
+        /// <summary>
+        /// File > Download Changes of the stand-in's contest, run ten times from the shown form on the UI thread as the
+        /// program runs it: every section's call is answered, also after the message boxes that come between them
+        /// (under Mono a call stalled until it timed out, and the run ended in an error).
+        /// </summary>
+        [Fact]
+        public void DownloadForm_ShownOnTheUIThread_GetsEveryReply()
+        {
+            // The form's client takes the App.config endpoint, as the program's does.
+            var endpoint = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints[0];
+            string dataFile = Path.Combine(Path.GetTempPath(), "SyncDataTest" + endpoint.Address.Port + ".xml");
+            int completed = 0;
+            // The data layer is started on this thread: started on the form's, Mono's test host lost the client endpoint.
+            Bll.GetAllContests();
+            using (var server = StartServer(endpoint.Address.ToString(), dataFile))
+            {
+                try
+                {
+                    var thread = new Thread(() =>
+                    {
+                        var form = new frmDownloadChanges();
+                        Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+                        control("tbUserName").Text = "admin";
+                        control("tbPassword").Text = "admin";
+                        foreach (string box in new[] { "cbContest", "cbTeam", "cbCoach", "cbRoom", "cbStudent", "cbTests", "cbAnswerKey", "cbScores" })
+                            ((CheckBox)control(box)).Checked = true;
+                        // The empty sections' message boxes, the closing one and a failed call's, closed as they come.
+                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                        form.Shown += (s, e) =>
+                        {
+                            timer.Start();
+                            ((Button)control("btnRefresh")).PerformClick();
+                            for (int run = 0; run < 10; run++)
+                            {
+                                ((Button)control("btSubmit")).PerformClick();
+                                // The last section's line, after its call; a failed call ends the run before it.
+                                if (control("tbCompletedList").Text.Contains("No valid interview answers found"))
+                                    completed++;
+                            }
+                            form.Close();
+                        };
+                        Application.Run(form);
+                    }) { IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+                    Assert.Equal(10, completed);
                 }
                 finally
                 {
