@@ -268,13 +268,6 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("Complete")] Complete = 4,
         [Description("Preslug Edit")] PreslugEdit = 5,
         [Description("Mod 10 Check Digit")] Mod10CheckDigit = 6,
-        // Other names that callers use.
-        Null = NoCompletenessEdit,
-        Full = Complete,
-        Multiple = NoMultipleMarks,
-        Partial = LeftJustified,
-        Omit = PreslugEdit,
-        DocMod10 = Mod10CheckDigit
         #endregion
     }
 
