@@ -35,9 +35,6 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		private static readonly TranslateTable _AlphabeticNoSpace = new TranslateTable();
 
 		/// <summary>
-		/// Specifies the maximum length of a translate table name.
-		/// </summary>
-		/// <summary>
 		/// Names the built-in tables and gives the ones that aren't computed their choices.
 		/// </summary>
 		static TranslateTable()
@@ -63,6 +60,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			table._Choices = new List<string>(choices ?? new string[0]);
 		}
 
+		/// <summary>
+		/// Specifies the maximum length of a translate table name.
+		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public static readonly int MaxName = 40;
 
