@@ -8,7 +8,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
     {
         /// <summary>
         /// A null or whitespace name that matches no field returns null instead of throwing, which
-        /// makes the score field optional. A named field must be fixed-length alphanumeric and must
+        /// makes the score field optional. A named field must be fixed-length numeric and must
         /// have no grid at index 0.
         /// </summary>
         public static Renvivik.ScanTools.Prisma.ApplicationDefinition.Field ScoreField(this Renvivik.ScanTools.Prisma.ApplicationDefinition.Document doc, string field) {
