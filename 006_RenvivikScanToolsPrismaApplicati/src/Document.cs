@@ -93,14 +93,6 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		}
 
 		/// <summary>
-		/// The field's first resolved grid (the one its clip comes from), or null.
-		/// </summary>
-		internal ResolvedGrid GetFirstOrOnlyGridForField(Field field)
-		{
-			return GridsOf(field).OfType<ResolvedGrid>().FirstOrDefault();
-		}
-
-		/// <summary>
 		/// The grid that holds the character at the offset within the field, or null.
 		/// </summary>
 		internal T GetGrid<T>(Field field, int charOffsetInField) where T : Grid
