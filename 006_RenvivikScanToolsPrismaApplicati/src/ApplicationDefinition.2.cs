@@ -37,7 +37,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
         [Description("DEFAULT"), EditorBrowsable(EditorBrowsableState.Never)] ResetToDefault = 20,
         [Description("Literal")] Literal = 21,
         /// <summary>
-        /// -1 lies outside the valid range 0 to 21.
+        /// -1 lies outside the valid range 0 to 22.
         /// </summary>
         [Description("Invalid"), EditorBrowsable(EditorBrowsableState.Never)] Invalid = -1,
         // Other names that callers use.
