@@ -42,15 +42,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             return impl->Rollback(false);
         }
 
-        /// <summary>Commits the clips added since the last commit.</summary>
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        public unsafe bool CommitCurrentSheet()
-        {
-            EnsureIsOpen();
-            EnsureCanTransact();
-            return impl->Commit(false);
-        }
-
         unsafe void OnSheetComplete(object sender, SheetCompleteEventArgs e) { if (_IsOpen) impl->Commit(false); }
 
         unsafe void OnSheetCanceled(object sender, SheetCanceledEventArgs e) { if (_IsOpen) impl->Rollback(false); }
