@@ -34,7 +34,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         public static SdkLicense SdkLicense { get { return _SdkLicense; } }
 
         /// <summary>Wraps the COM engine a user-extension host hands over (010 passes its pointer).</summary>
-        public static Engine Create(IntPtr comEngine)
+        internal static Engine Create(IntPtr comEngine)
         {
             if (comEngine == IntPtr.Zero)
                 throw new ArgumentNullException("comEngine");
