@@ -18,7 +18,7 @@ using Renvivik.ScanTools.SLK;
 
 namespace ScanToolsPrismaLink
 {
-    public sealed class ScanningManager
+    internal sealed class ScanningManager
     {
         /// <summary>ScanErrorCode.UserError and ScanErrorCode.Jam of the runtime.</summary>
         private const int UserError = 2000, Jam = 2015;
@@ -200,7 +200,7 @@ namespace ScanToolsPrismaLink
     }
 
     /// <summary>The data of the engine's events (one object for a whole session), and the requests the handlers make.</summary>
-    public sealed class ScanEventData
+    internal sealed class ScanEventData
     {
         public bool Found { get; set; }
         public int Model { get; set; }
