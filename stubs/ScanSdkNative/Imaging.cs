@@ -407,7 +407,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// <summary>The document context of the COM engine's current document (opaque here).</summary>
     public struct IDocumentContext
     {
-        public int DocumentId;
     }
 }
 
