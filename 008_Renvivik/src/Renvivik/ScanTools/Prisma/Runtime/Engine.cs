@@ -122,7 +122,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             return Volatile.Read(ref _Deferrals) > 0;
         }
 
-        /// <summary>Holds the current event until the returned object is disposed.</summary>
+        /// <summary>Counts as a deferral (InDeferral) until the returned object is disposed; the engine does not wait for it.</summary>
         public IDisposable GetDeferral()
         {
             return new Deferral(this);
