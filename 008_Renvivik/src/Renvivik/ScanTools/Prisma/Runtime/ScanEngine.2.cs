@@ -162,7 +162,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 if (!_ScanErrorWasResolved)
                 {
                     _ScanEventArgs.EndSession("ScanError", string.Join("\n", _ScanEventArgs.ScanErrors));
-                    ResolveScanError(ScanEventArgs.EndSessionAction);
+                    _ScanEventArgs.ResolveScanError(ScanEventArgs.EndSessionAction);
                 }
                 _ScanEventArgs.ScanErrors.Clear();
             }
