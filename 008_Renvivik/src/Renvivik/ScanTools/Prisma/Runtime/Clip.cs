@@ -26,9 +26,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             return NativeMethods.GetClipDescriptor(m_pImg);
         }
 
-        /// <summary>The region of the sheet the clip was cut from; null for a clip read from a clip file.</summary>
-        public ApplicationDefinition.Region Region { get { return _Region; } }
-
         /// <summary>The quarter turns the clip is rendered with.</summary>
         public unsafe ApplicationDefinition.ClipRotation Rotation
         {
