@@ -111,11 +111,6 @@ namespace Renvivik.ScanTools.SLK
             return _Images[(int)camera + (alternateStream ? 2 : 0)];
         }
 
-        public static int TimingMarks(Camera camera)
-        {
-            return *(int*)((byte*)Record + (camera == Camera.Front ? TimingMarksFront : TimingMarksBack));
-        }
-
         /// <summary>The pixels of a bubble (cell and track from 1).</summary>
         public static CRect CellRect(int track, int cell)
         {
