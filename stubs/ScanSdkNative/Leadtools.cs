@@ -29,5 +29,4 @@ namespace Leadtools.Drawing
 /// <summary>The toolkit's native bitmap handle.</summary>
 public struct _BITMAPHANDLE
 {
-    public System.IntPtr Pointer;
 }
