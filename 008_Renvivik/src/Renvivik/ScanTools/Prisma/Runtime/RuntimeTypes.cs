@@ -57,10 +57,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             _Front = front;
             _Back = back;
         }
-
-        public Region Front { get { return _Front; } }
-
-        public Region Back { get { return _Back; } }
     }
 
     /// <summary>A button on the scanner; Press is raised when the operator presses it.</summary>
@@ -117,8 +113,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             _License = license;
         }
-
-        public OleDbConnection Connection { get { return _Connection; } }
 
         internal void Open(string appFile, string editProfileFile, string dataFile)
         {
