@@ -9,7 +9,7 @@ namespace PRIRATORScanner.Tests
     /// <summary>
     /// Rules of the scanning runtime (008) that a scan session rests on: how a scan error is built with
     /// its resource texts, and how the engine sends the sheet in the transport to a stacker. The engine
-    /// is made as ScanHost makes it once the licence check has passed (the check itself always refuses here).
+    /// is the runtime's own ScanEngine, given the scanner and event data that a session gives it.
     /// </summary>
     public class ScanRuntimeTests
     {
