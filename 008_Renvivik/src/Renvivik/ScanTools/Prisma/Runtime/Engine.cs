@@ -34,7 +34,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         public static SdkLicense SdkLicense { get { return _SdkLicense; } }
 
         /// <summary>Wraps the COM engine a user-extension host hands over (010 passes its pointer).</summary>
-        public static Engine Create(IntPtr comEngine)
+        internal static Engine Create(IntPtr comEngine)
         {
             if (comEngine == IntPtr.Zero)
                 throw new ArgumentNullException("comEngine");
@@ -122,7 +122,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             return Volatile.Read(ref _Deferrals) > 0;
         }
 
-        /// <summary>Holds the current event until the returned object is disposed.</summary>
+        /// <summary>Counts as a deferral (InDeferral) until the returned object is disposed; the engine does not wait for it.</summary>
         public IDisposable GetDeferral()
         {
             return new Deferral(this);
