@@ -31,3 +31,27 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
     }
 }
+
+namespace Renvivik.ScanTools.Prisma.Runtime
+{
+    /// <summary>The grid lookup ClipFile makes on a document (the native module's helper).</summary>
+    internal static class DocumentGrids
+    {
+        /// <summary>
+        /// The resolved grid bound to this very field with the lowest StartPositionInField over all
+        /// sheets, the first found on a tie; null when the field has none.
+        /// </summary>
+        internal static ADAPP.ResolvedGrid GetFirstOrOnlyGridForField(this ADAPP.Document document, ADAPP.Field field)
+        {
+            if (field is null) throw new ArgumentNullException("field");
+            if (document is null) throw new ArgumentNullException("document");
+            ADAPP.ResolvedGrid first = null;
+            foreach (ADAPP.Sheet sheet in document.Sheets)
+                foreach (ADAPP.Grid grid in sheet.Grids)
+                    if (ReferenceEquals(grid.Field, field) && grid is ADAPP.ResolvedGrid resolved
+                        && (first is null || grid.StartPositionInField < first.StartPositionInField))
+                        first = resolved;
+            return first;
+        }
+    }
+}
