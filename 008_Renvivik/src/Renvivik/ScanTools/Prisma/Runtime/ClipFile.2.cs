@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ADAPP = Renvivik.ScanTools.Prisma.ApplicationDefinition;
 
 namespace Renvivik.ScanTools.Prisma.Runtime
@@ -38,20 +39,70 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     internal static class DocumentGrids
     {
         /// <summary>
-        /// The resolved grid bound to this very field with the lowest StartPositionInField over all
-        /// sheets, the first found on a tie; null when the field has none.
+        /// Returns null when the field has no resolved grid in any sheet. Both arguments must be
+        /// non-null.
         /// </summary>
-        internal static ADAPP.ResolvedGrid GetFirstOrOnlyGridForField(this ADAPP.Document document, ADAPP.Field field)
+        internal static Renvivik.ScanTools.Prisma.ApplicationDefinition.ResolvedGrid GetFirstOrOnlyGridForField(this Renvivik.ScanTools.Prisma.ApplicationDefinition.Document document, Renvivik.ScanTools.Prisma.ApplicationDefinition.Field field)
         {
-            if (field is null) throw new ArgumentNullException("field");
-            if (document is null) throw new ArgumentNullException("document");
-            ADAPP.ResolvedGrid first = null;
-            foreach (ADAPP.Sheet sheet in document.Sheets)
-                foreach (ADAPP.Grid grid in sheet.Grids)
-                    if (ReferenceEquals(grid.Field, field) && grid is ADAPP.ResolvedGrid resolved
-                        && (first is null || grid.StartPositionInField < first.StartPositionInField))
-                        first = resolved;
-            return first;
+            if (field is null)
+            {
+                throw new ArgumentNullException("field");
+            }
+            if (document is null)
+            {
+                throw new ArgumentNullException("document");
+            }
+            IEnumerator<Renvivik.ScanTools.Prisma.ApplicationDefinition.Grid> grids;
+            IEnumerator<Renvivik.ScanTools.Prisma.ApplicationDefinition.Sheet> sheets;
+            Renvivik.ScanTools.Prisma.ApplicationDefinition.ResolvedGrid firstGrid = null;
+            sheets = document.Sheets.GetEnumerator();
+            try
+            {
+                while (sheets.MoveNext())
+                {
+                    grids = sheets.Current.Grids.GetEnumerator();
+                    try
+                    {
+                        while (grids.MoveNext())
+                        {
+                            Renvivik.ScanTools.Prisma.ApplicationDefinition.Grid grid = grids.Current;
+                            // Matching is by reference identity, so an equal but distinct Field object
+                            // never matches.
+                            if (ReferenceEquals(grid.Field, field))
+                            {
+                                // Grids that are not ResolvedGrid instances are skipped. If none
+                                // match, the method returns null.
+                                Renvivik.ScanTools.Prisma.ApplicationDefinition.ResolvedGrid resolvedGrid = grid as Renvivik.ScanTools.Prisma.ApplicationDefinition.ResolvedGrid;
+                                if (!(resolvedGrid is null))
+                                {
+                                    // Among all resolved grids bound to this exact field instance, the
+                                    // one with the lowest StartPositionInField wins across all sheets.
+                                    // When positions tie, the earliest one found is kept.
+                                    if (firstGrid is null || ((Renvivik.ScanTools.Prisma.ApplicationDefinition.Grid)resolvedGrid).StartPositionInField < ((Renvivik.ScanTools.Prisma.ApplicationDefinition.Grid)firstGrid).StartPositionInField)
+                                    {
+                                        firstGrid = resolvedGrid;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        if (grids != null)
+                        {
+                            grids.Dispose();
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                if (sheets != null)
+                {
+                    sheets.Dispose();
+                }
+            }
+            return firstGrid;
         }
     }
 }
