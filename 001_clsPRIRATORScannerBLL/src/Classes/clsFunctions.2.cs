@@ -320,7 +320,7 @@ namespace clsPRIRATORScannerBLL.Classes
                         int intTestID = businessLayer.GetTestByNumberandContestID(intTestNumber, intContestID).TestID;
                         int intTestQuestions = businessLayer.GetTestQuestionNumbers(intTestID).NumberOfQuestions;
 
-                        for (int intIndex = 0; intIndex <= intTestQuestions; intIndex++)
+                        for (int intIndex = 0; intIndex <= (intTestQuestions - 1); intIndex++)
                         {
                             tblAnswer thisTblAnswer = businessLayer.GetByStudentandTestandQuestion(intStudentID, intTestID, intIndex + 1);
                             if (thisTblAnswer == null)
@@ -361,10 +361,11 @@ namespace clsPRIRATORScannerBLL.Classes
                     case "E":
                         //essay
                         tblStudent thisStudent = businessLayer.GetStudentByNumberNoInclude(data[1], intContestID);
-                        int TestTypeID_Essay = businessLayer.GetTestTypeByName("Essay").TestTypeID;
+                        var essayType = businessLayer.GetTestTypeByName("Essay");
+                        int TestTypeID_Essay = essayType != null ? essayType.TestTypeID : 0;
                         // Falls back to "Essay New" when the contest has no plain "Essay" test.
                         // The desktop returns early if neither exists, and the web throws.
-                        if (businessLayer.GetTestIDByTestTypeIDandContestID(TestTypeID_Essay, intContestID) == null)
+                        if (essayType == null || businessLayer.GetTestIDByTestTypeIDandContestID(TestTypeID_Essay, intContestID) == null)
                         {
                             TestTypeID_Essay = businessLayer.GetTestTypeByName("Essay New").TestTypeID;
                         }
@@ -428,7 +429,7 @@ namespace clsPRIRATORScannerBLL.Classes
 
                         intJudge = Convert.ToInt32(data[3]);
                         intTestQuestions = businessLayer.GetTestQuestionNumbers(thisTest_Interview.TestID).NumberOfQuestions;
-                        for (int intIndex = 0; intIndex <= (intTestQuestions); intIndex++)
+                        for (int intIndex = 0; intIndex <= (intTestQuestions - 1); intIndex++)
                         {
                             tblAnswerInterview thisAnswerInterview = businessLayer.GetAnsInterviewByStudentandTestandQuestionandJudge(thisStudent1.StudentID, thisTest_Interview.TestID, intJudge, intIndex + 1);
 
@@ -466,7 +467,7 @@ namespace clsPRIRATORScannerBLL.Classes
 
                         intJudge = Convert.ToInt32(data[3]);
                         intTestQuestions = businessLayer.GetTestQuestionNumbers(thisTest_Speech.TestID).NumberOfQuestions;
-                        for (int intIndex = 0; intIndex <= (intTestQuestions); intIndex++)
+                        for (int intIndex = 0; intIndex <= (intTestQuestions - 1); intIndex++)
                         {
                             tblAnswerSpeech thisAnswerSpeech = businessLayer.GetAnsSpeechByStudentandTestandQuestionandJudge(thisStudent2.StudentID, thisTest_Speech.TestID, intJudge, intIndex + 1);
 
@@ -619,9 +620,10 @@ namespace clsPRIRATORScannerBLL.Classes
                 // The plain "Essay" test is preferred and "Essay New" is used only when the
                 // contest has none. The earlier check only confirms that one of the two types
                 // exists.
-                int TestTypeID = businessLayer.GetTestTypeByName("Essay").TestTypeID;
+                var essayType = businessLayer.GetTestTypeByName("Essay");
+                int TestTypeID = essayType != null ? essayType.TestTypeID : 0;
                 int intTestID = 0;
-                if (businessLayer.GetTestIDByTestTypeIDandContestID(TestTypeID, intContestID) != null)
+                if (essayType != null && businessLayer.GetTestIDByTestTypeIDandContestID(TestTypeID, intContestID) != null)
                 {
                     intTestID = businessLayer.GetTestIDByTestTypeIDandContestID(TestTypeID, intContestID).TestID;
                 }
