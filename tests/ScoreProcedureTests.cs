@@ -98,11 +98,14 @@ namespace PRIRATORScanner.Tests
             var last = NewStudent();
             Judge(tied, test, "500", "600", "400");   // judge 1 is 100 from both others
             Judge(last, test, "500", "500");
+            var agreed = NewStudent();
+            Judge(agreed, test, "600", "500", "500");   // the last student: a zero gap is no tie, judge 1 is alone
 
             new clsFunctions().fncFindDivergentScoresEssay(contest.ContestID);
 
             var sheets = Bll.GetEssayAnswersByTest(test.TestID, contest.ContestID);
             Assert.Equal(new[] { 3 }, sheets.Where(a => a.StudentID == tied.StudentID && a.Divergent).Select(a => a.JudgeNumber));
+            Assert.Equal(new[] { 1 }, sheets.Where(a => a.StudentID == agreed.StudentID && a.Divergent).Select(a => a.JudgeNumber));
         }
 
         [Fact]

@@ -172,6 +172,7 @@ namespace clsPRIRATORScannerBLL.Classes
             catch (Exception ex)
             {
                 MessageBox.Show("There was an error" + ex.Message + ex.StackTrace, "Error", MessageBoxButtons.OK);
+                clsVariables.boolScanner_Stop = true;
             }
         }
 
@@ -217,6 +218,7 @@ namespace clsPRIRATORScannerBLL.Classes
             catch (Exception ex)
             {
                 MessageBox.Show("There was an error" + ex.Message + ex.StackTrace, "Error", MessageBoxButtons.OK);
+                clsVariables.boolScanner_Stop = true;
             }
         }
 
@@ -941,8 +943,8 @@ namespace clsPRIRATORScannerBLL.Classes
                 }
 
                 // This repeats the per-student decision for the last student, who has no following
-                // row to trigger it. It differs from the in-loop block: the tie checks here leave
-                // out the "no difference is zero" condition.
+                // row to trigger it. Like the in-loop block, the tie checks here require that no
+                // difference is zero.
                 if (intStudentID != 0)
                 {
                     intScoreDiff_12 = Math.Abs(intScore1 - intScore2);
@@ -955,10 +957,11 @@ namespace clsPRIRATORScannerBLL.Classes
                         {
                             if (intScoreDiff_12 < intScoreDiff_23)
                             {
-                                // Unlike the in-loop version, a tie here counts even when a gap is
-                                // zero. For example, 500, 500 and 500 give three equal gaps of 0,
-                                // so judge 3 is flagged as the lowest by default.
-                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && !boolFourthRead)
+                                // As in the in-loop version, a tie counts only when no gap is
+                                // zero. For example, 500, 500 and 600 give gaps of 0, 100 and 100,
+                                // so no tie is taken and judge 3 is flagged.
+                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                    (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0) && !boolFourthRead)
                                 {
                                     // set judge with least score to divergent
                                     if (intScore1 < intScore2 && intScore1 < intScore3)
@@ -973,7 +976,8 @@ namespace clsPRIRATORScannerBLL.Classes
                                 }
                                 else if (intScoreDiff_12 < 200 || !boolFourthRead)
                                 {
-                                    if (intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23)
+                                    if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                        (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0))
                                     {
                                         if (intScore1 < intScore2 && intScore1 < intScore3)
                                             //intScore1 is lowest score so setting judge1 as divergent
@@ -999,7 +1003,8 @@ namespace clsPRIRATORScannerBLL.Classes
                             }
                             else
                             {
-                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && !boolFourthRead)
+                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                    (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0) && !boolFourthRead)
                                 {
                                     // set judge with least score to divergent
                                     if (intScore1 < intScore2 && intScore1 < intScore3)
@@ -1014,7 +1019,8 @@ namespace clsPRIRATORScannerBLL.Classes
                                 }
                                 else if (intScoreDiff_23 < 200 || !boolFourthRead)
                                 {
-                                    if (intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23)
+                                    if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                        (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0))
                                     {
                                         if (intScore1 < intScore2 && intScore1 < intScore3)
                                             //intScore1 is lowest score so setting judge1 as divergent
@@ -1043,7 +1049,8 @@ namespace clsPRIRATORScannerBLL.Classes
                         {
                             if (intScoreDiff_13 < intScoreDiff_23)
                             {
-                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && !boolFourthRead) 
+                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                    (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0) && !boolFourthRead)
                                 {
                                     // set judge with least score to divergent
                                     if (intScore1 < intScore2 && intScore1 < intScore3)
@@ -1058,7 +1065,8 @@ namespace clsPRIRATORScannerBLL.Classes
                                 }
                                 else if (intScoreDiff_13 < 200 || !boolFourthRead)
                                 {
-                                    if (intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23)
+                                    if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                        (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0))
                                     {
                                         if (intScore1 < intScore2 && intScore1 < intScore3)
                                             //intScore1 is lowest score so setting judge1 as divergent
@@ -1084,7 +1092,8 @@ namespace clsPRIRATORScannerBLL.Classes
                             }
                             else
                             {
-                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && !boolFourthRead)
+                                if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                    (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0) && !boolFourthRead)
                                 {
                                     // set judge with least score to divergent
                                     if (intScore1 < intScore2 && intScore1 < intScore3)
@@ -1099,7 +1108,8 @@ namespace clsPRIRATORScannerBLL.Classes
                                 }
                                 else if (intScoreDiff_23 < 200 || !boolFourthRead)
                                 {
-                                    if (intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23)
+                                    if ((intScoreDiff_12 == intScoreDiff_13 || intScoreDiff_13 == intScoreDiff_23 || intScoreDiff_12 == intScoreDiff_23) && 
+                                        (intScoreDiff_12 != 0 && intScoreDiff_13 != 0 && intScoreDiff_23 != 0))
                                     {
                                         if (intScore1 < intScore2 && intScore1 < intScore3)
                                             //intScore1 is lowest score so setting judge1 as divergent
