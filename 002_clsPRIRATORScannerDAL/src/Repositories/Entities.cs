@@ -385,7 +385,7 @@ namespace clsPRIRATORScannerDAL.Repositories
             ObjectParameter intContestIDParameter = new ObjectParameter("intContestID", typeof(Int32));
             intContestIDParameter.Value = intContestID;
 
-            return ((IObjectContextAdapter)this).ObjectContext.CreateQuery<stp_AllTestScores_Result>("stp_SpeechScore", intContestIDParameter);
+            return ((IObjectContextAdapter)this).ObjectContext.CreateQuery<stp_AllTestScores_Result>("stp_AllTestScores", intContestIDParameter);
         }
 
         /// <summary>
@@ -664,7 +664,7 @@ namespace clsPRIRATORScannerDAL.Repositories
                 ObjectParameter intContestIDParameter = new ObjectParameter("intContestID", typeof(int));
                 intContestIDParameter.Value = intContestID;
 
-                return ((IObjectContextAdapter)this).ObjectContext.CreateQuery<stp_Select_Team_Objective_Score_By_Contest_Result>("stp_Select_Team_OverAll_Score_By_Test_By_Contest", intContestIDParameter);
+                return ((IObjectContextAdapter)this).ObjectContext.CreateQuery<stp_Select_Team_Objective_Score_By_Contest_Result>("stp_Select_Team_Objective_Score_By_Contest", intContestIDParameter);
             }
         }
 
