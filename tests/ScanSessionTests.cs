@@ -96,9 +96,7 @@ namespace PRIRATORScanner.Tests
                     // the message the session ends with, as the engine hands it to the host
                     engine.SessionComplete += (sender, e) => endMessage = engine._ScanEventArgs.GetScanResultForServerMessage().Message;
 
-                    // 004 goes on to read the essay sheet's record, which needs OLE DB (not in Mono)
-                    var error = Assert.Throws<RuntimeException>(() => engine.Scan(file));
-                    Assert.Equal("SheetPrintAndStack: No data connection available", error.Message);
+                    engine.Scan(file);
                 }
             }
             finally

@@ -159,6 +159,7 @@ namespace Sample_User_Extension
                 {
                     scanEngine.CancelDocument();
                     scanEngine.EndSessionMessage("SheetPrintAndStack", "All documents in the batch must be of the same type.");
+                    return;
                 }
 
                 if (e.Sheet.Document.Definition.Name == "PRIRATOR W-F-17052")
@@ -270,7 +271,7 @@ namespace Sample_User_Extension
                             scanEngine.SetTransportPrinterString("Judge Number not filled out.  " + printString);
                         }
                     }
-                    else if (string.IsNullOrWhiteSpace(e.Sheet.Document.get_FieldValues("StudentID")))
+                    if (string.IsNullOrWhiteSpace(e.Sheet.Document.get_FieldValues("StudentID")))
                     {
                         TransportPrinter transportPrinter2 = scanEngine.ActiveScanner.TransportPrinter;
                         if (transportPrinter2.CanPrint)
@@ -324,10 +325,9 @@ namespace Sample_User_Extension
 
                     //--------------------------------------------	
                     string strSubject = "";
-                    // Reads the first two characters of PointValue. This assumes the field holds
-                    // at least two characters, which the blank check above does not guarantee.
-                    string strMax = e.Sheet.Document.get_FieldValues("PointValue").Substring(0, 2);
-                    string strMin = e.Sheet.Document.get_FieldValues("PointValue").Substring(0, 2);
+                    // Reads up to the first two characters of PointValue.
+                    string strMax = e.Sheet.Document.get_FieldValues("PointValue").Substring(0, Math.Min(2, e.Sheet.Document.get_FieldValues("PointValue").Length));
+                    string strMin = e.Sheet.Document.get_FieldValues("PointValue").Substring(0, Math.Min(2, e.Sheet.Document.get_FieldValues("PointValue").Length));
                 }
             };
         }
