@@ -162,6 +162,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                     // AppVisualizer will show the wrong application layout / design
                     file = string.Empty;
                 }
+                else
+                {
+                    AppFile = file;
+                }
             }
 
             COMMANDSTRUCT cmd = new COMMANDSTRUCT
