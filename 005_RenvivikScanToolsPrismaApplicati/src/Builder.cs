@@ -738,7 +738,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             // The name is checked before anything is added, so a rejected name leaves the record
             // unchanged.
             Field.ValidateName(name);
-            return new Field(_Record.NewDateMMDD(name));
+            return new Field(_Record.NewDateMMYY(name));
         }
 
         public Field DateMMDDYY(string name)

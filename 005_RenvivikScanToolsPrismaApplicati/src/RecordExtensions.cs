@@ -28,10 +28,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Record, Field a
             }
         }
 
-        static public Field NewDateMMDD(this Record record, string name)
+        static public Field NewDateMMYY(this Record record, string name)
         {
             ValidateApiArgs(record, name);
-            // The date builders fix the length to the digit count of their pattern: MMDD is 4,
+            // The date builders fix the length to the digit count of their pattern: MMYY is 4,
             // MMDDYY is 6, MMDDYYYY is 8.
             return record.NewField(name, FieldType.Date, 4);
         }
