@@ -95,22 +95,23 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
 
 
 
-            // Counts how often a mark response grid's translate table differs from the first one
-            // seen. Each difference needs its own segment stored in the rule. A table that repeats
-            // later still counts again, so A, B, A gives 2.
+            // Counts the translate table segments: the first mark response grid's table starts one,
+            // and each change from the previous grid's table starts another. A table that returns
+            // later counts again, so A, B, A gives 3.
             foreach (var g in grids)
             {
                 if (g is MarkResponseGrid)
                 {
                     var mrg = g as MarkResponseGrid;
-                    if (translateTable == null)
-                        translateTable = mrg.TranslateTable;
-                    else if (mrg.TranslateTable != translateTable)
+                    if (translateTableelemtns == 0 || mrg.TranslateTable != translateTable)
+                    {
                         translateTableelemtns++;
+                        translateTable = mrg.TranslateTable;
+                    }
                 }
             }
 
-            // More than 13 counted differences is rejected, matching the limit stated in the
+            // More than 13 counted segments is rejected, matching the limit stated in the
             // exception text.
             if (translateTableelemtns > 13)
                 throw new ApplicationDefinitionException(string.Format("Cannot create edit rule: Field '{0}' in document '{1}' has grids that require storage for ({2}) translate table segments within the edit rule. The internal limit is 13 translate table segments equivalent to 12 translate table switches.", field, document, translateTableelemtns));

@@ -168,10 +168,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 		internal sealed override void	AppendDescriptionTo(StringBuilder desc)
 		{
-			desc.AppendFormat($"Edit Profile File Name: {Name}");
+			desc.Append($"Edit Profile File Name: {Name}");
 			desc.AppendLine();
 
-			desc.AppendFormat($"Application: {_Application.AppNumber} - {_Application.Name}");
+			desc.Append($"Application: {_Application.AppNumber} - {_Application.Name}");
 			desc.AppendLine();
 
 			string	currDocumentName	= null;
@@ -194,7 +194,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 					// The document number is the 1-based position in the application's documents:
 					// the third document prints "3)". A document missing from the list prints
 					// "0)".
-					desc.AppendFormat($"\tDocument: {_Application.Documents.IndexOf(editRule.Document) + 1}) {currDocumentName}");
+					desc.Append($"\tDocument: {_Application.Documents.IndexOf(editRule.Document) + 1}) {currDocumentName}");
 					desc.AppendLine();
 				}
 
