@@ -272,10 +272,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
 
                 public ScannerControls ScanDate(bool withFourCharacterYear = true)
                 {
-                    // Plain assignment instead of OR: this drops any serial, run, offset or batch
-                    // flags set earlier. Call it first if those should also print.
-                    if (withFourCharacterYear) Underlying.TransportPrintingOptions = TransportPrintingOptions.Date4;
-                    else Underlying.TransportPrintingOptions = TransportPrintingOptions.Date;
+                    // The date flag is added with OR, so any serial, run, offset or batch flags set
+                    // earlier stay as they are.
+                    if (withFourCharacterYear) Underlying.TransportPrintingOptions |= TransportPrintingOptions.Date4;
+                    else Underlying.TransportPrintingOptions |= TransportPrintingOptions.Date;
                     return this;
                 }
 
