@@ -27,15 +27,20 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             if (underlying.Tag != null)
             {
                 // Keys from the key data file come back in the order
-                // SQLInsertStatement(Application, Document) registered subtests. The nested loops
-                // below walk the same rules and subtests in the same order, so keys[i] lines up
-                // with its subtest only while that order is preserved.
-                var keys = (underlying.Tag as KeyData).Load (underlying);
+                // SQLInsertStatement(Application, Document) registered subtests. The subtests are
+                // recorded in the same order, so keys[i] lines up with Subtests[i]. Subtests given
+                // explicit keys are built individually.
+                var keyData = underlying.Tag as KeyData;
+                var keys = keyData.Load (underlying);
                 int i = 0;
+
+                foreach (Subtest t in keyData.Subtests)
+                    t.Keys = keys[i++];
 
                 foreach (ScoreRule sr in underlying.ScoreRules)
                     foreach (Subtest t in sr.Subtests)
-                        t.Keys = keys[i++];
+                        if (!keyData.Subtests.Contains (t) && !String.IsNullOrWhiteSpace (t.Keys))
+                            t.Keys = KeyData.Build (appFile, t.Document.Name, t.Keys);
             }
             else
             {
@@ -187,8 +192,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                         var actualDocumentNumber = reader.GetInt32 (1);
 
                         // Each record's document number must match the subtest at the same
-                        // position, because Commit hands keys out by position across all subtests
-                        // of all rules.
+                        // position, because Commit hands keys out by position in the order the
+                        // subtests were registered.
                         if (actualDocumentNumber != docNumber[i])
                             throw new ApplicationDefinitionException (
                                 String.Format ("Importing keys: '{0}' incorrect key sequence. Expected document number {1}, found {2}.",
@@ -317,6 +322,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             internal string KeyDataFile;
             internal string[] Raw;
             internal List<int> DocNumber = new List<int>();
+            internal List<Subtest> Subtests = new List<Subtest>();
 
             internal KeyData() {}
 
@@ -561,7 +567,10 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                 if (keys != null)
                     underlying.Keys = keys.SQLInsertStatement(doc);
                 else if (Underlying.Tag != null)
+                {
                     underlying.Keys = (Underlying.Tag as KeyData).SQLInsertStatement (App, doc);
+                    (Underlying.Tag as KeyData).Subtests.Add (underlying);
+                }
                 else
                     throw new ArgumentNullException ("keys", "Must specify keys for subtest when keys are being stored in the profile.");
 
