@@ -508,8 +508,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
             if (minSum < 0 || minSum > maxSum)
                 throw new ArgumentOutOfRangeException("minSum", minSum, string.Format("Must be between 0 and {0} ({1})", "maxSum", maxSum));
 
-            // This grid is built with the Numeric table and SummationChecking style.
-            var grid = sheet.NewMarkResponseGrid(clip.Name, field, evalRegion, clip.Region, TranslateTable.Numeric, MarkResponseStyle.SummationChecking, minSum, maxSum);
+            // This grid is built with the given table and SummationChecking style.
+            var grid = sheet.NewMarkResponseGrid(clip.Name, field, evalRegion, clip.Region, translateTable, MarkResponseStyle.SummationChecking, minSum, maxSum);
             grid.ClipRotation = clip.Rotation;
             grid.MarkStyle = markStyle;
             grid.OmrThresholdOffset = thresholdOffset;
@@ -562,6 +562,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
             grid.Orientations = orientations;
             grid.Name = clip.Name;
             grid.ClipRegion = clip.Region;
+            grid.ClipRotation = clip.Rotation;
             // StartingPositionOnLoad is taken from the field's length in the document when the
             // grid is created.
             grid.StartingPositionOnLoad = grid.Field.LengthInDocument;
