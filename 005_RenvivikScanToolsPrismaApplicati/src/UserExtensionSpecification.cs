@@ -34,16 +34,16 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
             if (!String.IsNullOrWhiteSpace(_ApplicationBase)) {
                 // The base, when set, must come before the private bin paths so it stays the first
                 // segment.
-                sb.AppendFormat(_ApplicationBase + ';');
+                sb.Append(_ApplicationBase + ';');
             }
             foreach (var path in _Paths) {
-                sb.AppendFormat(path + ";");
+                sb.Append(path + ";");
             }
             // The ">" separator is always written, even with no base or paths, so the assembly
             // list can always be found after it.
             sb.AppendFormat(">");
             foreach (var asm in _Assemblies) {
-                sb.AppendFormat(";" + asm);
+                sb.Append(";" + asm);
             }
             var s = sb.ToString();
             // Checked after building the whole string, because the limit applies to the joined
