@@ -180,8 +180,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
                 if (application == null)
                     throw new InvalidOperationException("Archive index must be associated with an application.");
                 Application indexItemApp = indexItem._Application;
-                // An item with no application is accepted as is; this method never sets its
-                // application, so an unowned item stays unowned after insertion.
+                // An item with no application is accepted and is associated with this
+                // application once it is inserted.
                 if (indexItemApp != null && indexItemApp != application)
                     throw new InvalidOperationException("Index item is associated with another application.");
                 // Contains uses the item's equality, so an equal but distinct item counts as a
@@ -193,6 +193,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
                 // insert happens last, so a failed call leaves the list unchanged.
                 CheckReadOnly();
                 _IndexItems.Insert(indexAt, indexItem);
+                indexItem._Application = application;
             }
             else throw new ArgumentOutOfRangeException("indexAt", indexAt, String.Format("indexAt argument must be greater than or equal to 0 and less than {0}", _IndexItems.Count));
         }
