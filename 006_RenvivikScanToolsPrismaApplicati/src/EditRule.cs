@@ -953,7 +953,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			}
 		}
 
-		[DefaultValue(ReplacementCharacter.Asterisk)]
+		[DefaultValue(ReplacementCharacter.Space)]
 		public ReplacementCharacter ReplacementCharacter
 		{
 			get
