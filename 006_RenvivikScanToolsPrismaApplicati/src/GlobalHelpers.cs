@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 {
@@ -61,8 +62,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 				try {
 					// The result is thrown away; only whether the text parses matters. Parsing
-					// uses the current culture's date order.
-					DateTime.Parse(dateText);
+					// uses the invariant culture's month-first date order.
+					DateTime.Parse(dateText, CultureInfo.InvariantCulture);
 				} catch (FormatException) {
 					string dateFormat;
 
