@@ -39,7 +39,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 					// The table name is cut to 24 characters here and to 20 on link lines, so the
 					// columns stay aligned.
 					desc.AppendFormat( "{0,-24}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}",
-						TranslateTableName.Substring( 0, Math.Min( TranslateTableName.Length, 24 ) ), _eval.Description,
+						( TranslateTableName ?? string.Empty ).Substring( 0, Math.Min( ( TranslateTableName ?? string.Empty ).Length, 24 ) ), _eval.Description,
 						EnumHelper.GetDescription( SideOfSheet ), FieldNumber, StartPositionInField, DataLength, EnumHelper.GetDescription( _MarkStyle )
 					);
 					AppendClipDescriptionTo( desc, _eval.GetEvaluationRegion( SideOfSheet ), false );
@@ -59,7 +59,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 					}
 				} else {
 					desc.AppendFormat( "{0,-20}\t{1}\t{2}\t{3}\t{4}\t\t{5}",
-						TranslateTableName.Substring( 0, Math.Min( TranslateTableName.Length, 20 ) ), _eval.Description,
+						( TranslateTableName ?? string.Empty ).Substring( 0, Math.Min( ( TranslateTableName ?? string.Empty ).Length, 20 ) ), _eval.Description,
 						EnumHelper.GetDescription( SideOfSheet ), FieldNumber, StartPositionInField, "Link"
 					);
 				}
