@@ -96,6 +96,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             {
                 // Cancellation is signalled as a fault carrying a ClipExportException, so the
                 // stored Canceled state is what tells it apart from a real failure.
+                if (Tcs == null)
+                {
+                    return this._State;
+                }
                 if (Tcs.Task.IsFaulted)
                 {
                     if (_State == ClipExportState.Canceled)
