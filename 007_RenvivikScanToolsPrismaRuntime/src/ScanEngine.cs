@@ -60,6 +60,8 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
             } catch (OperationCanceledException) {
               Log($"{file}: MP Render {iRender} canceled");
               break;
+            } catch (InvalidOperationException) {
+              break;
             }
           }
           // A renderer that failed without cancellation cancels the shared token, so the writer
@@ -96,15 +98,17 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
                     Log($"{file}: MP Writer writing image...");
                     succeeded &= c.Write();
                   }
-                  // The writer stops after the first image written once Sheets no longer accepts
-                  // additions; images rendered after that point are drained by the loop below.
-                  if (Sheets.IsAddingCompleted) {
+                  // The writer stops once Images no longer accepts additions and is empty, which
+                  // follows the end of every renderer.
+                  if (Images.IsCompleted) {
                     break;
                   }
                 }
               }
             } catch (OperationCanceledException) {
               Log($"{file}: MP Writer canceled");
+              break;
+            } catch (InvalidOperationException) when (Images.IsCompleted) {
               break;
             }
           }
@@ -136,6 +140,8 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
           }
         } catch (Exception e) {
           Log($"{file}: MP Writer failed: {e.Message}");
+          succeeded = false;
+          cts.Cancel();
         } finally {
           Log($"{file}: MP Writer ended: {Images.Count} images were not written.");
         }
@@ -145,6 +151,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
       this.Waiter = Task.Factory.StartNew(() => {
         Log($"{file}: MP Waiter started - waiting for Render");
         Task.WaitAll(Renderer);
+        Images.CompleteAdding();
         Log($"{file}: MP Waiter waiting for Writer");
         Writer.Wait();
         Log($"{file}: MP Waiter ended");
@@ -181,7 +188,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
               Log($"{File}: MP Render {iRender}: adding rendered image to out-queue. Call will block till slot available.");
               // Images holds 4 items, so this Add blocks while the writer falls behind, which
               // throttles rendering.
-              Images.Add(c);
+              Images.Add(c, cts.Token);
               Log($"{File}: MP Render {iRender}: Added image to out-queue. Out Images: {Images.Count}");
             }
           }
@@ -196,7 +203,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
           foreach (var c in cs) {
             if (!succeeded) return false;
             Log($"{File}: MP Render {iRender}: adding rendered image to out-queue. Call will block till slot available.");
-            Images.Add(c);
+            Images.Add(c, cts.Token);
             Log($"{File}: MP Render {iRender}: Added image to out-queue. Out Images: {Images.Count}");
           }
         }
@@ -368,6 +375,8 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
               succeeded &= Render(c);
             } catch (OperationCanceledException) {
               break;
+            } catch (InvalidOperationException) {
+              break;
             }
           }
           if (!succeeded && !cts.IsCancellationRequested) {
@@ -389,17 +398,19 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
           try {
             while (succeeded) {
               try {
-                // Take blocks until a clip arrives or the token is cancelled; after CompleteAdding
-                // on Inbound a writer leaves once it has written one more clip.
+                // Take blocks until a clip arrives or the token is cancelled; a writer leaves once
+                // Outbound no longer accepts additions and is empty.
                 using (var c = Outbound.Take(cts.Token)) {
                   if (succeeded) {
                     succeeded &= c.Write();
                   }
-                  if (Inbound.IsAddingCompleted) {
+                  if (Outbound.IsCompleted) {
                     break;
                   }
                 }
               } catch (OperationCanceledException) {
+                break;
+              } catch (InvalidOperationException) when (Outbound.IsCompleted) {
                 break;
               }
             }
@@ -419,6 +430,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
       // completed.
       this.Waiter = Task.Factory.StartNew(() => {
         Task.WaitAll(Renderer);
+        Outbound.CompleteAdding();
         Task.WaitAll(Writer);
         AsyncClip c;
         while (Outbound.TryTake(out c)) {
@@ -784,7 +796,12 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
           return false;
         }
         Console.WriteLine(clip.File);
-        o.Save(clip.File, clip.ClipRenderOptions);
+        try {
+          o.Save(clip.File, clip.ClipRenderOptions);
+        } catch (Exception e) {
+          clip.TrySetException(e.Message);
+          return true;
+        }
         clip.TrySetResult();
         return true;
       }
