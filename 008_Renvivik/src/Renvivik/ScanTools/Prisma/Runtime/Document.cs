@@ -73,10 +73,13 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
 			var factory = new EditErrorFactory();
 
-			var cmd = new OleDbCommand(SQLEditFailures, this._Connection);
+			using (var cmd = new OleDbCommand(SQLEditFailures, this._Connection))
+			{
 			//no parameters
 
 			reader = cmd.ExecuteReader();
+			using (reader)
+			{
 
 			// Each row of the edit-failure query becomes one EditError, in the order the reader
 			// returns them. When no rows come back, the result is an empty list.
@@ -115,6 +118,8 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
 				}
 				while (reader.Read());
+			}
+			}
 			}
 			return retVal;
 		}
@@ -892,14 +897,14 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 			get
 			{
 				// FOR XML RAW is SQL Server syntax, so this needs a provider backed by SQL Server.
-				// The whole result is read as a single scalar string.
+				// The result rows are joined into a single string.
 				var sql = string.Format("select * from [{0}] for xml {1}", "Master", "raw");
 
 				var retVal = new System.Xml.XmlDocument();
 				string xmlString;
 				using (var cmd = new OleDbCommand(sql, this._Connection))
 				{
-					xmlString = (string)cmd.ExecuteScalar();
+					xmlString = ReadChunkedScalar(cmd);
 				}
 				retVal.LoadXml(xmlString);
 				return retVal;
@@ -921,7 +926,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 				string xmlString;
 				using (var cmd = new OleDbCommand(sql, this._Connection))
 				{
-					xmlString = (string)cmd.ExecuteScalar();
+					xmlString = ReadChunkedScalar(cmd);
 				}
 				retVal.LoadXml(xmlString);
 				return retVal;
@@ -943,9 +948,26 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
 				using (var cmd = new OleDbCommand(sql, this._Connection))
 				{
-					var val = cmd.ExecuteScalar();
-					return (string)val;
+					var val = ReadChunkedScalar(cmd);
+					return val;
 				}
+			}
+		}
+
+		private static string ReadChunkedScalar(OleDbCommand cmd)
+		{
+			using (var reader = cmd.ExecuteReader())
+			{
+				System.Text.StringBuilder sb = null;
+				while (reader.Read())
+				{
+					if (sb == null)
+					{
+						sb = new System.Text.StringBuilder();
+					}
+					sb.Append((string)reader.GetValue(0));
+				}
+				return sb == null ? null : sb.ToString();
 			}
 		}
 
