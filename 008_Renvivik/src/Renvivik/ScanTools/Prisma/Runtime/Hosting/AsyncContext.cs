@@ -41,7 +41,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
                 while (true)
                 {
                     // The inner loop exits only when complete, or once a Post has happened since
-                    // this reset.
+                    // this reset or items remain queued.
                     posted = false;
                     do
                     {
@@ -49,7 +49,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
                             return;
                         FlushMessages();
                     }
-                    while (!posted);
+                    while (!posted && m_queue.Count == 0);
                     KeyValuePair<SendOrPostCallback, object> workItem = default(KeyValuePair<SendOrPostCallback, object>);
                     // Waits with no timeout and returns false only after Complete has called
                     // CompleteAdding and the queue is empty.
@@ -90,10 +90,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
             try
             {
 
-                m_SingleThreadSynchronizationContext = new SingleThreadSynchronizationContext();
+                var context = m_SingleThreadSynchronizationContext = new SingleThreadSynchronizationContext();
                 // Installed before func runs so that awaits inside it capture this context and
                 // post their continuations to this thread's queue.
-                SynchronizationContext.SetSynchronizationContext(m_SingleThreadSynchronizationContext);
+                SynchronizationContext.SetSynchronizationContext(context);
 
                 var task = func();
                 if (task == null)
@@ -101,9 +101,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
                 // Runs on the thread pool rather than on this context, so the job's end is noticed
                 // while this thread is blocked waiting on the queue.
-                task.ContinueWith(Complete, TaskScheduler.Default);
+                task.ContinueWith(t => context.Complete(), TaskScheduler.Default);
 
-                m_SingleThreadSynchronizationContext.RunOnCurrentThread();
+                context.RunOnCurrentThread();
 
                 // GetResult rethrows the job's own exception, not wrapped in an
                 // AggregateException, and also surfaces cancellation.
