@@ -173,6 +173,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
                     try
                     {
+                        _ScanEnginePendingAwait = null;
                         Validate(scannerModel);
                         // Keeping the engine in the field lets the catch below, and Dispose, reach
                         // an engine that is still mid-discovery.
@@ -302,6 +303,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
 
                     try
                     {
+                        _ScanEnginePendingAwait = null;
                         Validate(scannerModel);
                         _ScanEnginePendingAwait = GetScanEngineCore(ScannerSearchHints.DefaultSearchSettings, scannerModel, serialPort);
                         return (await _ScanEnginePendingAwait.AsyncTaskForScanEngine());
