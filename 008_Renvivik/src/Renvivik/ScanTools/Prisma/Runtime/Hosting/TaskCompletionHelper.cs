@@ -91,9 +91,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
     //------------------------------------------------------------------------
     Task<T> InitTask([MarshalAs(UnmanagedType.U1)] bool block)
     {
-      // only spin up a new task completion source if it is null. Otherwise
+      // only spin up a new task completion source if it is null or already completed. Otherwise
       // we had a chance to set the task completion source before waiting for it.
-      if (tcs == null)
+      if (tcs == null || tcs.Task.IsCompleted)
         tcs = new TaskCompletionSource<T>();
 
       // Blocking pumps messages until ready, waits on the task, then returns null. Non-blocking
@@ -148,10 +148,12 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
       if (_Exception != null)
       {
         T result = this._Result;
+        Exception exception = _Exception;
+        _Exception = null;
 
         // On failure the caller receives the exception, not the result, so a disposable result is
         // disposed here.
-        tcs.SetException(_Exception);
+        tcs.SetException(exception);
         var disp = result as IDisposable;
 
         if (disp != null)
