@@ -37,6 +37,7 @@ namespace msclr.interop
             if (A_0)
             {
                 Module1.blk((void*)_ptr);
+                _ptr = null;
                 GC.KeepAlive(this);
             }
             else
@@ -76,11 +77,12 @@ namespace msclr.interop
 
         private void FreeString()
         {
-            // Guards against a zero handle, but _ip is never reset after freeing, so the check
-            // alone does not make a second call harmless.
+            // Guards against a zero handle; _ip is reset after freeing, so a second call does
+            // nothing.
             if (_ip != IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
             }
         }
 
