@@ -113,25 +113,27 @@ namespace Renvivik.ScanTools.Prisma.UI
 				};
 
 				// Either hardware button closes the dialog; a scanner without a button simply gets
-				// no handler for it.
+				// no handler for it. The handlers are removed once the dialog has closed.
+				EventHandler close = delegate { vm.CloseAction(); };
 				if (scanEngine.ActiveScanner.Button1 != null)
 				{
-                    // These handlers are added on every call and are not removed here.
-                    scanEngine.ActiveScanner.Button1.Press += delegate
-                    {
-                        vm.CloseAction();
-                    };
+                    scanEngine.ActiveScanner.Button1.Press += close;
                 }
 
 				if (scanEngine.ActiveScanner.Button2 != null)
 				{
-                    scanEngine.ActiveScanner.Button2.Press += delegate
-                    {
-                        vm.CloseAction();
-                    };
+                    scanEngine.ActiveScanner.Button2.Press += close;
                 }
 
-				Renvivik.ScanTools.Prisma.UIHelper.UIHelper.ShowDialog(vm);
+				try
+				{
+					Renvivik.ScanTools.Prisma.UIHelper.UIHelper.ShowDialog(vm);
+				}
+				finally
+				{
+					if (scanEngine.ActiveScanner.Button1 != null) scanEngine.ActiveScanner.Button1.Press -= close;
+					if (scanEngine.ActiveScanner.Button2 != null) scanEngine.ActiveScanner.Button2.Press -= close;
+				}
 			}
 			catch (Exception)
 			{
