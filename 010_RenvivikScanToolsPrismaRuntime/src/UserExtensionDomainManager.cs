@@ -202,7 +202,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
                         if (String.IsNullOrWhiteSpace(executableDirectory))
                             executableDirectory = text;
-                        else if (String.Equals(text, executableDirectory, StringComparison.CurrentCultureIgnoreCase))
+                        else if (!String.Equals(text, executableDirectory, StringComparison.CurrentCultureIgnoreCase))
                             throw new Exception(String.Format("UserExtensionDomainManager::Load - Too many rooted paths: '{0}' in '{1}'", text, displayNames));
                     }
                 }
@@ -675,7 +675,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
                         if (String.IsNullOrWhiteSpace(executableDirectory))
                             executableDirectory = text;
-                        else if (String.Equals(text, executableDirectory, StringComparison.CurrentCultureIgnoreCase))
+                        else if (!String.Equals(text, executableDirectory, StringComparison.CurrentCultureIgnoreCase))
                             throw new Exception(String.Format("UserExtensionDomainManager::Load - Too many rooted paths: '{0}' in '{1}'", text, privateBinPathList));
                     }
                     else
