@@ -189,9 +189,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms.ImportChangesForms
                             }
                             else
                             {
-                                // There is no return here, so this message appears once for every
-                                // non-blank line when no type is checked.
+                                // This returns here, so the message appears once and the upload
+                                // stops when no type is checked.
                                 MessageBox.Show("You must select an upload type in one of the checkboxes on the right. ");
+                                return;
                             }
                         }
                         j = j + 1;
