@@ -727,7 +727,8 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         using (myStream)
                         {
                             Image img = Image.FromStream(myStream);
-                            pbLogo.Image = img;
+                            pbLogo.Image = new Bitmap(img);
+                            img.Dispose();
                         }
                     }
                 }
