@@ -1121,34 +1121,42 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                         DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                         DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                        intTestID = test.TestID;
-                                        // ID is the local StudentID that the stored procedure
-                                        // takes, not the online id from the answer rows.
-                                        int ID = student.StudentID;
-                                        strFirstName = student.FirstName;
-                                        strLastName = student.LastName;
-                                        strStudentNumber = student.StudentNumber;
-                                        strTestName = test.Name;
-
-                                        // Each save sits in its own try. A failing student or test
-                                        // is reported and logged while the remaining runs are
-                                        // still saved.
-                                        try
+                                        if (test != null && student != null)
                                         {
-                                            //save previous entry
-                                            businessLayer.stp_Insert_Answers_Objective(ID, intTestID, tbUserName.Text, strAnswers);
+                                            intTestID = test.TestID;
+                                            // ID is the local StudentID that the stored procedure
+                                            // takes, not the online id from the answer rows.
+                                            int ID = student.StudentID;
+                                            strFirstName = student.FirstName;
+                                            strLastName = student.LastName;
+                                            strStudentNumber = student.StudentNumber;
+                                            strTestName = test.Name;
+
+                                            // Each save sits in its own try. A failing student or test
+                                            // is reported and logged while the remaining runs are
+                                            // still saved.
+                                            try
+                                            {
+                                                //save previous entry
+                                                businessLayer.stp_Insert_Answers_Objective(ID, intTestID, tbUserName.Text, strAnswers);
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                MessageBox.Show("Error loading Objective results for student #: " + student.StudentNumber, "Error loading Objective answers");
+                                                BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Objective answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                            }
+
+
+                                            // This line is written whether or not the save above
+                                            // succeeded.
+                                            tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTestName + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
                                         }
-                                        catch (Exception ex)
+                                        else
                                         {
-                                            MessageBox.Show("Error loading Objective results for student #: " + student.StudentNumber, "Error loading Objective answers");
-                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Objective answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                            tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
                                         }
-
-
-                                        // This line is written whether or not the save above
-                                        // succeeded.
-                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTestName + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                        Refresh();
 
                                         intPreviousStudentID = answerResult.StudentID;
                                         intPreviousTestID = answerResult.TestID;
@@ -1180,27 +1188,35 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                     DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                     DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                    intTestID = test.TestID;
-                                    int ID = student.StudentID;
-                                    strFirstName = student.FirstName;
-                                    strLastName = student.LastName;
-                                    strStudentNumber = student.StudentNumber;
-                                    strTestName = test.Name;
-
-                                    try
+                                    if (test != null && student != null)
                                     {
-                                        //save last entry
-                                        businessLayer.stp_Insert_Answers_Objective(ID, intTestID, tbUserName.Text, strAnswers);
+                                        intTestID = test.TestID;
+                                        int ID = student.StudentID;
+                                        strFirstName = student.FirstName;
+                                        strLastName = student.LastName;
+                                        strStudentNumber = student.StudentNumber;
+                                        strTestName = test.Name;
+
+                                        try
+                                        {
+                                            //save last entry
+                                            businessLayer.stp_Insert_Answers_Objective(ID, intTestID, tbUserName.Text, strAnswers);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            MessageBox.Show("Error loading Objective results for student #: " + student.StudentNumber, "Error loading Objective answers");
+                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Objective answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                        }
+
+
+                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTestName + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
                                     }
-                                    catch (Exception ex)
+                                    else
                                     {
-                                        MessageBox.Show("Error loading Objective results for student #: " + student.StudentNumber, "Error loading Objective answers");
-                                        BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Objective answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                        tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
                                     }
-
-
-                                    tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTestName + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                    Refresh();
                                 }
                             }
 
@@ -1248,25 +1264,33 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                         DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                         DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                        var intTestID = test.TestID;
-                                        int ID = student.StudentID;
-                                        try
+                                        if (test != null && student != null)
                                         {
-                                            //save previous entry
-                                            businessLayer.stp_Insert_Answers_Essay(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
-                                        }
-                                        catch (Exception ex)
-                                        {
-                                            MessageBox.Show("Error loading Essay results for student #: " + student.StudentNumber, "Error loading Essay answers");
-                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Essay answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
-                                        }
+                                            var intTestID = test.TestID;
+                                            int ID = student.StudentID;
+                                            try
+                                            {
+                                                //save previous entry
+                                                businessLayer.stp_Insert_Answers_Essay(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                MessageBox.Show("Error loading Essay results for student #: " + student.StudentNumber, "Error loading Essay answers");
+                                                BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Essay answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                            }
 
-                                        strFirstName = student.FirstName;
-                                        strLastName = student.LastName;
-                                        strStudentNumber = student.StudentNumber;
-                                        strTestName = test.Name;
-                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                        Refresh();
+                                            strFirstName = student.FirstName;
+                                            strLastName = student.LastName;
+                                            strStudentNumber = student.StudentNumber;
+                                            strTestName = test.Name;
+                                            tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
+                                        }
+                                        else
+                                        {
+                                            tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
+                                        }
 
                                         intPreviousStudentID = answerEssayResult.StudentID;
                                         intPreviousTestID = answerEssayResult.TestID;
@@ -1291,26 +1315,34 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                     DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                     DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                    var intTestID = test.TestID;
-                                    int ID = student.StudentID;
-                                    strFirstName = student.FirstName;
-                                    strLastName = student.LastName;
-                                    strStudentNumber = student.StudentNumber;
-                                    strTestName = test.Name;
-                                    try
+                                    if (test != null && student != null)
                                     {
-                                        //save last entry
-                                        businessLayer.stp_Insert_Answers_Essay(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        MessageBox.Show("Error loading Essay results for student #: " + student.StudentNumber, "Error loading Essay answers");
-                                        BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Essay answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
-                                    }
+                                        var intTestID = test.TestID;
+                                        int ID = student.StudentID;
+                                        strFirstName = student.FirstName;
+                                        strLastName = student.LastName;
+                                        strStudentNumber = student.StudentNumber;
+                                        strTestName = test.Name;
+                                        try
+                                        {
+                                            //save last entry
+                                            businessLayer.stp_Insert_Answers_Essay(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            MessageBox.Show("Error loading Essay results for student #: " + student.StudentNumber, "Error loading Essay answers");
+                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Essay answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                        }
 
 
-                                    tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                    Refresh();
+                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
+                                    }
+                                    else
+                                    {
+                                        tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
+                                    }
                                 }
                             }
 
@@ -1346,25 +1378,33 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                         DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                         DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                        var intTestID = test.TestID;
-                                        int ID = student.StudentID;
-                                        try
+                                        if (test != null && student != null)
                                         {
-                                            //save previous entry
-                                            businessLayer.stp_Insert_Answers_Speech(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
-                                        }
-                                        catch (Exception ex)
-                                        {
-                                            MessageBox.Show("Error loading Speech results for student #: " + student.StudentNumber, "Error loading Speech answers");
-                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Speech answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
-                                        }
+                                            var intTestID = test.TestID;
+                                            int ID = student.StudentID;
+                                            try
+                                            {
+                                                //save previous entry
+                                                businessLayer.stp_Insert_Answers_Speech(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                MessageBox.Show("Error loading Speech results for student #: " + student.StudentNumber, "Error loading Speech answers");
+                                                BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Speech answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                            }
 
-                                        strFirstName = student.FirstName;
-                                        strLastName = student.LastName;
-                                        strStudentNumber = student.StudentNumber;
-                                        strTestName = test.Name;
-                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                        Refresh();
+                                            strFirstName = student.FirstName;
+                                            strLastName = student.LastName;
+                                            strStudentNumber = student.StudentNumber;
+                                            strTestName = test.Name;
+                                            tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
+                                        }
+                                        else
+                                        {
+                                            tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
+                                        }
 
                                         intPreviousStudentID = answerSpeechResult.StudentID;
                                         intPreviousTestID = answerSpeechResult.TestID;
@@ -1388,25 +1428,33 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                     DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                     DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                    var intTestID = test.TestID;
-                                    int ID = student.StudentID;
-                                    strFirstName = student.FirstName;
-                                    strLastName = student.LastName;
-                                    strStudentNumber = student.StudentNumber;
-                                    strTestName = test.Name;
-                                    try
+                                    if (test != null && student != null)
                                     {
-                                        //save last entry
-                                        businessLayer.stp_Insert_Answers_Speech(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        MessageBox.Show("Error loading Speech results for student #: " + student.StudentNumber, "Error loading Speech answers");
-                                        BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Speech answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
-                                    }
+                                        var intTestID = test.TestID;
+                                        int ID = student.StudentID;
+                                        strFirstName = student.FirstName;
+                                        strLastName = student.LastName;
+                                        strStudentNumber = student.StudentNumber;
+                                        strTestName = test.Name;
+                                        try
+                                        {
+                                            //save last entry
+                                            businessLayer.stp_Insert_Answers_Speech(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            MessageBox.Show("Error loading Speech results for student #: " + student.StudentNumber, "Error loading Speech answers");
+                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Speech answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                        }
 
-                                    tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                    Refresh();
+                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
+                                    }
+                                    else
+                                    {
+                                        tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
+                                    }
                                 }
                             }
 
@@ -1441,25 +1489,33 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                         DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                         DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                        var intTestID = test.TestID;
-                                        int ID = student.StudentID;
-                                        try
+                                        if (test != null && student != null)
                                         {
-                                            //save previous entry
-                                            businessLayer.stp_Insert_Answers_Interview(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
-                                        }
-                                        catch (Exception ex)
-                                        {
-                                            MessageBox.Show("Error loading Interview results for student #: " + student.StudentNumber, "Error loading Speech answers");
-                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Interview answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
-                                        }
+                                            var intTestID = test.TestID;
+                                            int ID = student.StudentID;
+                                            try
+                                            {
+                                                //save previous entry
+                                                businessLayer.stp_Insert_Answers_Interview(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                MessageBox.Show("Error loading Interview results for student #: " + student.StudentNumber, "Error loading Speech answers");
+                                                BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Interview answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                            }
 
-                                        strFirstName = student.FirstName;
-                                        strLastName = student.LastName;
-                                        strStudentNumber = student.StudentNumber;
-                                        strTestName = test.Name;
-                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                        Refresh();
+                                            strFirstName = student.FirstName;
+                                            strLastName = student.LastName;
+                                            strStudentNumber = student.StudentNumber;
+                                            strTestName = test.Name;
+                                            tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
+                                        }
+                                        else
+                                        {
+                                            tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                            Refresh();
+                                        }
 
                                         intPreviousStudentID = answerInterviewResult.StudentID;
                                         intPreviousTestID = answerInterviewResult.TestID;
@@ -1483,25 +1539,33 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                                     DomainModel.Model.tblTest test = businessLayer.GetAllTests().Where(x => x.MainTestID.Equals(intPreviousTestID)).SingleOrDefault();
                                     DomainModel.Model.tblStudent student = businessLayer.GetAllStudents().Where(x => x.MainStudentID.Equals(intPreviousStudentID)).SingleOrDefault();
 
-                                    var intTestID = test.TestID;
-                                    int ID = student.StudentID;
-                                    strFirstName = student.FirstName;
-                                    strLastName = student.LastName;
-                                    strStudentNumber = student.StudentNumber;
-                                    strTestName = test.Name;
-                                    try
+                                    if (test != null && student != null)
                                     {
-                                        //save last entry
-                                        businessLayer.stp_Insert_Answers_Interview(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        MessageBox.Show("Error loading Interview results for student #: " + student.StudentNumber, "Error loading Speech answers");
-                                        BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Interview answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
-                                    }
+                                        var intTestID = test.TestID;
+                                        int ID = student.StudentID;
+                                        strFirstName = student.FirstName;
+                                        strLastName = student.LastName;
+                                        strStudentNumber = student.StudentNumber;
+                                        strTestName = test.Name;
+                                        try
+                                        {
+                                            //save last entry
+                                            businessLayer.stp_Insert_Answers_Interview(ID, intTestID, intJudgeCount, tbUserName.Text, strAnswers);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            MessageBox.Show("Error loading Interview results for student #: " + student.StudentNumber, "Error loading Speech answers");
+                                            BusinessLayer.Classes.clsLogging.WriteLog(MethodInfo.GetCurrentMethod().ToString(), "Error loading Interview answers" + student.StudentNumber + ".  Error = " + ex.StackTrace);
+                                        }
 
-                                    tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
-                                    Refresh();
+                                        tbCompletedList.Text = "Student score added (" + strFirstName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTestName + " Judge: " + intJudgeCount + ")" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
+                                    }
+                                    else
+                                    {
+                                        tbCompletedList.Text = "Student or test not found, score not added" + System.Environment.NewLine + tbCompletedList.Text;
+                                        Refresh();
+                                    }
                                 }
                             }
                         }
