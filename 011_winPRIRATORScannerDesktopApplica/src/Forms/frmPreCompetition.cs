@@ -194,7 +194,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         rptStudentBadgeBlack StudBadB = new rptStudentBadgeBlack();
                         var lstsBadB = businessLayer.GetStudentBadge(clsVariables.intContestID).Select(x => x).ToList();
                         var dtsBadB = ch.ConvertTo(lstsBadB);
-                        StudBadB.Database.Tables[0].SetDataSource(lstsBadB);
+                        StudBadB.Database.Tables[0].SetDataSource(dtsBadB);
                         frm.crViewer.ReportSource = StudBadB;
                         Cursor.Current = Cursors.Default;
                         frm.Show();
@@ -203,7 +203,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         rptStudentBadgeBlue StudBadBl = new rptStudentBadgeBlue();
                         var lstsBadBl = businessLayer.GetStudentBadge(clsVariables.intContestID).Select(x => x).ToList();
                         var dtsBadBl = ch.ConvertTo(lstsBadBl);
-                        StudBadBl.Database.Tables[0].SetDataSource(lstsBadBl);
+                        StudBadBl.Database.Tables[0].SetDataSource(dtsBadBl);
                         frm.crViewer.ReportSource = StudBadBl;
                         Cursor.Current = Cursors.Default;
                         frm.Show();
@@ -212,7 +212,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         rptStudentBadgeGreen StudBadG = new rptStudentBadgeGreen();
                         var lstsBadG = businessLayer.GetStudentBadge(clsVariables.intContestID).Select(x => x).ToList();
                         var dtsBadG = ch.ConvertTo(lstsBadG);
-                        StudBadG.Database.Tables[0].SetDataSource(lstsBadG);
+                        StudBadG.Database.Tables[0].SetDataSource(dtsBadG);
                         frm.crViewer.ReportSource = StudBadG;
                         Cursor.Current = Cursors.Default;
                         frm.Show();
