@@ -116,7 +116,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                 f.tbRoomNum.Text = fnc.strConvertNullToString(dgvRow.Cells["RoomNumber"].Value);
                 // A null badge colour shows as "Red".
-                f.cbColor.Text = (string)dgvRow.Cells["BadgeColor"].Value ?? "Red";
+                f.cbColor.Text = dgvRow.Cells["BadgeColor"].Value as string ?? "Red";
 
                 // The judge count comes from the contest and is chosen by test type name. For
                 // example, an "Interview" room in a contest with NumberOfJudgesInterview = 3 shows
