@@ -282,7 +282,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     tblStudent updateStudent = businessLayer.GetStudentByIDNoInclude(
                         Convert.ToInt32(
                         clsVariables.intStudent_StudentID));
-                    updateStudent.ClassID = Convert.ToInt32(cmbClass.SelectedValue);
+                    if (cmbClass.SelectedValue != null)
+                    {
+                        updateStudent.ClassID = Convert.ToInt32(cmbClass.SelectedValue);
+                    }
                     updateStudent.FirstName = tbFirstName2.Text;
                     updateStudent.LastName = tbLastName2.Text;
                     updateStudent.Pronunciation = tbPronunciation2.Text;
