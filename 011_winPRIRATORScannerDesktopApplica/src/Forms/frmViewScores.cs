@@ -1059,7 +1059,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         // One answer record is loaded per question and replaced with the cell
                         // text.
                         var _tblAnswer = businessLayer.GetByStudentandTestandQuestion(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), intKey);
-                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value.ToString());
+                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value);
                         _tblAnswer.ModifiedBy = clsVariables.strUsername;
                         _tblAnswer.ModifiedDate = DateTime.Now;
                         _tblAnswer.EntityState = EntityState.Updated;
@@ -1071,7 +1071,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         // therefore have a JudgeNumber cell, while objective answers are looked up
                         // without one.
                         var _tblAnswer = businessLayer.GetAnsEssayByStudentandTestandQuestionandJudge(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dgr.Cells["JudgeNumber"].Value), intKey);
-                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value.ToString());
+                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value);
                         _tblAnswer.ModifiedBy = clsVariables.strUsername;
                         _tblAnswer.ModifiedDate = DateTime.Now;
                         _tblAnswer.EntityState = EntityState.Updated;
@@ -1080,7 +1080,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     else if (strTestType.ToLower() == "speech")
                     {
                         var _tblAnswer = businessLayer.GetAnsSpeechByStudentandTestandQuestionandJudge(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dgr.Cells["JudgeNumber"].Value), intKey);
-                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value.ToString());
+                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value);
                         _tblAnswer.ModifiedBy = clsVariables.strUsername;
                         _tblAnswer.ModifiedDate = DateTime.Now;
                         _tblAnswer.EntityState = EntityState.Updated;
@@ -1089,7 +1089,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     else if (strTestType.ToLower() == "interview")
                     {
                         var _tblAnswer = businessLayer.GetAnsInterviewByStudentandTestandQuestionandJudge(Convert.ToInt32(dgr.Cells["StudentID"].Value), Convert.ToInt32(dgr.Cells["TestID"].Value), Convert.ToInt32(dgr.Cells["JudgeNumber"].Value), intKey);
-                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value.ToString());
+                        _tblAnswer.Answer = fnc.strConvertNullToString(dgr.Cells["Question" + intKey.ToString()].Value);
                         _tblAnswer.ModifiedBy = clsVariables.strUsername;
                         _tblAnswer.ModifiedDate = DateTime.Now;
                         _tblAnswer.EntityState = EntityState.Updated;
