@@ -32,11 +32,9 @@ internal partial class clsScan
             // sends ESC "THR=5 3" CR, followed by NewLine.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "THR=" + clsVariables.strThreshold + " " + clsVariables.strDifference + (char)13);
             // Nothing more is sent until at least one byte of reply is buffered. This keeps each
-            // command paired with its own reply, but the thread gets no timeout and no message
-            // pumping while it waits.
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            // command paired with its own reply. The wait is bounded by the port's read timeout
+            // and there is no message pumping.
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 // ReadExisting returns only what has arrived so far. The check below therefore
@@ -64,9 +62,7 @@ internal partial class clsScan
             // every command is done.
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "SRST" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -88,9 +84,7 @@ internal partial class clsScan
             // The FRM= commands below are sent exactly as written. Their text is passed through
             // without checking here, so any change must match what the scanner expects.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=FS 57 0 48 N N N" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -107,9 +101,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=ID 1 L 1 00010" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -126,9 +118,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 E" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -147,9 +137,7 @@ internal partial class clsScan
             // This same command appears between each of the following field definitions. Each
             // occurrence is a separate step with its own reply check and pause.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -166,9 +154,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 1 41 10 47 C 4 10 0123456789" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -185,9 +171,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -204,9 +188,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=RI N N 1 1 7 12 1 1 7 14 2 1 7 16 3 1 8 12 4 1 8 14 5 1 8 16 6" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -223,9 +205,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -242,9 +222,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 16 43 25 47 C 3 10 0123456789" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -261,9 +239,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -280,9 +256,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 40 43 49 47 C 3 10 0123456789" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -299,9 +273,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -318,9 +290,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 56 9 56 9 C 1 1 Y" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -337,9 +307,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -356,9 +324,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 56 25 56 25 C 1 1 Y" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -377,9 +343,7 @@ internal partial class clsScan
             // This is the last scanner command. Only after its reply is handled does the loading
             // screen title change.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=LS" + (char)13);
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
