@@ -35,13 +35,11 @@ partial class clsScan
             // command text and a carriage return. WriteLine then also appends the port's NewLine
             // string.
             clsVariables._serialPort.WriteLine("\x1b" + "THR=" + clsVariables.strThreshold + " " + clsVariables.strDifference + "\r");
-            // Blocks until at least one byte is waiting. There is no timeout, so a scanner that
-            // never answers holds the calling thread here. Bytes already in the buffer before the
+            // Blocks until at least one byte is waiting or the port's read timeout has passed, so a
+            // scanner that never answers gets the error below. Bytes already in the buffer before the
             // write also end the wait at once, and they are read as this command's reply. The same
             // holds for every wait loop below.
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -78,9 +76,7 @@ partial class clsScan
 
             // SRST is sent after the threshold and before the first FRM= command.
             clsVariables._serialPort.WriteLine("\x1b" + "SRST" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -107,9 +103,7 @@ partial class clsScan
             // only after the previous reply. Their order in this method is the order the scanner
             // receives them.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=FS 22 0 48 N N N" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -130,9 +124,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=ID 1 L 22 0110000000XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -155,9 +147,7 @@ partial class clsScan
             // FRM=IN 1 S is sent once, before any field definition. From the next command on, each
             // field definition is preceded by FRM=IN 1 , instead.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 S" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -180,9 +170,7 @@ partial class clsScan
             // Every FRM=MC and FRM=RI definition below comes straight after one of these
             // separators. Keep the pair together when moving or removing a field.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -203,9 +191,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 1 1 21 15 12 9 C 4 10 0123456789" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -226,9 +212,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -249,9 +233,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 1 1 21 6 12 2 C 3 10 0123456789" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -272,9 +254,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -295,9 +275,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=RI N N 1 1 13 25 1 1 13 23 2 1 13 21 3 1 12 25 4 1 12 23 5 1 12 21 6" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -318,9 +296,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -345,9 +321,7 @@ partial class clsScan
             // by one each time: 11, 10, 9 … 2. To add or drop one, copy a whole block with its
             // separator. Change that number in the command and in its log text alike.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 11 22 11 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -368,9 +342,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -391,9 +363,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 10 22 10 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -414,9 +384,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -437,9 +405,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 9 22 9 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -460,9 +426,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
             
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -483,9 +447,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 8 22 8 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -506,9 +468,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -529,9 +489,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 7 22 7 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -552,9 +510,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -575,9 +531,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 6 22 6 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -598,9 +552,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -620,9 +572,7 @@ partial class clsScan
             // This definition follows the previous reply with no pause or refresh in between, and
             // so does the separator after it.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 5 22 5 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -640,9 +590,7 @@ partial class clsScan
             }
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -663,9 +611,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 4 22 4 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -686,9 +632,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -709,9 +653,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 3 22 3 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -732,9 +674,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -755,9 +695,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 2 22 2 2 L 1 11 1009080706050403020100" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -778,9 +716,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -803,9 +739,7 @@ partial class clsScan
             // This is the last field definition, sent after the ten FRM=MC rows and their
             // separator.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=RI N N 3 1 1 22 -10 1 1 16 -07 1 1 8 -03 1 1 2 000" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -827,9 +761,7 @@ partial class clsScan
 
             // FRM=LS is the last command sent, and no FRM= command follows it.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=LS" + "\r");
-            while (clsVariables._serialPort.BytesToRead == 0)
-            {
-            }
+            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
