@@ -3048,7 +3048,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		///<summary>Specifies whether or not special NCS headers are to be translated.
 		///</summary>
 		///<exception cref="System.InvalidOperationException">Thrown when the application is read only.</exception>
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		public bool EnableNcsHeaderTranslation
 		{
 			[return: MarshalAs(UnmanagedType.U1)]

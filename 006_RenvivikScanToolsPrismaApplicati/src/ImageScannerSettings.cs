@@ -186,7 +186,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		}
 
 
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		public Boolean IgnoreBackSideImage
 		{
 			get
@@ -335,11 +335,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		}
 
 
-		/// <summary>
-		/// The attribute declares Disabled, but the field starts as TrueColor. A designer will
-		/// therefore treat the starting value as changed and serialize it.
-		/// </summary>
-		[DefaultValue(ClippingLightSource.Disabled)]
+		[DefaultValue(ClippingLightSource.TrueColor)]
 		public ClippingLightSource ClippingLightSource
 		{
 			get
@@ -401,10 +397,6 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 
 		private ReadCellSpacing _ReadCellSpacing = ReadCellSpacing.SixToInch166;
 		private Boolean _UseOmrFromScanner = false;
-		/// <summary>
-		/// The field starts true, but the attribute declares false. A designer will therefore treat
-		/// the starting value as changed and serialize it.
-		/// </summary>
 		private Boolean _IgnoreBackSideImage = true;
 		private Boolean _EnableScanFlex = false;
 		private Boolean _EnableMinimumGrayboxes = true;

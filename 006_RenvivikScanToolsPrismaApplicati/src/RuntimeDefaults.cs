@@ -445,7 +445,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		}
 		private SequenceResetOptions _SequenceResetOptions;
 
-		[System.ComponentModel.DefaultValue(1)]
+		[System.ComponentModel.DefaultValue(0)]
 		public int NextSequenceNumber
 		{
 			get { return _NextSequenceNumber; }
