@@ -25,7 +25,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
         const int am_gbx_min_width_inch = 50;
         const int am_gbx_min_height_inch = 65;
 
-        // Max HBA (AM-3702)
+        // Max HBA
         const int am_gbx_max_hybrid_adj_inch = 1000;
 
         // sheet dimensions
@@ -37,7 +37,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
         const int am_gbx_min_width_mm = 120;
         const int am_gbx_min_height_mm = 155;
 
-        // Max HBA (AM-3702)
+        // Max HBA
         const int am_gbx_max_hybrid_adj_mm = 2540;
 
 

@@ -2204,7 +2204,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			}
 			CheckReadOnly();
 			_ConversionProfiles.Remove(conversionProfile);
-			// Fix for ZAP-03 - system died on dangling pointers.
+			// The system died on dangling pointers without this.
 			conversionProfile._Application = null;
 			if (conversionProfile.OutputFormat != null)
 			{

@@ -2,7 +2,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 {
 	#region OCR Enums
 
-	/// <summary>Language family used for OCR. Corresponds to Requirement #23.</summary>
+	/// <summary>Language family used for OCR.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum Language
 	{
@@ -15,7 +15,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 		Auto = 1
 	}
 
-	/// <summary>Performance/acceptance level to use during the OCR process. Correspond to Requirement #23.</summary>
+	/// <summary>Performance/acceptance level to use during the OCR process.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum Performance
 	{
@@ -33,7 +33,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 		Fast = 2
 	}
 
-	/// <summary>Determines the engine to use for OCR. Corresponds to Requirement #23.</summary>
+	/// <summary>Determines the engine to use for OCR.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum EngineType
 	{
@@ -47,7 +47,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 		Lead = 1
 	};
 
-	/// <summary>Quantity of characters that are to be recognized by the OCR engine. Corresponds to Requirement #23.</summary>
+	/// <summary>Quantity of characters that are to be recognized by the OCR engine.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum AlternatesSupported
 	{
@@ -68,7 +68,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 		_3 = 3 //Maximum
 	}
 
-	/// <summary>Determines the clockwise rotation of the OCR zone. Corresponds to Requirement #23.</summary>
+	/// <summary>Determines the clockwise rotation of the OCR zone.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum Rotation
 	{
@@ -87,7 +87,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 	}
 	#endregion
 	#region OMR Enums
-	/// <summary>OCR Zone types. Corresponds to Requirement #23.</summary>
+	/// <summary>OCR Zone types.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum ZoneType
 	{
@@ -122,7 +122,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Recognition
 	}
 
 	// OMR - No item for anything other than 72 dpi conversion
-	/// <summary>How to convert grey to bitone for OCR. Corresponds to Requirement #71. </summary>
+	/// <summary>How to convert grey to bitone for OCR.</summary>
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	public enum BitoneConversionType
 	{
