@@ -815,8 +815,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
                 gridOrientation = MarkResponseElementOrientation.ColumnFirst;
                 // For a descending leg the spacing is negative. For example, A on line 6 and B on
                 // line 4 give -2; A on line 2 and B on line 4 give 2.
-                elementSpacing = b.TimingLine - a.TimingLine;
-                choiceSpacing = d.CellColumn - c.CellColumn;
+                choiceSpacing = b.TimingLine - a.TimingLine;
+                elementSpacing = d.CellColumn - c.CellColumn;
             }
             else if (a.TimingLine == b.TimingLine && b.TimingLine == c.TimingLine)
             {
@@ -841,8 +841,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
                 }
                 // Mirror of the column case, with the timing lines and cell columns swapped.
                 gridOrientation = MarkResponseElementOrientation.TimingLineFirst;
-                elementSpacing = b.CellColumn - a.CellColumn;
-                choiceSpacing = d.TimingLine - c.TimingLine;
+                choiceSpacing = b.CellColumn - a.CellColumn;
+                elementSpacing = d.TimingLine - c.TimingLine;
             }
             else
             {
@@ -852,7 +852,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition // its Sheet, Field an
             MarkLocation start = a;
             MarkLocation end = e;
             // A and E, the outer ends, become the region corners. B and D only supply the spacing.
-            return sheet.CreateEvaluationRegion(start, end, gridOrientation, elementSpacing, choiceSpacing);
+            return sheet.CreateEvaluationRegion(start, end, gridOrientation, choiceSpacing, elementSpacing);
         }
     }
 }
