@@ -13,7 +13,7 @@ namespace msclr.interop
         public static bool _Needs_Context = true;
     }
 
-    internal class df : context_node_base, IDisposable
+    internal class AnsiStringContextNode : context_node_base, IDisposable
     {
         private unsafe sbyte* _ptr;
 
@@ -54,7 +54,7 @@ namespace msclr.interop
         }
     }
 
-    internal class dg : context_node_base, IDisposable
+    internal class WideStringContextNode : context_node_base, IDisposable
     {
         private IntPtr _ip;
 
@@ -63,7 +63,7 @@ namespace msclr.interop
         /// address through _to_object. The caller's pointer stays valid only until this object is
         /// disposed.
         /// </summary>
-        public unsafe dg(char** _to_object, string _from_object)
+        public unsafe WideStringContextNode(char** _to_object, string _from_object)
         {
             IntPtr b = Marshal.StringToHGlobalUni(_from_object);
             _ip = b;
