@@ -192,9 +192,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
         #region Dispose [definition]
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.Cleanup();
             }

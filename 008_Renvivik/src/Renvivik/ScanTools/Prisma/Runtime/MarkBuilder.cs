@@ -86,9 +86,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// <summary>
         /// Nothing is held, so disposing has no effect.
         /// </summary>
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.Cleanup();
             }

@@ -246,9 +246,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
         #region Dispose
 
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.Cleanup();
             }

@@ -67,10 +67,10 @@ public class ScanSessionEventArgs:SessionEventArgs
    /// </summary>
    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 
-   protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+   protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
       {
       // We only clean up managed references when the dispose method is called explicitly by a calling procedure.
-      if(A_0)
+      if(disposing)
          {
          try
             {

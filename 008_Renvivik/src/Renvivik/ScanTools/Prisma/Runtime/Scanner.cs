@@ -355,9 +355,9 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// <summary>
         /// Only the true path releases anything; with no finalizer here, false does nothing.
         /// </summary>
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseSerialPort();
             }
