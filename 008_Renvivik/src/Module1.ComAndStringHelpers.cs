@@ -86,7 +86,7 @@ internal partial class Module1
 		sbyte* narrow = *(sbyte**)((byte*)data + 4);
 		if (narrow != null)
 		{
-			blk(narrow);
+			DeleteArray(narrow);
 			*(sbyte**)((byte*)data + 4) = null;
 		}
 	}

@@ -443,21 +443,21 @@ public static unsafe class Module1
     }
 
     /// <summary>Frees a native string that a marshaling context owns.</summary>
-    public static void blk(void* block)
+    public static void DeleteArray(void* block)
     {
         if (block != null)
             Marshal.FreeHGlobal((IntPtr)block);
     }
 
-    public static LightSource bna(CCaldeviaImage* image) { return image->LightSource; }
+    public static LightSource GetLightSource(CCaldeviaImage* image) { return image->LightSource; }
 
-    public static double bmt(CCaldeviaImage* image) { return image->DpiX; }
+    public static double GetHorizontalResolution(CCaldeviaImage* image) { return image->DpiX; }
 
-    public static double bmu(CCaldeviaImage* image) { return image->DpiY; }
+    public static double GetVerticalResolution(CCaldeviaImage* image) { return image->DpiY; }
 
-    public static double bmz(CCaldeviaImage* image) { return image->ScanDpiX; }
+    public static double GetHorizontalScanResolution(CCaldeviaImage* image) { return image->ScanDpiX; }
 
-    public static double bmy(CCaldeviaImage* image) { return image->ScanDpiY; }
+    public static double GetVerticalScanResolution(CCaldeviaImage* image) { return image->ScanDpiY; }
 }
 
 public static unsafe class NativeModule

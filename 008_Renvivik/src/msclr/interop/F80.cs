@@ -19,15 +19,15 @@ namespace msclr.interop
 
         private unsafe void ReleaseBuffer()
         {
-            Module1.blk((void*)_ptr);
-            // Keeps this object reachable until blk has been called with _ptr, so the finalizer
-            // cannot run during the call.
+            Module1.DeleteArray((void*)_ptr);
+            // Keeps this object reachable until DeleteArray has been called with _ptr, so the
+            // finalizer cannot run during the call.
             GC.KeepAlive(this);
         }
 
         private unsafe void ReleaseBufferOnFinalize()
         {
-            Module1.blk((void*)_ptr);
+            Module1.DeleteArray((void*)_ptr);
             GC.KeepAlive(this);
         }
 
@@ -36,7 +36,7 @@ namespace msclr.interop
         {
             if (disposing)
             {
-                Module1.blk((void*)_ptr);
+                Module1.DeleteArray((void*)_ptr);
                 _ptr = null;
                 GC.KeepAlive(this);
             }

@@ -376,7 +376,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             {
                 // The native value is cast straight to ClippingLightSource, so the two enums must
                 // keep identical numeric values.
-                Renvivik.ScanTools.SLK.LightSource lightSource = Module1.bna(m_pImg);
+                Renvivik.ScanTools.SLK.LightSource lightSource = Module1.GetLightSource(m_pImg);
                 // Keeps this object reachable until the native call that uses m_pImg has returned.
                 System.GC.KeepAlive(this);
                 return (Renvivik.ScanTools.Prisma.ApplicationDefinition.ClippingLightSource)lightSource;
@@ -389,7 +389,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             {
                 // Same pattern as the other resolution getters. The native call must come before
                 // KeepAlive, so the object stays reachable for its whole duration.
-                double horzRes = Module1.bmt(m_pImg);
+                double horzRes = Module1.GetHorizontalResolution(m_pImg);
                 System.GC.KeepAlive(this);
                 return horzRes;
             }
@@ -399,7 +399,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             get
             {
-                double vertRes = Module1.bmu(m_pImg);
+                double vertRes = Module1.GetVerticalResolution(m_pImg);
                 System.GC.KeepAlive(this);
                 return vertRes;
             }
@@ -409,7 +409,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             get
             {
-                double horzRes = Module1.bmz(m_pImg);
+                double horzRes = Module1.GetHorizontalScanResolution(m_pImg);
                 System.GC.KeepAlive(this);
                 return horzRes;
             }
@@ -419,7 +419,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             get
             {
-                double vertRes = Module1.bmy(m_pImg);
+                double vertRes = Module1.GetVerticalScanResolution(m_pImg);
                 System.GC.KeepAlive(this);
                 return vertRes;
             }
