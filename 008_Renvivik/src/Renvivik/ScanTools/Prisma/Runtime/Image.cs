@@ -31,7 +31,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
 
         /// <summary>Frees the native image (once).</summary>
-        internal unsafe void bpc()
+        internal unsafe void ReleaseNativeImage()
         {
             if (m_pImg != null)
             {

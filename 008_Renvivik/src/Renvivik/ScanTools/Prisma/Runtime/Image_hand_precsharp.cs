@@ -436,7 +436,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             if (disposing)
             {
-                this.bpc();
+                this.ReleaseNativeImage();
             }
         }
         
