@@ -35,7 +35,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
       }
     }
 
-    private void brl() { }
+    private void ReleaseManaged() { }
     
     /// <summary>
     /// A read-only wrapper over the live list, so later changes to _Sheets show through it.
@@ -187,11 +187,11 @@ namespace Renvivik.ScanTools.Prisma.Runtime
       {
         try
         {
-          brl() ;
+          ReleaseManaged() ;
         }
         finally
         {
-          // Runs in finally so the base is disposed even when brl throws.
+          // Runs in finally so the base is disposed even when ReleaseManaged throws.
           base.Dispose( true ) ;
         }
       }
