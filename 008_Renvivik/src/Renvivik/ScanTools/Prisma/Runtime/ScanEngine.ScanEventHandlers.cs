@@ -72,7 +72,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 try { SetSynchronizationContext(); raise_SheetIdentified(this, new SheetIdentifiedEventArgs(_ScanEventArgs)); }
                 catch (Exception exception) { throw ConvertToCOMException("SheetIdentified", exception); }
             }
-            RunDeferredAction(AfterXXX);
+            RunDeferredAction(AfterSheetEvent);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -83,7 +83,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 try { SetSynchronizationContext(); raise_SheetResolved(this, new SheetResolvedEventArgs(_ScanEventArgs)); }
                 catch (Exception exception) { throw ConvertToCOMException("SheetResolved", exception); }
             }
-            RunDeferredAction(AfterXXX);
+            RunDeferredAction(AfterSheetEvent);
         }
 
         /// <summary>The handlers print on the sheet and choose its stacker; the choice goes back to the engine.</summary>
@@ -95,7 +95,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 try { SetSynchronizationContext(); raise_SheetPrintAndStack(this, new SheetPrintAndStackEventArgs(_ScanEventArgs)); }
                 catch (Exception exception) { throw ConvertToCOMException("SheetPrintAndStack", exception); }
             }
-            RunDeferredAction(AfterXXX);
+            RunDeferredAction(AfterSheetEvent);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -459,7 +459,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             }
         }
 
-        private void AfterXXX(ScanEventArgs scanEventArgs)
+        private void AfterSheetEvent(ScanEventArgs scanEventArgs)
         {
             var _ = _ScanEventArgs.Sheet;
         }
