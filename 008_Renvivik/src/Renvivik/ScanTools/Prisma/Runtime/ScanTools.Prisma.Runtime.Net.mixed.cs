@@ -295,21 +295,21 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// <summary>Helper object to modify an event ID as we go through our event handler.</summary>
     internal class ScanEventScope : global::System.IDisposable
     {
-        internal global::Renvivik.ScanTools.Prisma.Runtime.ScanEventArgs tea;
+        internal global::Renvivik.ScanTools.Prisma.Runtime.ScanEventArgs eventArgs;
         internal global::Renvivik.ScanTools.Prisma.Runtime.ScanEventId eventId;
         internal global::Renvivik.ScanTools.Prisma.Runtime.ScanEventId nextEventId;
 
-        public ScanEventScope(global::Renvivik.ScanTools.Prisma.Runtime.ScanEventArgs _tea, global::Renvivik.ScanTools.Prisma.Runtime.ScanEventId _eventId)
+        public ScanEventScope(global::Renvivik.ScanTools.Prisma.Runtime.ScanEventArgs _eventArgs, global::Renvivik.ScanTools.Prisma.Runtime.ScanEventId _eventId)
         {
-            tea = _tea;
+            eventArgs = _eventArgs;
             eventId = _eventId;
             nextEventId = global::Renvivik.ScanTools.Prisma.Runtime.ScanEventId.NotInEvent;
             string eventName = eventId.ToString();
 
-            // The null check comes before any write to tea, and the exception carries the event
-            // name, which is computed first for that reason.
-            if (tea == null) throw new global::Renvivik.ScanTools.Prisma.Runtime.InternalException(eventName, new global::System.ArgumentNullException(@"tEventArgs"));
-            tea.EventId = eventId;
+            // The null check comes before any write to eventArgs, and the exception carries the
+            // event name, which is computed first for that reason.
+            if (eventArgs == null) throw new global::Renvivik.ScanTools.Prisma.Runtime.InternalException(eventName, new global::System.ArgumentNullException(@"tEventArgs"));
+            eventArgs.EventId = eventId;
             // Keeps this scope reachable until the event id has been written.
             global::System.GC.KeepAlive(this);
         }
@@ -318,7 +318,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             // Sets NotInEvent, not the id held before the scope began, so if scopes are nested the
             // id is already cleared once the inner scope ends.
-            tea.EventId = nextEventId;
+            eventArgs.EventId = nextEventId;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -801,21 +801,21 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// <summary>Helper object to modify an event ID as we go through our event handler.</summary>
     internal class ScoreEventScope : global::System.IDisposable
     {
-        internal global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs tea;
+        internal global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs eventArgs;
         internal global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventId eventId;
         internal global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventId nextEventId;
 
-        public ScoreEventScope(global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs _tea, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventId _eventId)
+        public ScoreEventScope(global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs _eventArgs, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventId _eventId)
         {
-            tea = _tea;
+            eventArgs = _eventArgs;
             eventId = _eventId;
             nextEventId = global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventId.NotInEvent;
             string eventName = eventId.ToString();
 
-            // The null check comes before any write to tea, and the exception carries the event
-            // name, which is computed first for that reason.
-            if (tea == null) throw new global::Renvivik.ScanTools.Prisma.Runtime.InternalException(eventName, new global::System.ArgumentNullException(@"tEventArgs"));
-            tea.EventId = eventId;
+            // The null check comes before any write to eventArgs, and the exception carries the
+            // event name, which is computed first for that reason.
+            if (eventArgs == null) throw new global::Renvivik.ScanTools.Prisma.Runtime.InternalException(eventName, new global::System.ArgumentNullException(@"tEventArgs"));
+            eventArgs.EventId = eventId;
             // Keeps this scope reachable until the event id has been written.
             global::System.GC.KeepAlive(this);
         }
@@ -824,7 +824,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         {
             // Sets NotInEvent, not the id held before the scope began, so if scopes are nested the
             // id is already cleared once the inner scope ends.
-            tea.EventId = nextEventId;
+            eventArgs.EventId = nextEventId;
         }
 
         protected virtual void Dispose(bool disposing)

@@ -10,32 +10,32 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// </summary>
     internal class ScannerEventHelper : IDisposable
     {
-        internal ScannerSearchEventArgs tea;
+        internal ScannerSearchEventArgs eventArgs;
 
         internal ScannerSearchEventId eventId;
 
         internal ScannerSearchEventId nextEventId;
 
-        public ScannerEventHelper(ScannerSearchEventArgs _tea, ScannerSearchEventId _eventId)
+        public ScannerEventHelper(ScannerSearchEventArgs _eventArgs, ScannerSearchEventId _eventId)
         {
-            this.tea = _tea;
+            this.eventArgs = _eventArgs;
             this.eventId = _eventId;
             this.nextEventId = ScannerSearchEventId.NotInEvent;
             string msg = this.eventId.ToString();
             // Null check runs after the message is built so the exception names the event being
             // entered.
-            if (_tea == null)
+            if (_eventArgs == null)
             {
                 throw new InternalException(msg, new ArgumentNullException("tEventArgs"));
             }
-            this.tea.EventId = this.eventId;
+            this.eventArgs.EventId = this.eventId;
             // Keeps the helper reachable until the event id has been written.
             GC.KeepAlive(this);
         }
 
         private void RestoreEventId()
         {
-            this.tea.EventId = this.nextEventId;
+            this.eventArgs.EventId = this.nextEventId;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -44,7 +44,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             {
                 // Resets to NotInEvent, not to any earlier id, so nested scopes leave the data
                 // outside any event.
-                this.tea.EventId = this.nextEventId;
+                this.eventArgs.EventId = this.nextEventId;
             }
         }
 

@@ -8,30 +8,30 @@ namespace Renvivik.ScanTools.Prisma.Runtime
     /// </summary>
     internal class TransformEventHelper : IDisposable
     {
-        internal TransformEventArgs tea;
+        internal TransformEventArgs eventArgs;
 
         internal TransformEventId eventId;
 
         internal TransformEventId nextEventId;
 
-        public TransformEventHelper(TransformEventArgs _tea, TransformEventId _eventId)
+        public TransformEventHelper(TransformEventArgs _eventArgs, TransformEventId _eventId)
         {
-            this.tea = _tea;
+            this.eventArgs = _eventArgs;
             this.eventId = _eventId;
             this.nextEventId = TransformEventId.NotInEvent;
             string msg = this.eventId.ToString();
-            if (_tea == null)
+            if (_eventArgs == null)
             {
                 throw new InternalException(msg, new ArgumentNullException("tEventArgs"));
             }
             // Written only after the null check, so a failed construction changes no state.
-            this.tea.EventId = this.eventId;
+            this.eventArgs.EventId = this.eventId;
             GC.KeepAlive(this);
         }
 
         private void RestoreEventId()
         {
-            this.tea.EventId = this.nextEventId;
+            this.eventArgs.EventId = this.nextEventId;
         }
 
         protected virtual void Dispose(bool disposing)
@@ -40,7 +40,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             {
                 // Resets to NotInEvent, not the previous id; nesting one scope inside another
                 // clears the outer event too.
-                this.tea.EventId = this.nextEventId;
+                this.eventArgs.EventId = this.nextEventId;
             }
         }
 
