@@ -271,191 +271,191 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// the call cannot cause a NullReferenceException. Every raise_ method below uses the same
         /// pattern.
         /// </summary>
-        protected void raise_SessionInit(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SessionInitEventArgs value1)
+        protected void raise_SessionInit(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SessionInitEventArgs e)
         {
             SessionInitEventDelegate _DelegateClone = SessionInit;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SessionEnding(System.Object value0, SessionEndingEventArgs value1)
+        protected void raise_SessionEnding(System.Object sender, SessionEndingEventArgs e)
         {
             SessionEndingEventDelegate _DelegateClone = SessionEnding;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SessionComplete(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SessionCompleteEventArgs value1)
+        protected void raise_SessionComplete(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SessionCompleteEventArgs e)
         {
             SessionCompleteEventDelegate _DelegateClone = SessionComplete;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetInit(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetInitEventArgs value1)
+        protected void raise_SheetInit(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetInitEventArgs e)
         {
             SheetInitEventDelegate _DelegateClone = SheetInit;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetAcquired(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetAcquiredEventArgs value1)
+        protected void raise_SheetAcquired(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetAcquiredEventArgs e)
         {
             SheetAcquiredEventDelegate _DelegateClone = SheetAcquired;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetIdentified(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetIdentifiedEventArgs value1)
+        protected void raise_SheetIdentified(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetIdentifiedEventArgs e)
         {
             SheetIdentifiedEventDelegate _DelegateClone = SheetIdentified;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetResolved(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetResolvedEventArgs value1)
+        protected void raise_SheetResolved(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetResolvedEventArgs e)
         {
             SheetResolvedEventDelegate _DelegateClone = SheetResolved;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetPrintAndStack(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetPrintAndStackEventArgs value1)
+        protected void raise_SheetPrintAndStack(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetPrintAndStackEventArgs e)
         {
             SheetPrintAndStackEventDelegate _DelegateClone = SheetPrintAndStack;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetStacked(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetStackedEventArgs value1)
+        protected void raise_SheetStacked(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetStackedEventArgs e)
         {
             SheetStackedEventDelegate _DelegateClone = SheetStacked;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetComplete(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetCompleteEventArgs value1)
+        protected void raise_SheetComplete(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetCompleteEventArgs e)
         {
             SheetCompleteEventDelegate _DelegateClone = SheetComplete;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_SheetCanceled(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.SheetCanceledEventArgs value1)
+        protected void raise_SheetCanceled(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.SheetCanceledEventArgs e)
         {
             SheetCanceledEventDelegate _DelegateClone = SheetCanceled;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_ScanErrorResolved(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.ScanErrorResolvedEventArgs value1)
+        protected void raise_ScanErrorResolved(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.ScanErrorResolvedEventArgs e)
         {
             ScanErrorResolvedEventDelegate _DelegateClone = ScanErrorResolved;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_Wait(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.WaitEventArgs value1)
+        protected void raise_Wait(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.WaitEventArgs e)
         {
             WaitEventDelegate _DelegateClone = Wait;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_DocInit(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.DocInitEventArgs value1)
+        protected void raise_DocInit(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.DocInitEventArgs e)
         {
             DocInitEventDelegate _DelegateClone = DocInit;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_DocScore(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.DocScoreEventArgs value1)
+        protected void raise_DocScore(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.DocScoreEventArgs e)
         {
             DocScoreEventDelegate _DelegateClone = DocScore;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_DocStacked(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.DocStackedEventArgs value1)
+        protected void raise_DocStacked(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.DocStackedEventArgs e)
         {
             DocStackedEventDelegate _DelegateClone = DocStacked;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_DocComplete(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.DocCompleteEventArgs value1)
+        protected void raise_DocComplete(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.DocCompleteEventArgs e)
         {
             DocCompleteEventDelegate _DelegateClone = DocComplete;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_DocCanceled(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.DocCanceledEventArgs value1)
+        protected void raise_DocCanceled(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.DocCanceledEventArgs e)
         {
             DocCanceledEventDelegate _DelegateClone = DocCanceled;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_DocRejected(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.DocRejectedEventArgs value1)
+        protected void raise_DocRejected(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.DocRejectedEventArgs e)
         {
             DocRejectedEventDelegate _DelegateClone = DocRejected;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 
-        protected void raise_ScanErrorPreview(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.ScanErrorPreviewEventArgs value1)
+        protected void raise_ScanErrorPreview(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.ScanErrorPreviewEventArgs e)
         {
             ScanErrorPreviewEventDelegate _DelegateClone = ScanErrorPreview;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
-        protected void raise_ScanError(System.Object value0, Renvivik.ScanTools.Prisma.Runtime.ScanErrorEventArgs value1)
+        protected void raise_ScanError(System.Object sender, Renvivik.ScanTools.Prisma.Runtime.ScanErrorEventArgs e)
         {
             ScanErrorEventDelegate _DelegateClone = ScanError;
             if (_DelegateClone != null)
             {
-                _DelegateClone(value0, value1);
+                _DelegateClone(sender, e);
             }
         }
 

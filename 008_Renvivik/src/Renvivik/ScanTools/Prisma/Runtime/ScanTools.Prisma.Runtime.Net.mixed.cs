@@ -36,12 +36,12 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// this engine as the sender.
         /// </summary>
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_SessionInit(object value0, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs value1)
+        protected void raise_SessionInit(object sender, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs e)
         {
             // Copying the delegate to a local before the null test means a handler removed on
             // another thread between the test and the call cannot cause a NullReferenceException.
             global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate event_ = this.@__SessionInit;
-            if (event_ != null) event_((object)@value0, @value1);
+            if (event_ != null) event_((object)@sender, @e);
         }
         
         public event global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate @SessionComplete
@@ -60,10 +60,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
         
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_SessionComplete(object value0, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs value1)
+        protected void raise_SessionComplete(object sender, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs e)
         {
             global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate event_ = this.@__SessionComplete;
-            if (event_ != null) event_((object)@value0, @value1);
+            if (event_ != null) event_((object)@sender, @e);
         }
         
         public event global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate @DocEntry
@@ -82,10 +82,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
         
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_DocEntry(object value0, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs value1)
+        protected void raise_DocEntry(object sender, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs e)
         {
             global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate event_ = this.@__DocEntry;
-            if (event_ != null) event_((object)@value0, @value1);
+            if (event_ != null) event_((object)@sender, @e);
         }
         
         public event global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate @DocExit
@@ -104,10 +104,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
         
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_DocExit(object value0, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs value1)
+        protected void raise_DocExit(object sender, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs e)
         {
             global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate event_ = this.@__DocExit;
-            if (event_ != null) event_((object)@value0, @value1);
+            if (event_ != null) event_((object)@sender, @e);
         }
         
         public event global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate @ServerMessageBox
@@ -126,10 +126,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         }
         
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_ServerMessageBox(object value0, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs value1)
+        protected void raise_ServerMessageBox(object sender, global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventArgs e)
         {
             global::Renvivik.ScanTools.Prisma.Runtime.ScoreEventDelegate event_ = this.@__ServerMessageBox;
-            if (event_ != null) event_((object)@value0, @value1);
+            if (event_ != null) event_((object)@sender, @e);
         }
 
         // Private Variables

@@ -331,14 +331,14 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
         public event ScannerSearchEventDelegate ScannerSearch;
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        protected void raise_ScannerSearch(object value0, ScannerSearchEventArgs value1)
+        protected void raise_ScannerSearch(object sender, ScannerSearchEventArgs e)
         {
             // The delegate is copied to a local first so an unsubscribe between the null check and
             // Invoke cannot cause a NullReferenceException.
             ScannerSearchEventDelegate eventHandlers = ScannerSearch;
             if (eventHandlers != null)
             {
-                eventHandlers.Invoke(value0, value1);
+                eventHandlers.Invoke(sender, e);
             }
         }
 
@@ -346,12 +346,12 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
         public event ScannerSearchEventDelegate ScannerFound;
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        protected void raise_ScannerFound(object value0, ScannerSearchEventArgs value1)
+        protected void raise_ScannerFound(object sender, ScannerSearchEventArgs e)
         {
             ScannerSearchEventDelegate eventHandlers = ScannerFound;
             if (eventHandlers != null)
             {
-                eventHandlers.Invoke(value0, value1);
+                eventHandlers.Invoke(sender, e);
             }
         }
 
@@ -359,12 +359,12 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
         public event ScannerSearchEventDelegate ScannerSearchComplete;
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        protected void raise_ScannerSearchComplete(object value0, ScannerSearchEventArgs value1)
+        protected void raise_ScannerSearchComplete(object sender, ScannerSearchEventArgs e)
         {
             ScannerSearchEventDelegate eventHandlers = ScannerSearchComplete;
             if (eventHandlers != null)
             {
-                eventHandlers.Invoke(value0, value1);
+                eventHandlers.Invoke(sender, e);
             }
         }
 
