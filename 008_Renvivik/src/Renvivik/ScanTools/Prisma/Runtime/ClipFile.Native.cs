@@ -78,7 +78,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                                     // Among all resolved grids bound to this exact field instance, the
                                     // one with the lowest StartPositionInField wins across all sheets.
                                     // When positions tie, the earliest one found is kept.
-                                    if (firstGrid is null || ((Renvivik.ScanTools.Prisma.ApplicationDefinition.Grid)resolvedGrid).StartPositionInField < ((Renvivik.ScanTools.Prisma.ApplicationDefinition.Grid)firstGrid).StartPositionInField)
+                                    if (firstGrid is null || resolvedGrid.StartPositionInField < firstGrid.StartPositionInField)
                                     {
                                         firstGrid = resolvedGrid;
                                     }
