@@ -10,12 +10,12 @@ bash .ci/install
 bash .ci/mariadb-start
 bash .ci/printer-start
 if mariadb -uroot -e "USE prirator" 2>/dev/null; then
-  for f in 002_clsPRIRATORScannerDAL/sql/procedures/*.sql; do mariadb -uroot prirator < "$f"; done
+  for f in clsPRIRATORScannerDAL/sql/procedures/*.sql; do mariadb -uroot prirator < "$f"; done
 else
-  bash 002_clsPRIRATORScannerDAL/sql/load.sh prirator
+  bash clsPRIRATORScannerDAL/sql/load.sh prirator
 fi
 dotnet build PRIRATORScanner.sln -nologo -v q >/dev/null
-exe=011_winPRIRATORScannerDesktopApplica/bin/Debug/net48/winPRIRATORScannerDesktopApplication.exe
+exe=winPRIRATORScannerDesktopApplication/bin/Debug/net48/winPRIRATORScannerDesktopApplication.exe
 # The cloud sync service stand-in (stubs/SyncDataServer) on 127.0.0.1:8733, unless it is already running.
 pgrep -f stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe >/dev/null ||
   nohup mono stubs/SyncDataServer/bin/Debug/net48/SyncDataServer.exe >/tmp/SyncDataServer.log 2>&1 &
