@@ -152,8 +152,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 		/// </summary>
 		internal sealed override void AppendDescriptionTo(StringBuilder desc)
 		{
-			string str = this._FieldName;
-			desc.AppendFormat("\t\t{0}", str);
+			desc.AppendFormat("\t\t{0}", this._FieldName);
 			desc.AppendLine();
 			switch (this._EditRuleType)
 			{
@@ -161,8 +160,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				// through 6".
 				case EditRuleType.PartialEdit:
 					{
-						int num = this._FieldOffset;
-						desc.AppendFormat("\t\t\t{0}\tPositions {1} through {2}", EnumHelper.GetDescription(EditRuleType.PartialEdit), num, (this._Length + num) - 1);
+						desc.AppendFormat("\t\t\t{0}\tPositions {1} through {2}", EnumHelper.GetDescription(EditRuleType.PartialEdit), this._FieldOffset, (this._Length + this._FieldOffset) - 1);
 						desc.AppendLine();
 						break;
 					}
@@ -177,8 +175,7 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				// for graybox edits. For other rule types they are stored but never shown.
 				case EditRuleType.GrayboxEdit:
 					{
-						int num2 = this._GrayboxThreshold;
-						desc.AppendFormat("\t\t\t\tThreshold = {0}", num2);
+						desc.AppendFormat("\t\t\t\tThreshold = {0}", this._GrayboxThreshold);
 						desc.AppendLine();
 						if (this._DisplayHighestConfidenceCharacter)
 						{
@@ -189,11 +186,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 						{
 							desc.AppendFormat("\t\t\t\t{0}", "Replace Output when Maximum Questionable Characters is exceeded");
 							desc.AppendLine();
-							ReplacementCharacter replacementCharacter = this._ReplacementCharacter;
-							desc.AppendFormat("\t\t\t\t\t{0}{1}", "Replacement Character = ", replacementCharacter);
+							desc.AppendFormat("\t\t\t\t\t{0}{1}", "Replacement Character = ", this._ReplacementCharacter);
 							desc.AppendLine();
-							int num3 = this._MaxQuestionableCharacters;
-							desc.AppendFormat("\t\t\t\t\t{0}{1}", "Maximum Questionable Characters = ", num3);
+							desc.AppendFormat("\t\t\t\t\t{0}{1}", "Maximum Questionable Characters = ", this._MaxQuestionableCharacters);
 							desc.AppendLine();
 						}
 						else
@@ -206,38 +201,34 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				default:
 					break;
 			}
-			string str2;
+			string blankText;
 			if (this._Required)
 			{
-				str2 = "Cannot be blank";
+				blankText = "Cannot be blank";
 			}
 			else
 			{
-				str2 = "Can be blank";
+				blankText = "Can be blank";
 			}
-			desc.AppendFormat("\t\t\t{0}", str2);
+			desc.AppendFormat("\t\t\t{0}", blankText);
 			desc.AppendLine();
 			// Mark-count items print omit and multiple limits and call the range "Valid Response
 			// Range". Other types print a plain value range, and dates are unpacked to their
 			// display form first.
-			bool flag = ((FieldType.OneDigitItem == this._Field.DataType) || (FieldType.TwoDigitItem == this._Field.DataType));
-			bool flag2 = FieldType.Date == this._Field.DataType;
-			if (flag)
+			bool isItemField = ((FieldType.OneDigitItem == this._Field.DataType) || (FieldType.TwoDigitItem == this._Field.DataType));
+			bool isDateField = FieldType.Date == this._Field.DataType;
+			if (isItemField)
 			{
-				int num4 = this._MaxAllowableMissingMarks;
-				desc.AppendFormat("\t\t\t{0} Allowable Omits", num4);
+				desc.AppendFormat("\t\t\t{0} Allowable Omits", this._MaxAllowableMissingMarks);
 				desc.AppendLine();
-				int num5 = this._MaxAllowableMultipleMarks;
-				desc.AppendFormat("\t\t\t{0} Allowable Multiples", num5);
+				desc.AppendFormat("\t\t\t{0} Allowable Multiples", this._MaxAllowableMultipleMarks);
 				desc.AppendLine();
 				// The range prints if either end is set, so one end may print as ''.
 				if (!string.IsNullOrWhiteSpace(this._ValueRangeFrom) || !string.IsNullOrWhiteSpace(this._ValueRangeTo))
 				{
 					desc.AppendFormat("\t\t\t{0}", "Valid Response Range:");
 					desc.AppendLine();
-					string str3 = this._ValueRangeTo;
-					string str4 = this._ValueRangeFrom;
-					desc.AppendFormat("\t\t\t\tFrom '{0}' To '{1}'", str4, str3);
+					desc.AppendFormat("\t\t\t\tFrom '{0}' To '{1}'", this._ValueRangeFrom, this._ValueRangeTo);
 					desc.AppendLine();
 				}
 			}
@@ -245,24 +236,18 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			{
 				desc.AppendFormat("\t\t\t{0}", "Value Range:");
 				desc.AppendLine();
-				if (flag2)
+				if (isDateField)
 				{
-					Field field = this._Field;
-					string valueRangeFrom = this._ValueRangeFrom;
-					desc.AppendFormat("\t\t\t\tFrom: '{0}'", Globals.EdtUnpackDateStr(valueRangeFrom, field.Length));
+					desc.AppendFormat("\t\t\t\tFrom: '{0}'", Globals.EdtUnpackDateStr(this._ValueRangeFrom, this._Field.Length));
 					desc.AppendLine();
-					Field field2 = this._Field;
-					string str6 = this._ValueRangeTo;
-					desc.AppendFormat("\t\t\t\tTo: '{0}'", Globals.EdtUnpackDateStr(str6, field2.Length));
+					desc.AppendFormat("\t\t\t\tTo: '{0}'", Globals.EdtUnpackDateStr(this._ValueRangeTo, this._Field.Length));
 					desc.AppendLine();
 				}
 				else
 				{
-					string str7 = this._ValueRangeFrom;
-					desc.AppendFormat("\t\t\t\tFrom: '{0}'", str7);
+					desc.AppendFormat("\t\t\t\tFrom: '{0}'", this._ValueRangeFrom);
 					desc.AppendLine();
-					string str8 = this._ValueRangeTo;
-					desc.AppendFormat("\t\t\t\tTo: '{0}'", str8);
+					desc.AppendFormat("\t\t\t\tTo: '{0}'", this._ValueRangeTo);
 					desc.AppendLine();
 				}
 			}
@@ -285,11 +270,9 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 					enumerator.Dispose();
 				}
 			}
-			EditCompleteness completeness = this._Completeness;
-			desc.AppendFormat("\t\t\t{0}", EnumHelper.GetDescription(completeness));
+			desc.AppendFormat("\t\t\t{0}", EnumHelper.GetDescription(this._Completeness));
 			desc.AppendLine();
-			Correction correction = this._Correction;
-			desc.AppendFormat("\t\t\t{0}", EnumHelper.GetDescription(correction));
+			desc.AppendFormat("\t\t\t{0}", EnumHelper.GetDescription(this._Correction));
 			desc.AppendLine();
 			desc.AppendFormat("\t\t\t{0}", "On Failure:");
 			desc.AppendLine();
@@ -297,25 +280,22 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			// Other types print the missing-data action alone.
 			if (this._EditRuleType == EditRuleType.GrayboxEdit)
 			{
-				ProgramActionOnFailure programActionDataNotPresent = this._ProgramActionDataNotPresent;
-				desc.AppendFormat("\t\t\t\tData Not Present: {0}", EnumHelper.GetDescription(programActionDataNotPresent));
+				desc.AppendFormat("\t\t\t\tData Not Present: {0}", EnumHelper.GetDescription(this._ProgramActionDataNotPresent));
 				desc.AppendLine();
-				ProgramActionOnFailure programActionConfidenceFailure = this._ProgramActionConfidenceFailure;
-				desc.AppendFormat("\t\t\t\tICR/OCR Confidence Failure: {0}", EnumHelper.GetDescription(programActionConfidenceFailure));
+				desc.AppendFormat("\t\t\t\tICR/OCR Confidence Failure: {0}", EnumHelper.GetDescription(this._ProgramActionConfidenceFailure));
 				desc.AppendLine();
 			}
 			else
 			{
-				ProgramActionOnFailure failure3 = this._ProgramActionDataNotPresent;
-				desc.AppendFormat("\t\t\t\t{0}", EnumHelper.GetDescription(failure3));
+				desc.AppendFormat("\t\t\t\t{0}", EnumHelper.GetDescription(this._ProgramActionDataNotPresent));
 				desc.AppendLine();
 			}
 			// A literal string and a print field can both be printed. "No Print Action" appears
 			// only when neither is set.
-			bool flag3 = false;
+			bool printsLiteral = false;
 			if (!string.IsNullOrWhiteSpace(this._PrintLiteralString))
 			{
-				flag3 = true;
+				printsLiteral = true;
 				desc.AppendFormat("\t\t\t\tPrint String: '{0}'", this._PrintLiteralString);
 				desc.AppendLine();
 			}
@@ -324,13 +304,12 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 				desc.AppendFormat("\t\t\t\tPrint Field Contents: '{0}'", this.PrintFieldName);
 				desc.AppendLine();
 			}
-			else if (!flag3)
+			else if (!printsLiteral)
 			{
 				desc.AppendFormat("\t\t\t\t{0}", "No Print Action");
 				desc.AppendLine();
 			}
-			ScannerActionOnFailure scannerActionOnFailure = this._ScannerActionOnFailure;
-			desc.AppendFormat("\t\t\t\t{0}", EnumHelper.GetDescription(scannerActionOnFailure));
+			desc.AppendFormat("\t\t\t\t{0}", EnumHelper.GetDescription(this._ScannerActionOnFailure));
 			desc.AppendLine();
 		}
 
@@ -1005,8 +984,8 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition
 			{
 				// Remaining room. With 4 allowed and 1 held, up to 3 more can be added, and a list
 				// of 4 is rejected as a whole with none added.
-				int num = MaxCharReplacements - this._CharReplacements.Count;
-				if (charReplacements.Count > num)
+				int room = MaxCharReplacements - this._CharReplacements.Count;
+				if (charReplacements.Count > room)
 				{
 					throw new ArgumentException(string.Format(Application.FormatProvider, "Maximum character replacements cannot exceed {0}.", new object[] { MaxCharReplacements }));
 				}
