@@ -105,20 +105,20 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, ((this._ReadLevels.GetLength(0) + markResponseRegion.ElementSpacing) - 1) / markResponseRegion.ElementSpacing, ((this._ReadLevels.GetLength(1) + markResponseRegion.ChoiceSpacing) - 1) / markResponseRegion.ChoiceSpacing);
             Mark[,] markArray = this._ReadLevels;
             Mark[,] compacted = levels._ReadLevels;
-            int index = 0;
-            int num2 = 0;
-            while (index < levels.GetRowCount())
+            int row = 0;
+            int sourceRow = 0;
+            while (row < levels.GetRowCount())
             {
-                int num3 = 0;
-                int num4 = 0;
-                while (num3 < levels.GetColumnCount())
+                int column = 0;
+                int sourceColumn = 0;
+                while (column < levels.GetColumnCount())
                 {
-                    compacted[index, num3] = markArray[num2, num4];
-                    num3++;
-                    num4 += markResponseRegion.ChoiceSpacing;
+                    compacted[row, column] = markArray[sourceRow, sourceColumn];
+                    column++;
+                    sourceColumn += markResponseRegion.ChoiceSpacing;
                 }
-                index++;
-                num2 += markResponseRegion.ElementSpacing;
+                row++;
+                sourceRow += markResponseRegion.ElementSpacing;
             }
             return levels;
         }
@@ -129,21 +129,21 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// </summary>
         internal MarkReadLevels Transpose()
         {
-            int length = this._ReadLevels.GetLength(0);
-            int num2 = this._ReadLevels.GetLength(1);
-            MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, num2, length);
+            int rowCount = this._ReadLevels.GetLength(0);
+            int columnCount = this._ReadLevels.GetLength(1);
+            MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, columnCount, rowCount);
             Mark[,] markArray = this._ReadLevels;
-            Mark[,] mArray2 = levels._ReadLevels;
-            int index = 0;
-            while (index < length)
+            Mark[,] transposed = levels._ReadLevels;
+            int row = 0;
+            while (row < rowCount)
             {
-                int num4 = 0;
-                while (num4 < num2)
+                int column = 0;
+                while (column < columnCount)
                 {
-                    mArray2[num4, index] = markArray[index, num4];
-                    num4++;
+                    transposed[column, row] = markArray[row, column];
+                    column++;
                 }
-                index++;
+                row++;
             }
             return levels;
         }
@@ -151,31 +151,31 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         internal MarkReadLevels ReverseMarksAlongSameCellColumn()
         {
             MarkReadLevels levels = this.Clone();
-            Mark[,] reverseMarksAlongSameCellColumn = this._ReadLevels;
-            Mark[,] mArray2 = levels._ReadLevels;
-            int length = this._ReadLevels.GetLength(0);
-            int num3 = this._ReadLevels.GetLength(1);
+            Mark[,] source = this._ReadLevels;
+            Mark[,] reversed = levels._ReadLevels;
+            int rowCount = this._ReadLevels.GetLength(0);
+            int cellCount = this._ReadLevels.GetLength(1);
             int lineNumber = 0;
-            if (0 < length)
+            if (0 < rowCount)
             {
                 // Writes from the last row upward while reading from the first row downward.
-                int index = length - 1;
+                int reversedLine = rowCount - 1;
                 do
                 {
                     int cellNumber = 0;
-                    if (0 < num3)
+                    if (0 < cellCount)
                     {
                         do
                         {
-                            mArray2[index, cellNumber] = reverseMarksAlongSameCellColumn[lineNumber, cellNumber];
+                            reversed[reversedLine, cellNumber] = source[lineNumber, cellNumber];
                             cellNumber++;
                         }
-                        while (cellNumber < num3);
+                        while (cellNumber < cellCount);
                     }
                     lineNumber++;
-                    index--;
+                    reversedLine--;
                 }
-                while (lineNumber < length);
+                while (lineNumber < rowCount);
             }
             return levels;
         }
@@ -186,30 +186,30 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         internal MarkReadLevels ReverseMarksAlongSameTimingLine()
         {
             MarkReadLevels levels = this.Clone();
-            Mark[,] reverseMarksAlongSameTimingLine = this._ReadLevels;
-            Mark[,] mArray2 = levels._ReadLevels;
+            Mark[,] source = this._ReadLevels;
+            Mark[,] reversed = levels._ReadLevels;
             int index = 0;
-            int length = this._ReadLevels.GetLength(0);
-            int num3 = this._ReadLevels.GetLength(1);
-            if (0 < length)
+            int rowCount = this._ReadLevels.GetLength(0);
+            int cellCount = this._ReadLevels.GetLength(1);
+            if (0 < rowCount)
             {
                 do
                 {
                     int cellNumber = 0;
-                    if (0 < num3)
+                    if (0 < cellCount)
                     {
-                        int num5 = num3 - 1;
+                        int reversedCell = cellCount - 1;
                         do
                         {
-                            mArray2[index, num5] = reverseMarksAlongSameTimingLine[index, cellNumber];
+                            reversed[index, reversedCell] = source[index, cellNumber];
                             cellNumber++;
-                            num5--;
+                            reversedCell--;
                         }
-                        while (cellNumber < num3);
+                        while (cellNumber < cellCount);
                     }
                     index++;
                 }
-                while (index < length);
+                while (index < rowCount);
             }
             return levels;
         }
@@ -220,55 +220,55 @@ namespace Renvivik.ScanTools.Prisma.Runtime
         /// </summary>
         internal MarkReadLevels Append(MarkReadLevels another)
         {
-            int num3;
-            int length = this._ReadLevels.GetLength(0);
-            if (length != another._ReadLevels.GetLength(0))
+            int anotherColumn;
+            int rowCount = this._ReadLevels.GetLength(0);
+            if (rowCount != another._ReadLevels.GetLength(0))
             {
                 throw new ArgumentException("Row count does not match this instance.", "another");
             }
-            int num2 = this._ReadLevels.GetLength(1);
-            MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, length, another._ReadLevels.GetLength(1) + num2);
-            Mark[,] mArray3 = levels._ReadLevels;
+            int columnCount = this._ReadLevels.GetLength(1);
+            MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, rowCount, another._ReadLevels.GetLength(1) + columnCount);
+            Mark[,] appended = levels._ReadLevels;
             Mark[,] source = this._ReadLevels;
-            int index = 0;
-            if (0 < length)
+            int row = 0;
+            if (0 < rowCount)
             {
                 do
                 {
-                    int num4 = 0;
-                    if (0 < num2)
+                    int column = 0;
+                    if (0 < columnCount)
                     {
                         do
                         {
-                            mArray3[index, num4] = source[index, num4];
-                            num4++;
+                            appended[row, column] = source[row, column];
+                            column++;
                         }
-                        while (num4 < num2);
+                        while (column < columnCount);
                     }
-                    index++;
+                    row++;
                 }
-                while (index < length);
+                while (row < rowCount);
             }
-            // The cells of another start at column num2, right after this instance's cells.
+            // The cells of another start at column columnCount, right after this instance's cells.
             source = another._ReadLevels;
-            int num5 = 0;
-            if (0 < length)
+            int anotherRow = 0;
+            if (0 < rowCount)
             {
                 do
                 {
-                    num3 = 0;
+                    anotherColumn = 0;
                     if (0 < another._ReadLevels.GetLength(1))
                     {
                         do
                         {
-                            mArray3[num5, num3 + num2] = source[num5, num3];
-                            num3++;
+                            appended[anotherRow, anotherColumn + columnCount] = source[anotherRow, anotherColumn];
+                            anotherColumn++;
                         }
-                        while (num3 < another._ReadLevels.GetLength(1));
+                        while (anotherColumn < another._ReadLevels.GetLength(1));
                     }
-                    num5++;
+                    anotherRow++;
                 }
-                while (num5 < length);
+                while (anotherRow < rowCount);
             }
             return levels;
         }
@@ -298,25 +298,25 @@ namespace Renvivik.ScanTools.Prisma.Runtime
                 throw new ArgumentNullException("markResponseGrid");
             }
             List<MarkReadLevels> list = new List<MarkReadLevels>();
-            int num2 = 0;
-            int num3 = 0;
-            bool flag = false;
+            int rowCount = 0;
+            int columnCount = 0;
+            bool haveRowCount = false;
             using (IEnumerator<MarkResponseRegion> enumerator = markResponseGrid.EvaluationRegions.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
                     MarkResponseRegion current = enumerator.Current;
                     MarkReadLevels item = this.Subset(current);
-                    if (num2 == 0)
+                    if (rowCount == 0)
                     {
-                        num2 = item.GetRowCount();
-                        flag = true;
+                        rowCount = item.GetRowCount();
+                        haveRowCount = true;
                     }
-                    else if (flag && (num2 != item.GetRowCount()))
+                    else if (haveRowCount && (rowCount != item.GetRowCount()))
                     {
                         throw new ArgumentException("All regions for a mark response grid must have the same geometry.");
                     }
-                    num3 += item.GetColumnCount();
+                    columnCount += item.GetColumnCount();
                     list.Add(item);
                 }
             }
@@ -325,39 +325,39 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             {
                 return list[0];
             }
-            MarkReadLevels levels2 = new MarkReadLevels(this._SideOfSheet, num2, num3);
-            int num = 0;
+            MarkReadLevels joined = new MarkReadLevels(this._SideOfSheet, rowCount, columnCount);
+            int columnOffset = 0;
             using (List<MarkReadLevels>.Enumerator enumerator2 = list.GetEnumerator())
             {
                 while (enumerator2.MoveNext())
                 {
                     MarkReadLevels current = enumerator2.Current;
-                    Mark[,] mArray = current._ReadLevels;
-                    Mark[,] levelsArray = levels2._ReadLevels;
-                    int num4 = 0;
-                    if (0 < mArray.GetLength(0))
+                    Mark[,] piece = current._ReadLevels;
+                    Mark[,] joinedArray = joined._ReadLevels;
+                    int row = 0;
+                    if (0 < piece.GetLength(0))
                     {
                         do
                         {
-                            int num8 = 0;
+                            int column = 0;
                             if (0 < current._ReadLevels.GetLength(1))
                             {
                                 do
                                 {
-                                    levelsArray[num4, num8 + num] = mArray[num4, num8];
-                                    num8++;
+                                    joinedArray[row, column + columnOffset] = piece[row, column];
+                                    column++;
                                 }
-                                while (num8 < current._ReadLevels.GetLength(1));
+                                while (column < current._ReadLevels.GetLength(1));
                             }
-                            num4++;
+                            row++;
                         }
-                        while (num4 < current._ReadLevels.GetLength(0));
+                        while (row < current._ReadLevels.GetLength(0));
                     }
                     // Running column offset where the next piece begins.
-                    num = current._ReadLevels.GetLength(1) + num;
+                    columnOffset = current._ReadLevels.GetLength(1) + columnOffset;
                 }
             }
-            return levels2;
+            return joined;
         }
 
         /// <summary>
@@ -374,26 +374,23 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             }
             MarkLocation start = markResponseRegion.Start;
             MarkLocation end = markResponseRegion.End;
-            SideOfSheet sheet = this._SideOfSheet;
-            if (start.SideOfSheet != sheet)
+            if (start.SideOfSheet != this._SideOfSheet)
             {
                 throw new ArgumentException("Side of sheet must be the same.", "markResponseRegion");
             }
-            sheet = end.SideOfSheet;
-            if (start.SideOfSheet != sheet)
+            if (start.SideOfSheet != end.SideOfSheet)
             {
                 throw new ArgumentException("Start and End members must refer to the same side of the sheet.", "markResponseRegion");
             }
             // Taken from Start and End as given, before the evaluation region is cut.
-            bool flag = start.CellColumn > end.CellColumn;
-            bool flag2 = start.TimingLine > end.TimingLine;
-            sheet = this._SideOfSheet;
-            MarkReadLevels markReadLevels = this.Subset(markResponseRegion.GetEvaluationRegion(sheet));
-            if (flag)
+            bool reverseCells = start.CellColumn > end.CellColumn;
+            bool reverseLines = start.TimingLine > end.TimingLine;
+            MarkReadLevels markReadLevels = this.Subset(markResponseRegion.GetEvaluationRegion(this._SideOfSheet));
+            if (reverseCells)
             {
                 markReadLevels = markReadLevels.ReverseMarksAlongSameTimingLine();
             }
-            if (flag2)
+            if (reverseLines)
             {
                 markReadLevels = markReadLevels.ReverseMarksAlongSameCellColumn();
             }
@@ -444,31 +441,29 @@ namespace Renvivik.ScanTools.Prisma.Runtime
             }
             // The copy writes End.Y - Start.Y + 1 rows and End.X - Start.X + 1 columns into a grid
             // sized by Height and Width, so these must agree.
-            int height = region.Height;
-            MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, height, region.Width);
+            MarkReadLevels levels = new MarkReadLevels(this._SideOfSheet, region.Height, region.Width);
             Mark[,] readLevels = this._ReadLevels;
             Mark[,] levelsArray = levels._ReadLevels;
-            int num3 = 0;
+            int row = 0;
             int y = region.Start.Y - 1;
             if (y < region.End.Y)
             {
                 do
                 {
-                    int num4;
-                    int num6 = num4 = region.Start.X - 1;
-                    if (num4 < region.End.X)
+                    int x = region.Start.X - 1;
+                    if (x < region.End.X)
                     {
-                        int num7 = 0;
+                        int column = 0;
                         do
                         {
-                            levelsArray[num3, num7] = readLevels[y, num6];
-                            num6++;
-                            num7++;
+                            levelsArray[row, column] = readLevels[y, x];
+                            x++;
+                            column++;
                         }
-                        while (num6 < region.End.X);
+                        while (x < region.End.X);
                     }
                     y++;
-                    num3++;
+                    row++;
                 }
                 while (y < region.End.Y);
             }
