@@ -76,8 +76,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
         {
         }
 
-        private static SingleThreadSynchronizationContext m_SingleThreadSynchronizationContext;
-
         public static void Run(Func<System.Threading.Tasks.Task> func)
         {
             
@@ -90,7 +88,7 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
             try
             {
 
-                var context = m_SingleThreadSynchronizationContext = new SingleThreadSynchronizationContext();
+                var context = new SingleThreadSynchronizationContext();
                 // Installed before func runs so that awaits inside it capture this context and
                 // post their continuations to this thread's queue.
                 SynchronizationContext.SetSynchronizationContext(context);
@@ -117,8 +115,6 @@ namespace Renvivik.ScanTools.Prisma.Runtime.Hosting
                 SynchronizationContext.SetSynchronizationContext(previousContext);
             }
         }
-
-        static void Complete(Task task) { m_SingleThreadSynchronizationContext.Complete(); }
 
     }
 }
