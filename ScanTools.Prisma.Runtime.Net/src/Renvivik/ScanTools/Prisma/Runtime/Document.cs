@@ -73,53 +73,49 @@ namespace Renvivik.ScanTools.Prisma.Runtime
 
 			var factory = new EditErrorFactory();
 
-			using (var cmd = new OleDbCommand(SQLEditFailures, this._Connection))
-			{
 			//no parameters
-
-			reader = cmd.ExecuteReader();
-			using (reader)
+			using (var cmd = new OleDbCommand(SQLEditFailures, this._Connection))
+			using (reader = cmd.ExecuteReader())
 			{
 
-			// Each row of the edit-failure query becomes one EditError, in the order the reader
-			// returns them. When no rows come back, the result is an empty list.
-			if (reader.Read())
-			{
-				do
+				// Each row of the edit-failure query becomes one EditError, in the order the reader
+				// returns them. When no rows come back, the result is an empty list.
+				if (reader.Read())
 				{
-					message = reader.GetString(reader.GetOrdinal("Message"));
-					var value = reader.GetString(reader.GetOrdinal("Value"));
-					failureMode = reader.GetInt32(reader.GetOrdinal("FailureMode"));
-					omits = reader.GetInt32(reader.GetOrdinal("Omits"));
-					multiples = reader.GetInt32(reader.GetOrdinal("Multiples"));
-					editOrdinal = reader.GetInt32(reader.GetOrdinal("Edit Ordinal"));
-					// Edit ordinals are 1-based, so the highest valid ordinal equals rules.Count.
-					// For example, with 5 rules, ordinal 5 maps to rules[4] and ordinal 6 is
-					// rejected.
-					if(editOrdinal > rules.Count)
+					do
 					{
-						throw new ArgumentException("Invalid edit ordinal. Are you using the correct edit profile?", "editProfile");
-					}
-					// Converts the 1-based ordinal from the failure row to the 0-based list index.
-					rule = rules[editOrdinal - 1];
-					thisDef = this._DocDefinition;
-					// Every failing rule must belong to this document's definition. A profile
-					// built for another document is rejected on the first row, before any error is
-					// added.
-					if(rule.Document != thisDef)
-					{
-						throw new ArgumentException("Does not reference this document!", "editProfile");
-					}
-					sheetOrdinal = reader.GetInt32(reader.GetOrdinal("Sheet Number"));
-					// The FailureMode integer is cast straight to EditErrorCode, so the stored
-					// codes and the enum values must match.
-					error = factory.MakeEditError(rule, sheetOrdinal, (EditErrorCode)failureMode, message, value, omits, multiples);
-					retVal.Add(error);
+						message = reader.GetString(reader.GetOrdinal("Message"));
+						var value = reader.GetString(reader.GetOrdinal("Value"));
+						failureMode = reader.GetInt32(reader.GetOrdinal("FailureMode"));
+						omits = reader.GetInt32(reader.GetOrdinal("Omits"));
+						multiples = reader.GetInt32(reader.GetOrdinal("Multiples"));
+						editOrdinal = reader.GetInt32(reader.GetOrdinal("Edit Ordinal"));
+						// Edit ordinals are 1-based, so the highest valid ordinal equals rules.Count.
+						// For example, with 5 rules, ordinal 5 maps to rules[4] and ordinal 6 is
+						// rejected.
+						if(editOrdinal > rules.Count)
+						{
+							throw new ArgumentException("Invalid edit ordinal. Are you using the correct edit profile?", "editProfile");
+						}
+						// Converts the 1-based ordinal from the failure row to the 0-based list index.
+						rule = rules[editOrdinal - 1];
+						thisDef = this._DocDefinition;
+						// Every failing rule must belong to this document's definition. A profile
+						// built for another document is rejected on the first row, before any error is
+						// added.
+						if(rule.Document != thisDef)
+						{
+							throw new ArgumentException("Does not reference this document!", "editProfile");
+						}
+						sheetOrdinal = reader.GetInt32(reader.GetOrdinal("Sheet Number"));
+						// The FailureMode integer is cast straight to EditErrorCode, so the stored
+						// codes and the enum values must match.
+						error = factory.MakeEditError(rule, sheetOrdinal, (EditErrorCode)failureMode, message, value, omits, multiples);
+						retVal.Add(error);
 
+					}
+					while (reader.Read());
 				}
-				while (reader.Read());
-			}
-			}
 			}
 			return retVal;
 		}
