@@ -34,7 +34,7 @@ internal partial class clsScan
             // Nothing more is sent until at least one byte of reply is buffered. This keeps each
             // command paired with its own reply. The wait is bounded by the port's read timeout
             // and there is no message pumping.
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 // ReadExisting returns only what has arrived so far. The check below therefore
@@ -62,7 +62,7 @@ internal partial class clsScan
             // every command is done.
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "SRST" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -84,7 +84,7 @@ internal partial class clsScan
             // The FRM= commands below are sent exactly as written. Their text is passed through
             // without checking here, so any change must match what the scanner expects.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=FS 57 0 48 N N N" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -101,7 +101,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=ID 1 L 1 00010" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -118,7 +118,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 E" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -137,7 +137,7 @@ internal partial class clsScan
             // This same command appears between each of the following field definitions. Each
             // occurrence is a separate step with its own reply check and pause.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -154,7 +154,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 1 41 10 47 C 4 10 0123456789" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -171,7 +171,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -188,7 +188,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=RI N N 1 1 7 12 1 1 7 14 2 1 7 16 3 1 8 12 4 1 8 14 5 1 8 16 6" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -205,7 +205,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -222,7 +222,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 16 43 25 47 C 3 10 0123456789" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -239,7 +239,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -256,7 +256,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 40 43 49 47 C 3 10 0123456789" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -273,7 +273,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -290,7 +290,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 56 9 56 9 C 1 1 Y" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -307,7 +307,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=IN 1 ," + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -324,7 +324,7 @@ internal partial class clsScan
             Thread.Sleep(intDelay);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=MC N N 1 1 56 25 56 25 C 1 1 Y" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();
@@ -343,7 +343,7 @@ internal partial class clsScan
             // This is the last scanner command. Only after its reply is handled does the loading
             // screen title change.
             clsVariables._serialPort.WriteLine(Convert.ToString((char)27) + "FRM=LS" + (char)13);
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strResponse = clsVariables._serialPort.ReadExisting();

@@ -35,7 +35,7 @@ partial class clsScan
             // one space. A null in either is concatenated as an empty string, so a null difference
             // gives "THR=" plus the threshold plus a trailing space before the CR.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "THR=" + clsVariables.strThreshold + " " + clsVariables.strDifference + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 // ReadExisting returns only what has arrived at this moment, decoded with the
@@ -68,7 +68,7 @@ partial class clsScan
             // SRST goes second, after the threshold command and before any FRM= line. Its reply
             // check differs from every other step.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "SRST" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -90,7 +90,7 @@ partial class clsScan
             // reply. The order shown is the order the scanner receives them, since each is written
             // only after the previous reply has been read.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=FS 21 0 48 N N N" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -111,7 +111,7 @@ partial class clsScan
             // This command is sent exactly as written. Nothing in this method builds, pads or
             // trims the text after the digits.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=ID 1 L 21 0100000000XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -129,7 +129,7 @@ partial class clsScan
             // This is the only IN command that ends in "I". Every later IN command is the
             // identical "FRM=IN 1 ," string.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 I" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -147,7 +147,7 @@ partial class clsScan
             // "FRM=IN 1 ," is sent 13 times, always directly before an MC or RI command. From here
             // the series alternates an IN line with an MC or RI line until the final LS.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -166,7 +166,7 @@ partial class clsScan
             // second one, further down, differs from this one in three of its middle numbers: 15
             // becomes 6, 9 becomes 2 and 4 becomes 3.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 1 1 20 15 11 9 C 4 10 0123456789" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -182,7 +182,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -200,7 +200,7 @@ partial class clsScan
             // This is the second MC command with the 0123456789 list. Its middle numbers are "20 6
             // 11 2 C 3", against "20 15 11 9 C 4" in the first.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 1 1 20 6 11 2 C 3 10 0123456789" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -216,7 +216,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -234,7 +234,7 @@ partial class clsScan
             // This is the only RI command. It sits between the two digit-list MC commands and the
             // run of ten countdown MC commands.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=RI N N 1 1 12 25 1 1 12 23 2 1 12 21 3 1 11 25 4 1 11 23 5 1 11 21 6" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -250,7 +250,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -269,7 +269,7 @@ partial class clsScan
             // together from 10 to 1. This one has "2 1 10 22 10 2" and the last has "2 1 1 22 1
             // 2". The trailing digit list 1009080706050403020100 is the same in all ten.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 10 22 10 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -285,7 +285,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -301,7 +301,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 9 22 9 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -317,7 +317,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -333,7 +333,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 8 22 8 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -349,7 +349,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -365,7 +365,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 7 22 7 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -381,7 +381,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -397,7 +397,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 6 22 6 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -413,7 +413,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -429,7 +429,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 5 22 5 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -445,7 +445,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -461,7 +461,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 4 22 4 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -477,7 +477,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -493,7 +493,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 3 22 3 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -509,7 +509,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -525,7 +525,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 2 22 2 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -541,7 +541,7 @@ partial class clsScan
             Thread.Sleep(iSleep);
             RefreshPageLoading();
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=IN 1 ," + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -558,7 +558,7 @@ partial class clsScan
             RefreshPageLoading();
             // This is the last of the countdown run, with both counted numbers at 1.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=MC N N 2 1 1 22 1 2 L 1 11 1009080706050403020100" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 
@@ -576,7 +576,7 @@ partial class clsScan
             // This is the final command. It is checked for a single CR like the others, and
             // nothing is sent after it.
             clsVariables._serialPort.WriteLine(Convert.ToChar(27) + "FRM=LS" + "\r");//Prefix for programming mode
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 strSerialResp = clsVariables._serialPort.ReadExisting(); //Business Logic on Response 

@@ -41,7 +41,7 @@ internal partial class clsScan
             // Polls BytesToRead until the device has sent at least one byte or the port's
             // ReadTimeout has passed. Nothing else on this thread runs meanwhile, so the progress
             // window only changes between steps, never during a wait.
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -76,7 +76,7 @@ internal partial class clsScan
             // the layout. Moving or dropping that second THR therefore changes which threshold the
             // layout runs with.
             clsVariables._serialPort.WriteLine((char)27 + "SRST" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -102,7 +102,7 @@ internal partial class clsScan
             // Second THR, identical to the first. It must stay after the reset and before FS, so
             // the threshold is restated once the reset has run.
             clsVariables._serialPort.WriteLine((char)27 + "THR=" + clsVariables.strThreshold + " " + clsVariables.strDifference + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -126,7 +126,7 @@ internal partial class clsScan
             // before every IN and MC command and before the closing LS. Its tokens go to the
             // device exactly as written.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=FS 61 0 48 N N N" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -145,7 +145,7 @@ internal partial class clsScan
             // The only IN command whose last token is T; every later IN ends with ",". It is sent
             // once, directly after FS and before the first field.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 T" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -164,7 +164,7 @@ internal partial class clsScan
             // First of 51 "IN 1 ," commands. One of them precedes every MC command, including the
             // first, so IN and MC strictly alternate from here until LS.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ,"  + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -184,7 +184,7 @@ internal partial class clsScan
             // before it. The fifty later MC lines carry 5 before the five-character ABCDE in the
             // same position. Its tokens 1 2 10 20 differ from the pattern the later entries share.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 1 2 10 20 L 10 10 0123456789" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -203,7 +203,7 @@ internal partial class clsScan
             // From here the same IN/MC pair repeats fifty times. Only the fifth and seventh tokens
             // of the MC change, and they always match each other.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ,"  + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -224,7 +224,7 @@ internal partial class clsScan
             // Adding or removing an entry means adding or removing the IN line before it, so the
             // alternation holds.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 12 3 12 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -242,7 +242,7 @@ internal partial class clsScan
 
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -261,7 +261,7 @@ internal partial class clsScan
             // Entry 2 of 50, command 11 of 108; fifth and seventh tokens are 13, one above the
             // entry before.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 13 3 13 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -278,7 +278,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -296,7 +296,7 @@ internal partial class clsScan
 
             // Entry 3 of 50, command 13; tokens five and seven are both 14.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 14 3 14 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -313,7 +313,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -331,7 +331,7 @@ internal partial class clsScan
 
             // Entry 4 of 50, command 15; both varying tokens are 15.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 15 3 15 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -348,7 +348,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -366,7 +366,7 @@ internal partial class clsScan
 
             // Entry 5 of 50, command 17; varying tokens 16, with 45 entries still to come.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 16 3 16 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -383,7 +383,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -401,7 +401,7 @@ internal partial class clsScan
 
             // Entry 6 of 50, command 19; both varying tokens are 17.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 17 3 17 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -418,7 +418,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -436,7 +436,7 @@ internal partial class clsScan
 
             // Entry 7 of 50, command 21; varying tokens 18.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 18 3 18 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -453,7 +453,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -471,7 +471,7 @@ internal partial class clsScan
 
             // Entry 8 of 50, command 23; varying tokens 19.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 19 3 19 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -488,7 +488,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -506,7 +506,7 @@ internal partial class clsScan
 
             // Entry 9 of 50, command 25; varying tokens 20.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 20 3 20 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -523,7 +523,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -541,7 +541,7 @@ internal partial class clsScan
 
             // Entry 10 of 50, command 27; varying tokens 21, with 40 entries after this one.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 21 3 21 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -558,7 +558,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -576,7 +576,7 @@ internal partial class clsScan
 
             // Entry 11 of 50, command 29; varying tokens 22.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 22 3 22 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -593,7 +593,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -611,7 +611,7 @@ internal partial class clsScan
 
             // Entry 12 of 50, command 31; varying tokens 23.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 23 3 23 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -628,7 +628,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -646,7 +646,7 @@ internal partial class clsScan
 
             // Entry 13 of 50, command 33; varying tokens 24.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 24 3 24 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -663,7 +663,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -681,7 +681,7 @@ internal partial class clsScan
 
             // Entry 14 of 50, command 35; varying tokens 25.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 25 3 25 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -698,7 +698,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -716,7 +716,7 @@ internal partial class clsScan
 
             // Entry 15 of 50, command 37; varying tokens 26, with 35 entries to follow.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 26 3 26 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -733,7 +733,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -751,7 +751,7 @@ internal partial class clsScan
 
             // Entry 16 of 50, command 39; varying tokens 27.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 27 3 27 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -768,7 +768,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -786,7 +786,7 @@ internal partial class clsScan
 
             // Entry 17 of 50, command 41; varying tokens 28.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 28 3 28 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -803,7 +803,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -821,7 +821,7 @@ internal partial class clsScan
 
             // Entry 18 of 50, command 43; varying tokens 29.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 29 3 29 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -838,7 +838,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -856,7 +856,7 @@ internal partial class clsScan
 
             // Entry 19 of 50, command 45; varying tokens 30.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 30 3 30 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -873,7 +873,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -891,7 +891,7 @@ internal partial class clsScan
 
             // Entry 20 of 50, command 47; varying tokens 31, with 30 entries after it.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 31 3 31 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -908,7 +908,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -926,7 +926,7 @@ internal partial class clsScan
 
             // Entry 21 of 50, command 49; varying tokens 32.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 32 3 32 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -943,7 +943,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -961,7 +961,7 @@ internal partial class clsScan
 
             // Entry 22 of 50, command 51; varying tokens 33.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 33 3 33 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -978,7 +978,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -996,7 +996,7 @@ internal partial class clsScan
 
             // Entry 23 of 50, command 53; varying tokens 34.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 34 3 34 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1013,7 +1013,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1031,7 +1031,7 @@ internal partial class clsScan
 
             // Entry 24 of 50, command 55; varying tokens 35.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 35 3 35 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1048,7 +1048,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1067,7 +1067,7 @@ internal partial class clsScan
             // Entry 25 of 50, command 57; varying tokens 36. Half of the ABCDE entries have been
             // sent once this one is answered.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 36 3 36 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1084,7 +1084,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1102,7 +1102,7 @@ internal partial class clsScan
 
             // Entry 26 of 50, command 59; varying tokens 37.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 37 3 37 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1119,7 +1119,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1137,7 +1137,7 @@ internal partial class clsScan
 
             // Entry 27 of 50, command 61; varying tokens 38.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 38 3 38 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1154,7 +1154,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1172,7 +1172,7 @@ internal partial class clsScan
 
             // Entry 28 of 50, command 63; varying tokens 39.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 39 3 39 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1189,7 +1189,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1207,7 +1207,7 @@ internal partial class clsScan
 
             // Entry 29 of 50, command 65; varying tokens 40.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 40 3 40 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1224,7 +1224,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1242,7 +1242,7 @@ internal partial class clsScan
 
             // Entry 30 of 50, command 67; varying tokens 41, with 20 entries left.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 41 3 41 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1259,7 +1259,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1277,7 +1277,7 @@ internal partial class clsScan
 
             // Entry 31 of 50, command 69; varying tokens 42.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 42 3 42 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1294,7 +1294,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1312,7 +1312,7 @@ internal partial class clsScan
 
             // Entry 32 of 50, command 71; varying tokens 43.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 43 3 43 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1329,7 +1329,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1347,7 +1347,7 @@ internal partial class clsScan
 
             // Entry 33 of 50, command 73; varying tokens 44.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 44 3 44 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1364,7 +1364,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1382,7 +1382,7 @@ internal partial class clsScan
 
             // Entry 34 of 50, command 75; varying tokens 45.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 45 3 45 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1399,7 +1399,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1417,7 +1417,7 @@ internal partial class clsScan
 
             // Entry 35 of 50, command 77; varying tokens 46, with 15 entries left.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 46 3 46 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1434,7 +1434,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1452,7 +1452,7 @@ internal partial class clsScan
 
             // Entry 36 of 50, command 79; varying tokens 47.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 47 3 47 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1469,7 +1469,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1487,7 +1487,7 @@ internal partial class clsScan
 
             // Entry 37 of 50, command 81; varying tokens 48.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 48 3 48 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1504,7 +1504,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1522,7 +1522,7 @@ internal partial class clsScan
 
             // Entry 38 of 50, command 83; varying tokens 49.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 49 3 49 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1539,7 +1539,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1557,7 +1557,7 @@ internal partial class clsScan
 
             // Entry 39 of 50, command 85; varying tokens 50.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 50 3 50 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1574,7 +1574,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1592,7 +1592,7 @@ internal partial class clsScan
 
             // Entry 40 of 50, command 87; varying tokens 51, with 10 entries left.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 51 3 51 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1609,7 +1609,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1627,7 +1627,7 @@ internal partial class clsScan
 
             // Entry 41 of 50, command 89; varying tokens 52.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 52 3 52 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1644,7 +1644,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1662,7 +1662,7 @@ internal partial class clsScan
 
             // Entry 42 of 50, command 91; varying tokens 53.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 53 3 53 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1679,7 +1679,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1697,7 +1697,7 @@ internal partial class clsScan
 
             // Entry 43 of 50, command 93; varying tokens 54.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 54 3 54 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1714,7 +1714,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1732,7 +1732,7 @@ internal partial class clsScan
 
             // Entry 44 of 50, command 95; varying tokens 55.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 55 3 55 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1749,7 +1749,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1767,7 +1767,7 @@ internal partial class clsScan
 
             // Entry 45 of 50, command 97; varying tokens 56, with 5 entries left.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 56 3 56 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1784,7 +1784,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1802,7 +1802,7 @@ internal partial class clsScan
 
             // Entry 46 of 50, command 99; varying tokens 57.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 57 3 57 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1819,7 +1819,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1837,7 +1837,7 @@ internal partial class clsScan
 
             // Entry 47 of 50, command 101; varying tokens 58.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 58 3 58 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1854,7 +1854,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1872,7 +1872,7 @@ internal partial class clsScan
 
             // Entry 48 of 50, command 103; varying tokens 59.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 59 3 59 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1889,7 +1889,7 @@ internal partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1907,7 +1907,7 @@ internal partial class clsScan
 
             // Entry 49 of 50, command 105; varying tokens 60.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 60 3 60 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1925,7 +1925,7 @@ internal partial class clsScan
 
             // Last IN, command 106 and the 51st "IN 1 ,"; it is the separator for the final entry.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1944,7 +1944,7 @@ internal partial class clsScan
             // Last entry, 50 of 50 and command 107; its varying tokens are 61 = 12 + 49. LS
             // follows directly, with no IN in between.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=MC N N 1 1 61 3 61 11 L 1 5 ABCDE" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();
@@ -1963,7 +1963,7 @@ internal partial class clsScan
             // Closes the layout. It is command 108, the last one sent, and the only command after
             // FS that is not an IN or MC.
             clsVariables._serialPort.WriteLine((char)27 + "FRM=LS" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             if (clsVariables._serialPort.BytesToRead != 0)
             {
                 serialIn = clsVariables._serialPort.ReadExisting();

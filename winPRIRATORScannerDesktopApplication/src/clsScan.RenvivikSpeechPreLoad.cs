@@ -39,7 +39,7 @@ partial class clsScan
             // scanner that never answers gets the error below. Bytes already in the buffer before the
             // write also end the wait at once, and they are read as this command's reply. The same
             // holds for every wait loop below.
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -76,7 +76,7 @@ partial class clsScan
 
             // SRST is sent after the threshold and before the first FRM= command.
             clsVariables._serialPort.WriteLine("\x1b" + "SRST" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -103,7 +103,7 @@ partial class clsScan
             // only after the previous reply. Their order in this method is the order the scanner
             // receives them.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=FS 22 0 48 N N N" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -124,7 +124,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=ID 1 L 22 0110000000XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -147,7 +147,7 @@ partial class clsScan
             // FRM=IN 1 S is sent once, before any field definition. From the next command on, each
             // field definition is preceded by FRM=IN 1 , instead.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 S" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -170,7 +170,7 @@ partial class clsScan
             // Every FRM=MC and FRM=RI definition below comes straight after one of these
             // separators. Keep the pair together when moving or removing a field.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -191,7 +191,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 1 1 21 15 12 9 C 4 10 0123456789" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -212,7 +212,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -233,7 +233,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 1 1 21 6 12 2 C 3 10 0123456789" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -254,7 +254,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -275,7 +275,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=RI N N 1 1 13 25 1 1 13 23 2 1 13 21 3 1 12 25 4 1 12 23 5 1 12 21 6" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -296,7 +296,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -321,7 +321,7 @@ partial class clsScan
             // by one each time: 11, 10, 9 … 2. To add or drop one, copy a whole block with its
             // separator. Change that number in the command and in its log text alike.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 11 22 11 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -342,7 +342,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -363,7 +363,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 10 22 10 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -384,7 +384,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -405,7 +405,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 9 22 9 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -426,7 +426,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
             
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -447,7 +447,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 8 22 8 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -468,7 +468,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -489,7 +489,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 7 22 7 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -510,7 +510,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -531,7 +531,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 6 22 6 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -552,7 +552,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -572,7 +572,7 @@ partial class clsScan
             // This definition follows the previous reply with no pause or refresh in between, and
             // so does the separator after it.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 5 22 5 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -590,7 +590,7 @@ partial class clsScan
             }
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -611,7 +611,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 4 22 4 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -632,7 +632,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -653,7 +653,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 3 22 3 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -674,7 +674,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -695,7 +695,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=MC N N 2 1 2 22 2 2 L 1 11 1009080706050403020100" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -716,7 +716,7 @@ partial class clsScan
             RefreshPageLoading();
 
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=IN 1 ," + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -739,7 +739,7 @@ partial class clsScan
             // This is the last field definition, sent after the ten FRM=MC rows and their
             // separator.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=RI N N 3 1 1 22 -10 1 1 16 -07 1 1 8 -03 1 1 2 000" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {
@@ -761,7 +761,7 @@ partial class clsScan
 
             // FRM=LS is the last command sent, and no FRM= command follows it.
             clsVariables._serialPort.WriteLine("\x1b" + "FRM=LS" + "\r");
-            SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+            WaitForReply();
 
             if (clsVariables._serialPort.BytesToRead != 0)
             {

@@ -83,7 +83,7 @@ namespace winPRIRATORScannerDesktopApplication
                         // the port's NewLine after the CR. ("\x1BF" would be one character, U+01BF.)
                         clsVariables._serialPort.WriteLine("\x1B" + "FRM=LS\r");
 
-                        SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+                        WaitForReply();
                         if (clsVariables._serialPort.BytesToRead != 0)
                         {
                             while ((clsVariables._serialPort.BytesToRead != 0) && (boolDataCollectionComplete != true))

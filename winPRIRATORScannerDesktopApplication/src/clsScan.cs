@@ -83,5 +83,14 @@ partial class clsScan
         System.Windows.Forms.Application.DoEvents();
         frmpageloading.Refresh();
     }
+
+    /// <summary>
+    /// Waits until the scanner has sent at least one byte of reply or the port's read timeout has
+    /// passed, so a scanner that never answers gets its command's "has not returned data" branch.
+    /// </summary>
+    private static void WaitForReply()
+    {
+        System.Threading.SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, clsVariables._serialPort.ReadTimeout);
+    }
 }
 }
