@@ -263,7 +263,7 @@ namespace clsPRIRATORScannerDAL.Repositories
             strAnswerKeyParameter.Value = strAnswerKey;
 
 
-            ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction("stp_Clear_Answers_By_Student_Test", intStudentIDParameter, intTestIDParameter, strModifiedByParameter, strAnswerKeyParameter);
+            ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction("stp_Upsert_AnswersObjective", intStudentIDParameter, intTestIDParameter, strModifiedByParameter, strAnswerKeyParameter);
         }
         /// <summary>
         /// Deletes stored answers for one test, student and judge number through its own procedure.
