@@ -41,6 +41,20 @@ namespace PRIRATORScanner.Tests
         }
 
         [Fact]
+        public void DocumentSequence_GivenForOneDocument_LetsAnyDocumentStartABatchAndFollowTheOthers()
+        {
+            Application app = null;
+            Builder.Application.Prerequisites("Forms").ApplicationWithMultipleDocuments(documents => documents
+                    .Document("Objective", "Objective", 48)
+                    .Document("Essay", "Essay", 48, new[] { new FormId(SideOfSheet.Front, FormIdType.Black, 1, 1) }))
+                .DocumentSequence(sequences => sequences.DocumentSequence("Objective", "Essay"))
+                .VisitDetails(details => app = details);
+
+            Assert.Equal(new[] { "Objective:Essay", "-:Objective,Essay", "Essay:Objective,Essay" },
+                app.DocumentSequences.Select(s => (s.Document?.Name ?? "-") + ":" + string.Join(",", s.FollowedByDocuments.Select(d => d.Name))));
+        }
+
+        [Fact]
         public void FieldName_WithInvalidCharacter_IsRefusedByTheBuilder()
         {
             var error = Assert.Throws<ApplicationDefinitionException>(() =>

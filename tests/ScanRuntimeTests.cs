@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using Renvivik.ScanTools.Prisma.ApplicationDefinition;
 using Renvivik.ScanTools.Prisma.Runtime;
 using Xunit;
 using Sheet = Renvivik.ScanTools.Prisma.Runtime.Sheet;
+using Builder = Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder;
 
 namespace PRIRATORScanner.Tests
 {
@@ -31,6 +33,22 @@ namespace PRIRATORScanner.Tests
             Assert.Equal("The sheet jammed.", jam.Message);
             Assert.Equal("Clear the jam, return the sheet to the input hopper and resume. Return 3 sheet(s) from the primary select stacker to the input hopper.", jam.RecoveryInstructions);
             Assert.Equal("Wrong number of timing marks on the back: 7.", factory.MakeTimingMarkCountError(SideOfSheet.Back, 7, "").Message);
+        }
+
+        [Fact]
+        public void EditError_OfARuleWithOneBound_NamesThatBound()
+        {
+            Application app = null;
+            Builder.Application.WithSingleOMRForm("Essay", 48, data: fields => fields.Numeric("Score", 2)).VisitDetails(details => app = details);
+            var document = app.Documents.Single();
+            var rule = app.NewEditProfile().NewEditRule(document, document.Record.Fields["Score"]);
+            var factory = new EditErrorFactory();
+
+            rule.ValueRangeFrom = "10";
+            Assert.Contains("The value must be at least 10.", factory.MakeEditError(rule, 1, EditErrorCode.LowerBound, "", "05", 0, 0).Messages);
+            rule.ValueRangeFrom = "";
+            rule.ValueRangeTo = "90";
+            Assert.Contains("The value must be at most 90.", factory.MakeEditError(rule, 1, EditErrorCode.UpperBound, "", "95", 0, 0).Messages);
         }
 
         /// <summary>The engine's event data as the COM engine hands it over: it records the stacker asked for.</summary>

@@ -37,20 +37,16 @@ namespace Renvivik.ScanTools.Prisma.ApplicationDefinition.Builder
                     blankSequence.AddFollowedByDocument(doc);
                 }
             }
-            else
+            // Each document without a sequence of its own may be followed by any document.
+            foreach (var doc in App.Documents)
             {
-                // Fill-in of per-document sequences happens only when a start-of-batch sequence
-                // already existed.
-                foreach (var doc in App.Documents)
+                var d = App.DocumentSequences.FirstOrDefault(seq => seq.Document == doc);
+                if (d == null)
                 {
-                    var d = App.DocumentSequences.FirstOrDefault(seq => seq.Document == doc);
-                    if (d == null)
+                    d = App.NewDocumentSequence(doc);
+                    foreach (var d_doc in App.Documents)
                     {
-                        d = App.NewDocumentSequence(doc);
-                        foreach (var d_doc in App.Documents)
-                        {
-                            d.AddFollowedByDocument(d_doc);
-                        }
+                        d.AddFollowedByDocument(d_doc);
                     }
                 }
             }

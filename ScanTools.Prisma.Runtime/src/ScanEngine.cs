@@ -119,10 +119,10 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
             }
           }
           Log($"{file}: MP Writer waiting for Render");
-          // Any renderer still running at this point may still put images on Images, so these are
-          // taken without blocking and written while succeeded holds.
+          // Images still queued, and those a renderer still running may still put on Images, are
+          // taken without blocking, written while succeeded holds and disposed.
           foreach (var r in Renderer) {
-            if (!r.IsCompleted) {
+            if (!r.IsCompleted || Images.Count > 0) {
               Log($"{file}: MP Writer processing remaining images");
               AsyncClip c;
               while (Images.TryTake(out c)) {

@@ -164,26 +164,26 @@ namespace Renvivik.ScanTools.Prisma.Runtime {
           messages.Add(message);
         }
         else {
-          // With only a From bound the UpperBound text is used with the To value, and the reverse
-          // below; the pairing is kept as written.
-          string text = editErrorMessages.GetString(EditErrorCode.UpperBound, false);
+          // With only a From bound the LowerBound text names the From value, and the reverse
+          // below.
+          string text = editErrorMessages.GetString(EditErrorCode.LowerBound, false);
           string message;
           if (displayAsDate)
-            message = string.Format(text, editRule.DateRangeTo);
+            message = string.Format(text, editRule.DateRangeFrom);
           else
-            message = string.Format(text, editRule.ValueRangeTo);
+            message = string.Format(text, editRule.ValueRangeFrom);
           messages.Add(message);
         }
       }
       else {
         if (hasTo) {
-          string text = editErrorMessages.GetString(EditErrorCode.LowerBound, false);
+          string text = editErrorMessages.GetString(EditErrorCode.UpperBound, false);
           string message;
           if (displayAsDate) {
-            message = string.Format(text, editRule.DateRangeFrom);
+            message = string.Format(text, editRule.DateRangeTo);
           }
           else
-            message = string.Format(text, editRule.ValueRangeFrom);
+            message = string.Format(text, editRule.ValueRangeTo);
           messages.Add(message);
         }
       }
