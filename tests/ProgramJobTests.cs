@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using clsPRIRATORScannerBLL.Classes;
 using clsPRIRATORScannerDomainModel.Model;
+using winPRIRATORScannerDesktopApplication.Forms;
 using winPRIRATORScannerDesktopApplication.Forms.Login_Forms;
 using Xunit;
 using static PRIRATORScanner.Tests.TestData;
@@ -61,6 +66,60 @@ namespace PRIRATORScanner.Tests
             var answers = Bll.GetAnswersByTestID(test.TestID);
             Assert.Equal(2, answers.Count);
             Assert.Equal("B", answers.Single(x => x.QuestionNumber == 1).Answer);
+        }
+
+        /// <summary>
+        /// Review All Scores for a contest of an objective and a speech test, shown as the program shows it: with no test
+        /// chosen the scores grid has a column for each (the speech test's among the last three), and View on a row of
+        /// the speech answers opens that answer's view. The boxes that come up are closed as they come.
+        /// </summary>
+        [Fact]
+        public void ReviewAllScores_WithNoTestChosen_HasEachTestsColumn_AndViewOpensASpeechAnswer()
+        {
+            var contest = Contest();
+            var student = Student(Team(contest.ContestID).TeamID, Class(contest.ContestID).ClassID);
+            var objective = Test(contest.ContestID, 6, 1);
+            var speech = Test(contest.ContestID, 7, 2);
+            Bll.stp_Insert_Answers_Speech(student.StudentID, speech.TestID, 1, "test", "5,4");
+            clsVariables.intContestID = contest.ContestID;
+            var shown = new List<string>();
+            string[] headers = null;
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var form = new frmEditScoresandAnswers();
+                Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => { shown.Add(f.Text); f.Close(); });
+                form.Shown += (s, e) =>
+                {
+                    try
+                    {
+                        ((ComboBox)control("cmbTests")).SelectedIndex = -1;
+                        headers = ((DataGridView)control("dgvScores")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
+                        var answers = (DataGridView)control("dgvAnswersSpeech");
+                        int view = answers.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "View").Index;
+                        answers.CurrentCell = answers[view, 0];
+                        typeof(frmEditScoresandAnswers).GetMethod("dgvAnswersSpeech_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(form, new object[] { answers, new DataGridViewCellEventArgs(view, 0) });
+                    }
+                    catch (Exception e1)
+                    {
+                        error = e1;
+                    }
+                    form.Close();
+                };
+                timer.Start();
+                Application.Run(form);
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+
+            Assert.Null(error);
+            Assert.Contains(objective.Name, headers);
+            Assert.Contains(speech.Name, headers);
+            Assert.Contains("Edit Tests", shown);
         }
 
         [Fact]

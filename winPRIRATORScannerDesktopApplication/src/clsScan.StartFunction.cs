@@ -802,11 +802,9 @@ namespace winPRIRATORScannerDesktopApplication
                             }
 
                             // The A1 reply is read only after the sheet line, because the sheet
-                            // record arrives first. This loop waits without any limit until the
-                            // reply arrives.
-                            while (clsVariables._serialPort.BytesToRead == 0)
-                            {
-                            }
+                            // record arrives first. The wait ends after 2000 ms, the read timeout
+                            // of scanner 1's port (this port has none).
+                            System.Threading.SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, 2000);
                             if (clsVariables._serialPort.BytesToRead != 0)
                             {
                                 string strLockResponse = clsVariables._serialPort.ReadLine();
@@ -1026,15 +1024,13 @@ namespace winPRIRATORScannerDesktopApplication
                             System.Threading.Thread.Sleep(time_out);
 
                             int intWaitCount = 0;
-                            // This first wait is capped at 20000 checks. The loop after it then
-                            // waits without limit for the A2 reply.
+                            // This first wait is capped at 20000 checks. The wait after it then
+                            // ends after 2000 ms, as the A1 reply's does.
                             while (clsVariables._serialPort.BytesToRead == 0 && intWaitCount < 20000)
                             {
                                 intWaitCount++;
                             }
-                            while (clsVariables._serialPort.BytesToRead == 0)
-                            {
-                            }
+                            System.Threading.SpinWait.SpinUntil(() => clsVariables._serialPort.BytesToRead != 0, 2000);
                             if (clsVariables._serialPort.BytesToRead != 0)
                             {
                                 strResponse = clsVariables._serialPort.ReadLine();

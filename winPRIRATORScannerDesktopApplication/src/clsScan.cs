@@ -25,11 +25,13 @@ partial class clsScan
             clsVariables._serialPort.Parity = Parity.None;
             clsVariables._serialPort.DataBits = 8;
             clsVariables._serialPort.StopBits = StopBits.Two;
-            // With RequestToSend handshaking the driver drives RTS itself, so the RtsEnable
-            // setting below has no say while this is on.
-            clsVariables._serialPort.Handshake = Handshake.RequestToSend;
+            // With RequestToSend handshaking the driver drives RTS itself, and RtsEnable can't
+            // be set while it is on (the .NET Framework throws), so it is set with none first;
+            // the port check left this port object with RequestToSend on.
+            clsVariables._serialPort.Handshake = Handshake.None;
             clsVariables._serialPort.DtrEnable = true;
             clsVariables._serialPort.RtsEnable = false;
+            clsVariables._serialPort.Handshake = Handshake.RequestToSend;
             clsVariables._serialPort.ReadTimeout = 5000;
             // Mono's SerialPort does not implement ParityReplace; with Parity.None it changes nothing.
             if (System.Type.GetType("Mono.Runtime") == null)

@@ -60,9 +60,12 @@ namespace winPRIRATORScannerDesktopApplication.Core
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.Parity = Parity.None;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.DataBits = 8;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.StopBits = StopBits.Two;
-                clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.Handshake = Handshake.RequestToSend;
+                // RtsEnable can be set only while no RequestToSend handshaking is on (the .NET
+                // Framework throws), and the previous port's probe left it on.
+                clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.Handshake = Handshake.None;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.DtrEnable = true;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.RtsEnable = false;
+                clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.Handshake = Handshake.RequestToSend;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.ReadTimeout = 5000;
                 clsPRIRATORScannerBLL.Classes.clsVariables._serialPort.WriteTimeout = 600;
                 clsPRIRATORScannerBLL.Classes.clsLogging.WriteLog("Renvivik_Check", "Set variables of scanner");

@@ -341,6 +341,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 dataGridViewColumn.Visible = false;
                 dgvAnswersSpeech.Columns.Add(dataGridViewColumn);
 
+                dataGridViewColumn = new DataGridViewTextBoxColumn();
+                dataGridViewColumn.DataPropertyName = "TestID";
+                dataGridViewColumn.ReadOnly = true;
+                dataGridViewColumn.Name = "TestID";
+                dataGridViewColumn.Visible = false;
+                dgvAnswersSpeech.Columns.Add(dataGridViewColumn);
+
                 // JudgeNumber stays a named column because bnAnswersView_Click reads it by name
                 // for speech tests.
                 dataGridViewColumn = new DataGridViewTextBoxColumn();
@@ -433,6 +440,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                 dataGridViewColumn.DataPropertyName = "StudentID";
                 dataGridViewColumn.ReadOnly = true;
                 dataGridViewColumn.Name = "StudentID";
+                dataGridViewColumn.Visible = false;
+                dgvAnswersInterview.Columns.Add(dataGridViewColumn);
+
+                dataGridViewColumn = new DataGridViewTextBoxColumn();
+                dataGridViewColumn.DataPropertyName = "TestID";
+                dataGridViewColumn.ReadOnly = true;
+                dataGridViewColumn.Name = "TestID";
                 dataGridViewColumn.Visible = false;
                 dgvAnswersInterview.Columns.Add(dataGridViewColumn);
 
@@ -849,16 +863,20 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                     }
                     else
                     {
-                        if (i >= 19)
+                        // With RowCount below 4 there are fewer than three tests, and the
+                        // positions whose row would come before the first get no column.
+                        if (i >= 19 && dgvTestSelector.RowCount - 4 + g < 0)
+                        {
+                            g = g + 1;
+                        }
+                        else if (i >= 19)
                         {
                             dataGridViewColumn = new DataGridViewTextBoxColumn();
                             // Positions from RowCount onwards fall here, and of those only 19 to
                             // 21 get a column. With RowCount 10, g runs 0, 1, 2, so the headers
                             // come from rows 6, 7 and 8 while the columns bind to Score19, Score20
                             // and Score21. With RowCount 20, position 19 is handled above and only
-                            // 20 and 21 land here, headed from rows 16 and 17. With RowCount below
-                            // 4 the first index is negative and Rows throws. This method has no
-                            // catch, so that exception goes to the caller.
+                            // 20 and 21 land here, headed from rows 16 and 17.
                             dataGridViewColumn.HeaderText = dgvTestSelector.Rows[dgvTestSelector.RowCount - 4 + g].Cells[1].Value.ToString();
                             dataGridViewColumn.DataPropertyName = "Score" + i;
                             dataGridViewColumn.ReadOnly = true;

@@ -794,12 +794,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             strTest = test.Name;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -836,12 +837,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                         strTest = test.Name;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -901,11 +903,12 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             int intStudentID = student.StudentID;
                             int intMainStudentID = student.MainStudentID.GetValueOrDefault();
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
                                 // The judge number and divergent flag sent belong to the finished
                                 // group, not to the current row, which opens the next group.
-                                String strMessage = client.sendEssayAnswerDivergent(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers, boolPrevDivergent);
+                                strMessage = client.sendEssayAnswerDivergent(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers, boolPrevDivergent);
                             }
 
                             strName = student.FirstName;
@@ -914,7 +917,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             strTest = test.Name;
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -951,12 +954,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                         strTest = test.Name;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendEssayAnswerDivergent(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers, boolPrevDivergent);
+                            strMessage = client.sendEssayAnswerDivergent(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers, boolPrevDivergent);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1007,9 +1011,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             int intStudentID = student.StudentID;
                             int intMainStudentID = student.MainStudentID.GetValueOrDefault();
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendSpeechAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendSpeechAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
                             }
 
                             strName = student.FirstName;
@@ -1018,7 +1023,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             strTest = test.Name;
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1045,9 +1050,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         int intStudentID = student.StudentID;
                         int intMainStudentID = student.MainStudentID.GetValueOrDefault();
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendSpeechAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendSpeechAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
                         }
 
                         strName = student.FirstName;
@@ -1056,7 +1062,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                         strTest = test.Name;
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1107,9 +1113,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             int intStudentID = student.StudentID;
                             int intMainStudentID = student.MainStudentID.GetValueOrDefault();
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendInterviewAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendInterviewAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
                             }
 
                             strName = student.FirstName;
@@ -1118,7 +1125,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                             strTest = test.Name;
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1145,9 +1152,10 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         int intStudentID = student.StudentID;
                         int intMainStudentID = student.MainStudentID.GetValueOrDefault();
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendInterviewAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendInterviewAnswer(intMainStudentID, intMainTestID, intPrevJudgeNumber, clsVariables.strUsername, strAnswers);
                         }
 
                         strName = student.FirstName;
@@ -1156,7 +1164,7 @@ namespace winPRIRATORScannerDesktopApplication.Forms
 
                         strTest = test.Name;
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " Test: " + strTest + " Judge: " + intPrevJudgeNumber.ToString() + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1223,12 +1231,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1274,12 +1283,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1336,12 +1346,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1384,12 +1395,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1446,12 +1458,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1493,12 +1506,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1555,12 +1569,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1602,12 +1617,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1664,12 +1680,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1711,12 +1728,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1773,12 +1791,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1820,12 +1839,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1882,12 +1902,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -1929,12 +1950,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -1991,12 +2013,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -2038,12 +2061,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -2100,12 +2124,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -2147,12 +2172,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
@@ -2209,12 +2235,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                             test = null;
                             student = null;
 
+                            String strMessage;
                             using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                             {
-                                String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                                strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                             }
 
-                            tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                            tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                             this.Refresh();
 
                             intPreviousStudentID = answer.StudentID;
@@ -2256,12 +2283,13 @@ namespace winPRIRATORScannerDesktopApplication.Forms
                         test = null;
                         student = null;
 
+                        String strMessage;
                         using (srSyncData.SyncDataClient client = new srSyncData.SyncDataClient())
                         {
-                            String strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
+                            strMessage = client.sendObjectiveAnswer(intMainStudentID, intMainTestID, clsVariables.strUsername, strAnswers);
                         }
 
-                        tbCompletedList.Text = "Student score added (" + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
+                        tbCompletedList.Text = (strMessage == "Complete" ? "Student score added (" : "There was an error uploading the student score.  " + strMessage + " (") + strName + " " + strLastName + " - " + strStudentNumber + " for Test " + strTest + ")" + Environment.NewLine + tbCompletedList.Text;
                         this.Refresh();
                     }
 
