@@ -123,6 +123,56 @@ namespace PRIRATORScanner.Tests
             }
         }
 
+        /// <summary>
+        /// File > Upload Changes of a student's objective answers that the cloud refuses (the student and test were never
+        /// uploaded), from the shown form as the program runs it: the log names the service's reply, not "added".
+        /// </summary>
+        [Fact]
+        public void UploadForm_ScoreTheCloudRefuses_IsLoggedWithTheServicesReply()
+        {
+            var endpoint = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints[0];
+            string dataFile = Path.Combine(Path.GetTempPath(), "SyncDataTest" + endpoint.Address.Port + ".xml");
+            var contest = Contest();
+            var test = Test(contest.ContestID, 6, 1);
+            Bll.stp_Insert_Answers_Objective(Student(Team(contest.ContestID).TeamID, Class(contest.ContestID).ClassID).StudentID, test.TestID, "test", "A,B");
+            clsPRIRATORScannerBLL.Classes.clsVariables.intContestID = contest.ContestID;
+            string log = null;
+            using (var server = StartServer(endpoint.Address.ToString(), dataFile))
+            {
+                try
+                {
+                    var thread = new Thread(() =>
+                    {
+                        var form = new frmUploadChanges();
+                        Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+                        ((CheckBox)control("cbObjective")).Checked = true;
+                        // "Are you sure …?" is answered Yes.
+                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
+                        form.Shown += (s, e) =>
+                        {
+                            timer.Start();
+                            ((Button)control("btSubmit")).PerformClick();
+                            log = control("tbCompletedList").Text;
+                            form.Close();
+                        };
+                        Application.Run(form);
+                    }) { IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+
+                    Assert.Contains("There was an error uploading the student score.  Student 0 or test 0 is not in the cloud: answers not kept.", log);
+                    Assert.DoesNotContain("Student score added", log);
+                }
+                finally
+                {
+                    server.Kill();
+                    File.Delete(dataFile);
+                }
+            }
+        }
+
         [Fact]
         public void UploadReply_IdTildeText_SavesTheID_PlainTextSavesNothing()
         {
