@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using clsPRIRATORScannerBLL.Classes;
 using clsPRIRATORScannerDomainModel.Model;
@@ -85,36 +84,23 @@ namespace PRIRATORScanner.Tests
             var shown = new List<string>();
             string[] headers = null;
             Exception error = null;
-            var thread = new Thread(() =>
+            ShowForm(() => new frmEditScoresandAnswers(), control =>
             {
-                var form = new frmEditScoresandAnswers();
-                Func<string, Control> control = name => form.Controls.Find(name, true).Single();
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => { shown.Add(f.Text); f.Close(); });
-                form.Shown += (s, e) =>
+                try
                 {
-                    try
-                    {
-                        ((ComboBox)control("cmbTests")).SelectedIndex = -1;
-                        headers = ((DataGridView)control("dgvScores")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
-                        var answers = (DataGridView)control("dgvAnswersSpeech");
-                        int view = answers.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "View").Index;
-                        answers.CurrentCell = answers[view, 0];
-                        typeof(frmEditScoresandAnswers).GetMethod("dgvAnswersSpeech_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(form, new object[] { answers, new DataGridViewCellEventArgs(view, 0) });
-                    }
-                    catch (Exception e1)
-                    {
-                        error = e1;
-                    }
-                    form.Close();
-                };
-                timer.Start();
-                Application.Run(form);
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+                    ((ComboBox)control("cmbTests")).SelectedIndex = -1;
+                    headers = ((DataGridView)control("dgvScores")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
+                    var answers = (DataGridView)control("dgvAnswersSpeech");
+                    int view = answers.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "View").Index;
+                    answers.CurrentCell = answers[view, 0];
+                    typeof(frmEditScoresandAnswers).GetMethod("dgvAnswersSpeech_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(answers.FindForm(), new object[] { answers, new DataGridViewCellEventArgs(view, 0) });
+                }
+                catch (Exception e1)
+                {
+                    error = e1;
+                }
+            }, f => { shown.Add(f.Text); f.Close(); });
 
             Assert.Null(error);
             Assert.Contains(objective.Name, headers);

@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
-using System.Threading;
 using System.Windows.Forms;
 using winPRIRATORScannerDesktopApplication.Forms;
 using winPRIRATORScannerDesktopApplication.srSyncData;
@@ -84,35 +83,22 @@ namespace PRIRATORScanner.Tests
             {
                 try
                 {
-                    var thread = new Thread(() =>
+                    // The empty sections' message boxes, the closing one and a failed call's, closed as they come.
+                    ShowForm(() => new frmDownloadChanges(), control =>
                     {
-                        var form = new frmDownloadChanges();
-                        Func<string, Control> control = name => form.Controls.Find(name, true).Single();
                         control("tbUserName").Text = "admin";
                         control("tbPassword").Text = "admin";
                         foreach (string box in new[] { "cbContest", "cbTeam", "cbCoach", "cbRoom", "cbStudent", "cbTests", "cbAnswerKey", "cbScores" })
                             ((CheckBox)control(box)).Checked = true;
-                        // The empty sections' message boxes, the closing one and a failed call's, closed as they come.
-                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
-                        form.Shown += (s, e) =>
+                        ((Button)control("btnRefresh")).PerformClick();
+                        for (int run = 0; run < 10; run++)
                         {
-                            timer.Start();
-                            ((Button)control("btnRefresh")).PerformClick();
-                            for (int run = 0; run < 10; run++)
-                            {
-                                ((Button)control("btSubmit")).PerformClick();
-                                // The last section's line, after its call; a failed call ends the run before it.
-                                if (control("tbCompletedList").Text.Contains("No valid interview answers found"))
-                                    completed++;
-                            }
-                            form.Close();
-                        };
-                        Application.Run(form);
-                    }) { IsBackground = true };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+                            ((Button)control("btSubmit")).PerformClick();
+                            // The last section's line, after its call; a failed call ends the run before it.
+                            if (control("tbCompletedList").Text.Contains("No valid interview answers found"))
+                                completed++;
+                        }
+                    }, f => f.Close());
                     Assert.Equal(10, completed);
                 }
                 finally
@@ -141,26 +127,13 @@ namespace PRIRATORScanner.Tests
             {
                 try
                 {
-                    var thread = new Thread(() =>
+                    // "Are you sure …?" is answered Yes.
+                    ShowForm(() => new frmUploadChanges(), control =>
                     {
-                        var form = new frmUploadChanges();
-                        Func<string, Control> control = name => form.Controls.Find(name, true).Single();
                         ((CheckBox)control("cbObjective")).Checked = true;
-                        // "Are you sure …?" is answered Yes.
-                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
-                        form.Shown += (s, e) =>
-                        {
-                            timer.Start();
-                            ((Button)control("btSubmit")).PerformClick();
-                            log = control("tbCompletedList").Text;
-                            form.Close();
-                        };
-                        Application.Run(form);
-                    }) { IsBackground = true };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    Assert.True(thread.Join(120000), "The form did not close within 120 s.");
+                        ((Button)control("btSubmit")).PerformClick();
+                        log = control("tbCompletedList").Text;
+                    }, f => f.DialogResult = DialogResult.Yes);
 
                     Assert.Contains("There was an error uploading the student score.  Student 0 or test 0 is not in the cloud: answers not kept.", log);
                     Assert.DoesNotContain("Student score added", log);

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using clsPRIRATORScannerBLL.Interface;
 using clsPRIRATORScannerBLL.Repository;
 using clsPRIRATORScannerDomainModel.Model;
@@ -63,6 +65,31 @@ namespace PRIRATORScanner.Tests
                 ModifiedDate = DateTime.Now, ModifiedBy = "test", EntityState = EntityState.Added };
             Bll.AddTest(test);
             return test;
+        }
+
+        /// <summary>
+        /// Shows the form that make creates on an STA thread of its own, as the program shows it, runs shown once it is on
+        /// screen (with a finder of its controls by name) and then closes it; meanwhile, every 50 ms, the other forms
+        /// that are open (message boxes, dialogs) are handed to other. Returns once the form has closed.
+        /// </summary>
+        public static void ShowForm(Func<Form> make, Action<Func<string, Control>> shown, Action<Form> other)
+        {
+            var thread = new Thread(() =>
+            {
+                var form = make();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(other);
+                form.Shown += (s, e) =>
+                {
+                    shown(name => form.Controls.Find(name, true).Single());
+                    form.Close();
+                };
+                timer.Start();
+                Application.Run(form);
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Xunit.Assert.True(thread.Join(120000), "The form did not close within 120 s.");
         }
 
         /// <summary>The test's answer key, question 1 on, as frmTestAnswerKey saves it.</summary>
